@@ -1,0 +1,241 @@
+using System;
+using Protocol;
+using Protocol.StdData;
+using System.Windows.Forms;
+using Protocol.Command;
+using Protocol.DATADEAL;
+namespace Win645_2007
+{
+    /// <summary>
+    /// Dialog for choosing a new communication speed; it closes with OK once the button is pressed.
+    /// </summary>
+    public class fmProgram_Comm_Rate : Form
+    {
+        private Button btnComm_Rate;
+        private Label label1;
+        private ComboBox CbbComm_Rate;
+
+        public fmProgram_Comm_Rate()
+        {
+            InitializeComponent();
+        }
+
+        private void fmProgram_Comm_Rate_Load(object sender, EventArgs e)
+        { 
+            // Each item pairs the shown speed with a two-hex-digit code that doubles with each
+            // step, from 02 for 600bps to 40 for 19200bps.
+            CbbComm_Rate.Items.Add(new ItemClass("600bps", "02"));
+            CbbComm_Rate.Items.Add(new ItemClass("1200bps", "04"));
+            CbbComm_Rate.Items.Add(new ItemClass("2400bps", "08"));
+            CbbComm_Rate.Items.Add(new ItemClass("4800bps", "10"));
+            CbbComm_Rate.Items.Add(new ItemClass("9600bps", "20"));
+            CbbComm_Rate.Items.Add(new ItemClass("19200bps", "40"));
+
+            // Preselects 2400bps. This must run after the items are added, or index 2 would be out
+            // of range.
+            CbbComm_Rate.SelectedIndex = 2;
+        }
+
+        private void btnComm_Rate_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+        }
+
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(fmProgram_Comm_Rate));
+            this.btnComm_Rate = new System.Windows.Forms.Button();
+            this.label1 = new System.Windows.Forms.Label();
+            this.CbbComm_Rate = new System.Windows.Forms.ComboBox();
+            this.SuspendLayout();
+            // 
+            // btnComm_Rate
+            // 
+            this.btnComm_Rate.Image = global::Win645_2007.Properties.Resources.Sure;
+            this.btnComm_Rate.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnComm_Rate.Location = new System.Drawing.Point(148, 147);
+            this.btnComm_Rate.Name = "btnComm_Rate";
+            this.btnComm_Rate.Size = new System.Drawing.Size(75, 23);
+            this.btnComm_Rate.TabIndex = 0;
+            this.btnComm_Rate.Text = "确定";
+            this.btnComm_Rate.UseVisualStyleBackColor = true;
+            this.btnComm_Rate.Click += new System.EventHandler(this.btnComm_Rate_Click);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(61, 82);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(53, 12);
+            this.label1.TabIndex = 1;
+            this.label1.Text = "通信速率";
+            // 
+            // CbbComm_Rate
+            // 
+            this.CbbComm_Rate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CbbComm_Rate.FormattingEnabled = true;
+            this.CbbComm_Rate.Location = new System.Drawing.Point(148, 79);
+            this.CbbComm_Rate.Name = "CbbComm_Rate";
+            this.CbbComm_Rate.Size = new System.Drawing.Size(149, 20);
+            this.CbbComm_Rate.TabIndex = 2;
+            // 
+            // fmProgram_Comm_Rate
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(368, 225);
+            this.Controls.Add(this.CbbComm_Rate);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.btnComm_Rate);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Location = new System.Drawing.Point(600, 600);
+            this.Name = "fmProgram_Comm_Rate";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "修改通信速率";
+            this.Load += new System.EventHandler(this.fmProgram_Comm_Rate_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Dialog for entering a new meter address as up to 12 decimal digits.
+    /// </summary>
+    public class fmProgram_Address : Form
+    {
+        private TextBox txtAddress;
+        private Button btnAddress;
+        private Label lblAddress;
+        private System.Diagnostics.EventLog eventLog1;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(fmProgram_Address));
+            this.txtAddress = new System.Windows.Forms.TextBox();
+            this.btnAddress = new System.Windows.Forms.Button();
+            this.lblAddress = new System.Windows.Forms.Label();
+            this.eventLog1 = new System.Diagnostics.EventLog();
+            ((System.ComponentModel.ISupportInitialize)(this.eventLog1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // txtAddress
+            // 
+            this.txtAddress.Location = new System.Drawing.Point(123, 68);
+            this.txtAddress.Name = "txtAddress";
+            this.txtAddress.Size = new System.Drawing.Size(166, 21);
+            this.txtAddress.TabIndex = 0;
+            // 
+            // btnAddress
+            // 
+            this.btnAddress.Image = global::Win645_2007.Properties.Resources.Sure;
+            this.btnAddress.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnAddress.Location = new System.Drawing.Point(123, 138);
+            this.btnAddress.Name = "btnAddress";
+            this.btnAddress.Size = new System.Drawing.Size(75, 23);
+            this.btnAddress.TabIndex = 1;
+            this.btnAddress.Text = "确定";
+            this.btnAddress.UseVisualStyleBackColor = true;
+            this.btnAddress.Click += new System.EventHandler(this.btnAddress_Click);
+            // 
+            // lblAddress
+            // 
+            this.lblAddress.AutoSize = true;
+            this.lblAddress.Location = new System.Drawing.Point(29, 71);
+            this.lblAddress.Name = "lblAddress";
+            this.lblAddress.Size = new System.Drawing.Size(77, 12);
+            this.lblAddress.TabIndex = 2;
+            this.lblAddress.Text = "表新通信地址";
+            // 
+            // eventLog1
+            // 
+            this.eventLog1.SynchronizingObject = this;
+            // 
+            // fmProgram_Address
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(320, 240);
+            this.Controls.Add(this.lblAddress);
+            this.Controls.Add(this.btnAddress);
+            this.Controls.Add(this.txtAddress);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "fmProgram_Address";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "修改表地址";
+            ((System.ComponentModel.ISupportInitialize)(this.eventLog1)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+        private System.ComponentModel.IContainer components = null;
+
+        public fmProgram_Address()
+        {
+            InitializeComponent();
+        }
+
+        private void btnAddress_Click(object sender, EventArgs e)
+        {
+            long lReer = 0;
+            // The value range and the trimmed text length are both checked. A 12-digit entry with
+            // leading zeros such as 000000000001 passes, and 13 characters fail even when the
+            // value is small.
+            if (!(long.TryParse(txtAddress.Text.Trim(), out lReer) && lReer >= 0 && lReer <= 999999999999 && txtAddress.Text.Trim().Length <= 12))
+            {
+                MessageBox.Show("表新通信地址长度不能大于12位，且范围为[000000000000,999999999999]");
+            }
+            else
+            {
+                // Setting DialogResult closes a modal form. After invalid input the form stays
+                // open for correction.
+                DialogResult = DialogResult.OK;
+            }
+        }
+
+    }
+}
