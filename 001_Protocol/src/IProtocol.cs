@@ -13,7 +13,11 @@ namespace Protocol
         FrameError,     //帧错误
         ReadOverTime,   //读超时
         WriteOverTime,  //写超时
-        NoDataItem      //无该数据项
+        NoDataItem,     //无该数据项
+        OtherError,     //其他错误
+        PasswordError,  //密码错误
+        NotSupport,     //不支持
+        None            //无结果
     }
 
 

@@ -1,9 +1,6 @@
 using System;
 using Protocol;
-using Protocol.StdData;
 using System.Windows.Forms;
-using Protocol.Command;
-using Protocol.DATADEAL;
 namespace Win645_2007
 {
     /// <summary>

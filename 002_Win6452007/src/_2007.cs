@@ -91,15 +91,15 @@ namespace Win645_2007
             string strTemp = "";
             switch (result)
             {
-                case Results.eDataRightFrameError: strTemp = "帧错误"; break;
-                case Results.eReadFail: strTemp = "读取失败"; break;
-                case Results.eReadSuccess: strTemp = "读取成功"; break;
-                case Results.eReadUnknownError: strTemp = "未知错误"; break;
-                case Results.eDataWriteFail: strTemp = "设置失败"; break;
-                case Results.eDataWriteSuccess: strTemp = "设置成功"; break;
-                case Results.eOverTime: strTemp = " 读取数据超时"; break;
-                case Results.eWriteOverTime: strTemp = "设置超时"; break;
-                case Results.eNoDataInMeter: strTemp = "没有该项数据"; break;
+                case Results.FrameError: strTemp = "帧错误"; break;
+                case Results.ReadFail: strTemp = "读取失败"; break;
+                case Results.ReadSuccess: strTemp = "读取成功"; break;
+                case Results.UnKnowError: strTemp = "未知错误"; break;
+                case Results.WriteFail: strTemp = "设置失败"; break;
+                case Results.WriteSuccess: strTemp = "设置成功"; break;
+                case Results.ReadOverTime: strTemp = " 读取数据超时"; break;
+                case Results.WriteOverTime: strTemp = "设置超时"; break;
+                case Results.NoDataItem: strTemp = "没有该项数据"; break;
                 default: strTemp = "未知错误"; break;
             }
             return strTemp;

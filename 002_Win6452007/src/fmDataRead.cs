@@ -1096,7 +1096,7 @@ namespace Win645_2007
                     }
                     if (result == Results.WriteOverTime || result == Results.ReadOverTime)
                         gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Yellow;
-                    else if (result == Results.PasswordError || result == Results.NoRequestData)
+                    else if (result == Results.PasswordError || result == Results.NoDataItem)
                         gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Orange;
                     else if (result == Results.OtherError)
                         gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Red;

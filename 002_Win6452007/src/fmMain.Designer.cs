@@ -47,11 +47,13 @@ namespace Win645_2007
             this.tsAbout = new System.Windows.Forms.ToolStripButton();
             this.imgList = new System.Windows.Forms.ImageList(this.components);
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.statusStrip1.SuspendLayout();
             this.ts.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).BeginInit();
             this.SuspendLayout();
             // 
             // mainMenu
@@ -138,6 +140,7 @@ namespace Win645_2007
             this.panelContent.Name = "panelContent";
             this.panelContent.Size = new System.Drawing.Size(638, 387);
             this.panelContent.TabIndex = 1;
+            this.panelContent.Paint += new System.Windows.Forms.PaintEventHandler(this.panelContent_Paint);
             // 
             // statusStrip1
             // 
@@ -326,6 +329,7 @@ namespace Win645_2007
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Menu = this.mainMenu;
             this.Name = "fmMain";
+            this.Text = "示例多功能表上位机软件";
             this.Load += new System.EventHandler(this.fmMain_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.fmMain_FormClosing);
             this.statusStrip1.ResumeLayout(false);
@@ -337,6 +341,7 @@ namespace Win645_2007
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.Panel2.PerformLayout();
             this.splitContainer1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -349,6 +354,7 @@ namespace Win645_2007
         private System.Windows.Forms.MenuItem menuHelp;
         private System.Windows.Forms.MenuItem menuAbout;
         private System.Windows.Forms.Panel panelContent;
+        private System.Windows.Forms.BindingSource bindingSource1;
         private System.Windows.Forms.ToolStrip ts;
         private System.Windows.Forms.ToolStripButton ComPort;
         private System.Windows.Forms.ImageList imgList;

@@ -300,5 +300,10 @@ namespace Win645_2007
                 ((fmLoadData)fmLoad).ComInit();
             }
         }
+
+        private void panelContent_Paint(object sender, PaintEventArgs e)
+        {
+
+        }
     }
 }

@@ -914,7 +914,7 @@ namespace Win645_2007
                 return;
             if (RecvData.Length > 30)
                 return;
-            Protocol.Results iResults = Protocol.Results.mtfail;
+            Protocol.Results iResults = Protocol.Results.WriteFail;
             switch (dataItem.DataID)
             {
                 case "15"://修改表号
@@ -926,9 +926,9 @@ namespace Win645_2007
                     // plus 0x80, with a zero-length data field in byte 9. This assumes the reply
                     // carries no FE preamble bytes in front of it.
                     if ((RecvData[8] == (Convert.ToByte(dataItem.DataID, 16) + 0x80)) && (RecvData[9] == 0))
-                        iResults = Protocol.Results.mtsuccess;
+                        iResults = Protocol.Results.WriteSuccess;
                     else
-                        iResults = Protocol.Results.mtfail;
+                        iResults = Protocol.Results.WriteFail;
                     break;
                 case "17"://修改波特率
                     // Characters 18–19 of the sent frame are the single data byte, already offset
@@ -936,9 +936,9 @@ namespace Win645_2007
                     // in RecvData[10].
                     byte bOldType = (Byte)Protocol.DataOper.Str2ToHex(dataItem.DataValue.Substring(18, 2));
                     if ((RecvData[8] == (Convert.ToByte(dataItem.DataID, 16) + 0x80)) && (RecvData[9] == 1) && (RecvData[10] == bOldType))
-                        iResults = Protocol.Results.mtsuccess;
+                        iResults = Protocol.Results.WriteSuccess;
                     else
-                        iResults = Protocol.Results.mtfail;
+                        iResults = Protocol.Results.WriteFail;
                     break;
                 case "18"://修改密码
                     // A mismatch found in this loop is overwritten by the check below it. Only the
@@ -947,14 +947,14 @@ namespace Win645_2007
                     {
                         if (RecvData[10 + i] != Protocol.DataOper.Str2ToHex(dataItem.DataValue.Substring(36 + i * 2, 2)))
                         {
-                            iResults = Protocol.Results.mtfail;
+                            iResults = Protocol.Results.WriteFail;
                             break;
                         }
                     }
                     if ((RecvData[8] == (Convert.ToByte(dataItem.DataID, 16) + 0x80)) && (RecvData[9] == 4))
-                        iResults = Protocol.Results.mtsuccess;
+                        iResults = Protocol.Results.WriteSuccess;
                     else
-                        iResults = Protocol.Results.mtfail;
+                        iResults = Protocol.Results.WriteFail;
                     break;
                 case "04000101"://日期
                 case "04000102"://时间
@@ -966,41 +966,41 @@ namespace Win645_2007
                         if (RecvData[8] == 0x94)
                         {
                             OrderList.RemoveAt(0);
-                            iResults = Protocol.Results.mtsuccess;
+                            iResults = Protocol.Results.WriteSuccess;
                         }
                         else
                         {
-                            iResults = Protocol.Results.mtfail;
+                            iResults = Protocol.Results.WriteFail;
                             OrderList.Clear();
                         }
                     }
                     else
                     {
-                        iResults = Protocol.Results.mtfail;
+                        iResults = Protocol.Results.WriteFail;
                         OrderList.Clear();
                     }
                     break;
                 default:
-                    iResults = Protocol.Results.mtfail;
+                    iResults = Protocol.Results.WriteFail;
                     break;
             }
             // A successful timing step with items still queued stops the timer and sends the next
             // item at once. The success message appears only after the last item is acknowledged.
             if (isOnTime)
             {
-                if ((iResults == Protocol.Results.mtsuccess) && OrderList.Count > 0)
+                if ((iResults == Protocol.Results.WriteSuccess) && OrderList.Count > 0)
                 {
                     timer_OverTime.Enabled = false;
                     this.SendControl();
                 }
-                else if ((iResults == Protocol.Results.mtsuccess) && OrderList.Count == 0)
+                else if ((iResults == Protocol.Results.WriteSuccess) && OrderList.Count == 0)
                     MessageBox.Show("普通校时成功!");
                 else
                     MessageBox.Show("普通校时失败!");
             }
             else
             {
-                if (iResults == Protocol.Results.mtfail)
+                if (iResults == Protocol.Results.WriteFail)
                 {
                     MessageBox.Show("本次操作失败!");
                 }

@@ -1,5 +1,4 @@
 using System;
-using DataBaseOpt;
 using System.Data;
 using Protocol;
 

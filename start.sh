@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Builds and starts the program under Mono, talking over TCP to the meter stand-in on 127.0.0.1.
+# Usage: ./start.sh [port]   (default 9000; under Xvfb: xvfb-run -a ./start.sh)
+set -euo pipefail
+cd "$(dirname "$0")"
+port=${1:-9000}
+dotnet build 002_Win6452007/Win645_2007.csproj -v q -nologo
+out=002_Win6452007/bin/Debug/net48
+# The program's first start would write 192.168.1.2 into this file and connect there: point the
+# channel at this machine before it starts, unless the file already names 127.0.0.1.
+if ! grep -q '<IPAddress>127.0.0.1</IPAddress>' "$out/ComPortDefaultValue.config" 2>/dev/null; then
+    cat > "$out/ComPortDefaultValue.config" <<XML
+<?xml version="1.0" encoding="utf-8"?>
+<Root>
+  <SerialPort>
+    <PortName>COM1</PortName>
+    <BaudRate>2400</BaudRate>
+    <StopBits>1</StopBits>
+    <DataBits>8</DataBits>
+    <Parity>2</Parity>
+    <WaitCloseTime>2</WaitCloseTime>
+  </SerialPort>
+  <InternetProtocol>
+    <IPAddress>127.0.0.1</IPAddress>
+    <IPPort>$port</IPPort>
+  </InternetProtocol>
+  <Choice>2</Choice>
+</Root>
+XML
+fi
+cd "$out"
+MONO_IOMAP=all exec mono Win645_2007.exe

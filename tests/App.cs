@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Win645_2007;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the program's start-up as Program.Main does, against a channel on 127.0.0.1: the
+    /// ComPortDefaultValue.config beside the exe is written before anything reads it.
+    /// </summary>
+    public static class App
+    {
+        public static string Dir
+        {
+            get { return AppDomain.CurrentDomain.BaseDirectory; }
+        }
+
+        public static void WriteComConfig(int port)
+        {
+            File.WriteAllText(Path.Combine(Dir, "ComPortDefaultValue.config"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><Root><SerialPort><PortName>COM1</PortName><BaudRate>2400</BaudRate>" +
+                "<StopBits>1</StopBits><DataBits>8</DataBits><Parity>2</Parity><WaitCloseTime>2</WaitCloseTime></SerialPort>" +
+                "<InternetProtocol><IPAddress>127.0.0.1</IPAddress><IPPort>" + port + "</IPPort></InternetProtocol><Choice>2</Choice></Root>");
+        }
+
+        /// <summary>
+        /// Program.Main's steps before Application.Run, then a shown fmMain.
+        /// </summary>
+        public static fmMain Start(int port)
+        {
+            WriteComConfig(port);
+            LoadNode.InitData();
+            CallProgram("LoadComPara");
+            CallProgram("LoadBasicParameter");
+            fmMain main = new fmMain();
+            main.Show();
+            Pump(100);
+            return main;
+        }
+
+        public static void CallProgram(string name)
+        {
+            typeof(fmMain).Assembly.GetType("Win645_2007.Program").GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static void Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (m != null)
+                {
+                    m.Invoke(o, args.Length == 0 && m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
+                    return;
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        public static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Pumps the message loop until the condition holds or the time is up.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (condition())
+                    return true;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+    }
+}
