@@ -1,10 +1,12 @@
 #!/usr/bin/env bash
-# Builds and starts the program under Mono, talking over TCP to the meter stand-in on 127.0.0.1.
+# Builds and starts the meter stand-in (stubs/MeterStub) and the program under Mono; the program
+# talks to the stand-in over TCP on 127.0.0.1.
 # Usage: ./start.sh [port]   (default 9000; under Xvfb: xvfb-run -a ./start.sh)
 set -euo pipefail
 cd "$(dirname "$0")"
 port=${1:-9000}
-dotnet build 002_Win6452007/Win645_2007.csproj -v q -nologo
+dotnet build 002_Win6452007/Win645_2007.csproj -v q -nologo -clp:NoSummary
+dotnet build stubs/MeterStub/MeterStub.csproj -v q -nologo -clp:NoSummary
 out=002_Win6452007/bin/Debug/net48
 # The program's first start would write 192.168.1.2 into this file and connect there: point the
 # channel at this machine before it starts, unless the file already names 127.0.0.1.
@@ -28,5 +30,8 @@ if ! grep -q '<IPAddress>127.0.0.1</IPAddress>' "$out/ComPortDefaultValue.config
 </Root>
 XML
 fi
+mono stubs/MeterStub/bin/Debug/net48/MeterStub.exe --port "$port" &
+stub=$!
+trap 'kill $stub' EXIT
 cd "$out"
-MONO_IOMAP=all exec mono Win645_2007.exe
+MONO_IOMAP=all mono Win645_2007.exe

@@ -27,6 +27,41 @@ namespace Tests
         }
 
         /// <summary>
+        /// The meter stand-in on a free port of 127.0.0.1.
+        /// </summary>
+        public static MeterStub.Server StartMeter()
+        {
+            MeterStub.Meter meter = new MeterStub.Meter("112233445566");
+            meter.Load(Path.Combine(Dir, "registers.txt"));
+            MeterStub.Server server = new MeterStub.Server(meter, 0);
+            server.Quiet = true;
+            server.Start();
+            return server;
+        }
+
+        /// <summary>
+        /// The item tree's configuration (what the 配置 page writes): these IDs under the root.
+        /// </summary>
+        public static void WriteNodes(params string[] ids)
+        {
+            System.Data.DataTable dt = new System.Data.DataTable("NodeTable");
+            dt.Columns.Add("ID");
+            dt.Columns.Add("Name_CN");
+            dt.Columns.Add("Parante_ID");
+            foreach (string id in ids)
+                dt.Rows.Add(id, id, "FE");
+            dt.WriteXml(Path.Combine(Dir, "xmlNode.config"), System.Data.XmlWriteMode.WriteSchema);
+        }
+
+        public static T Page<T>(fmMain main) where T : Form
+        {
+            foreach (Control c in Field<Panel>(main, "panelContent").Controls)
+                if (c is T && c.Visible)
+                    return (T)c;
+            throw new InvalidOperationException(typeof(T).Name + " is not shown");
+        }
+
+        /// <summary>
         /// Program.Main's steps before Application.Run, then a shown fmMain.
         /// </summary>
         public static fmMain Start(int port)

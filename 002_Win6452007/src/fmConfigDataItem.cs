@@ -656,8 +656,8 @@ namespace Win645_2007
         /// </summary>
         private void SaveBasicParameter()
         {
-            // The path is relative, so the file is resolved against the current working directory.
-            string FileName = "BasicParameterConfig.config";
+            // Beside the exe, where Program.LoadBasicParameter reads it.
+            string FileName = Application.StartupPath + "\\BasicParameterConfig.config";
             if (File.Exists(FileName))
             {
                 DataSet ds = new DataSet();
@@ -718,8 +718,9 @@ namespace Win645_2007
                     string.Format("<TimeZoneTableCount>{0}</TimeZoneTableCount>", GlobelPara.TimeZoneTableCount) + Environment.NewLine +
                     string.Format("<PubHoliDayCount>{0}</PubHoliDayCount>", GlobelPara.PubHoliDayCount) + Environment.NewLine + 
                     string.Format("<IsShowProduceModel>{0}</IsShowProduceModel>", GlobelPara.IsShowProduceModel) + Environment.NewLine + 
+                    string.Format("<ZhengDianFrozenDay>{0}</ZhengDianFrozenDay>", GlobelPara.ZhengDianFrozenDay) + Environment.NewLine +
                    "</BasicParameter></Config>" + Environment.NewLine;
-            StreamWriter sw = new StreamWriter("BasicParameterConfig.config");
+            StreamWriter sw = new StreamWriter(Application.StartupPath + "\\BasicParameterConfig.config");
             sw.Write(BasicDataConfig);
             sw.Flush();
             sw.Close();
@@ -736,8 +737,8 @@ namespace Win645_2007
 
             dt.TableName = "NodeTable";
             // The schema is written with the data so that the columns come back as they were when
-            // the file is read again. The path is relative to the current working directory.
-            dt.WriteXml("xmlNode.config", XmlWriteMode.WriteSchema, true);
+            // the file is read again, beside the exe, where LoadNode.InitData reads it.
+            dt.WriteXml(Application.StartupPath + "\\xmlNode.config", XmlWriteMode.WriteSchema, true);
             GlobelPara.IsReload = true;          
             LoadNode.InitData();           
 

@@ -119,6 +119,8 @@ namespace Win645_2007
         {
             Com.CancelEvent();
             Com.RecvData += new ComSvr.ListenEvent(Com_RecvData);
+            Tcp = fmMain.Tcp;
+            Tcp.CancelEvent();
             Tcp.RecvData += new ComSvr.ListenEvent(Com_RecvData);
         }
 
@@ -134,7 +136,7 @@ namespace Win645_2007
             SetEnable(false);
             base.bReadFlag = true;
             nFirstIndex = dgList.FirstDisplayedScrollingRowIndex;
-            base.GetReadFrame();
+            GetReadFrame();
             SendControl();
         }
 
@@ -144,7 +146,7 @@ namespace Win645_2007
             SetEnable(false);
             base.bReadFlag = false;
             nFirstIndex = dgList.FirstDisplayedScrollingRowIndex;
-            base.GetWriteFrame();
+            GetWriteFrame();
             SendControl();
         }
 
@@ -214,7 +216,7 @@ namespace Win645_2007
             }
             xmldoc.AppendChild(xmlElemTable);
             //保存为xml文件
-            xmldoc.Save("XML_DefaultValue.config");
+            xmldoc.Save(Application.StartupPath + "\\XML_DefaultValue.config");
             MessageBox.Show("导出成功");
         }
         /// <summary>
@@ -338,9 +340,10 @@ namespace Win645_2007
                     int n = dgList.Rows.Add();
                     dgList.Rows[n].Cells[0].Value = dt.Rows[i]["ID"].ToString();
                     dgList.Rows[n].Cells[1].Value = dt.Rows[i]["Name_CN"].ToString();
-                    dgList.Rows[n].Cells[2].Value = dt.Rows[i]["ReadValue"].ToString();
+                    // ReadXml turns the "\r\n" of multi-row values into "\n"; the frames need "\r\n".
+                    dgList.Rows[n].Cells[2].Value = dt.Rows[i]["ReadValue"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
                     dgList.Rows[n].Cells[3].Value = dt.Rows[i]["ReadResult"].ToString();
-                    dgList.Rows[n].Cells[4].Value = dt.Rows[i]["SetValue"].ToString();
+                    dgList.Rows[n].Cells[4].Value = dt.Rows[i]["SetValue"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
                     dgList.Rows[n].Cells[5].Value = dt.Rows[i]["Unit"].ToString();
                     dgList.Rows[n].Cells[6].Value = dt.Rows[i]["SetResult"].ToString();
                     // Color "0" means no row colour was saved, so the default is kept.
@@ -384,7 +387,8 @@ namespace Win645_2007
             base.bReadFlag = true;
             DataId.DataID = "4F100000";
             byte[] sendFrame = base.iProtocol.ReadFrame(new DataItemClass[1] { DataId }, MeterPara.MeterAdress);
-            Com.Send(sendFrame);
+            if (ComPortConfig.Choice == 1) Com.Send(sendFrame);
+            else Tcp.Send(sendFrame);
         }
         /// <summary>
         /// 退出生产模式
@@ -398,7 +402,8 @@ namespace Win645_2007
             base.bReadFlag = true;
             DataId.DataID = "4F110000";
             byte[] sendFrame = base.iProtocol.ReadFrame(new DataItemClass[1] { DataId }, MeterPara.MeterAdress);
-            Com.Send(sendFrame);
+            if (ComPortConfig.Choice == 1) Com.Send(sendFrame);
+            else Tcp.Send(sendFrame);
         }
         /// <summary>
         /// 确定按钮
@@ -1308,7 +1313,8 @@ namespace Win645_2007
 
         private void tvDataID_AfterExpand(object sender, TreeViewEventArgs e)
         {
-            if (e.Action == TreeViewAction.Expand)
+            // Mono reports every expansion with TreeViewAction.Unknown, Windows with Expand.
+            if (e.Action == TreeViewAction.Expand || e.Action == TreeViewAction.Unknown)
             {
                 // Children of the expanded node are reloaded so that each of them gets its own
                 // child nodes and shows an expand marker.

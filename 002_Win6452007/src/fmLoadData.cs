@@ -41,6 +41,8 @@ namespace Win645_2007
         {
             Com.CancelEvent();
             Com.RecvData += new ComSvr.ListenEvent(Com_RecvData);           
+            Tcp = fmMain.Tcp;
+            Tcp.CancelEvent();
             Tcp.RecvData += new ComSvr.ListenEvent(Com_RecvData);
         }
 

@@ -802,9 +802,11 @@ namespace Win645_2007
             this.Com = fmMain.Com;
             this.Com.CancelEvent();
             // The same handler is attached to both the serial and the TCP channels, so a reply is
-            // handled the same way whichever link carries it. Each call adds another subscription
-            // to Tcp.RecvData, so calling this method again duplicates that handler.
+            // handled the same way whichever link carries it. The channel is taken anew, as the
+            // 通道设置 dialog replaces it, and its earlier handlers are dropped.
             this.Com.RecvData += new ComSvr.ListenEvent(Com_RecvData);
+            this.Tcp = fmMain.Tcp;
+            this.Tcp.CancelEvent();
             this.Tcp.RecvData += new ComSvr.ListenEvent(Com_RecvData);
         }
         /// <summary>
