@@ -70,10 +70,57 @@ namespace Tests
             LoadNode.InitData();
             CallProgram("LoadComPara");
             CallProgram("LoadBasicParameter");
+            System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+            watch.Interval = 100;
+            watch.Tick += AnswerDialogs;
+            watch.Start();
             fmMain main = new fmMain();
             main.Show();
             Pump(100);
             return main;
+        }
+
+        /// <summary>
+        /// The texts of the message boxes and the titles of the other dialogs shown so far.
+        /// </summary>
+        public static System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+
+        /// <summary>
+        /// Answers the next dialog (a modal form other than a message box) as the user would; a
+        /// message box is noted in Shown and closed.
+        /// </summary>
+        public static Action<Form> Answer;
+
+        private static readonly System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
+
+        private static void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                if (!f.Modal || !f.Visible || !answered.Add(f))
+                    continue;
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                Shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                Action<Form> answer = Answer;
+                Answer = null;
+                if (text != null || answer == null)
+                    f.Close();
+                else
+                    answer(f);
+            }
+        }
+
+        /// <summary>
+        /// Fills the file name of a file dialog (Mono's own) and presses its Save/Open button.
+        /// </summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            foreach (Control c in dialog.Controls)
+                if (c is ComboBox && c.GetType() == typeof(ComboBox) && !c.Text.StartsWith("*"))
+                    c.Text = path;
+            foreach (Control c in dialog.Controls)
+                if (c is Button && (c.Text == "Save" || c.Text == "Open"))
+                    ((Button)c).PerformClick();
         }
 
         public static void CallProgram(string name)

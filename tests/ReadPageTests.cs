@@ -50,14 +50,173 @@ namespace Tests
             fmDataRead page = App.Page<fmDataRead>(main);
             foreach (string id in new[] { "00010000", "02010100", "04000101", "00150000" })
                 Drag(page, id);
-            App.Field<CheckBox>(page, "chkOperType").Checked = false;
-            App.Call(page, "btnRead_Click");
-            Assert.True(App.WaitFor(() => App.Field<Button>(page, "btnRead").Enabled, 10000));
+            Grid(page).ClearSelection();
+            foreach (string id in new[] { "00010000", "02010100", "00150000" })
+                Row(page, id).Selected = true;
+            Run(page, "btnRead_Click", "02", "000000");
             Assert.Equal("000034.56", Row(page, "00010000").Cells[2].Value);
             Assert.Equal("读取成功", Row(page, "00010000").Cells[3].Value);
             Assert.Equal(Color.Green, Row(page, "00010000").Cells[3].Style.BackColor);
             Assert.Equal("220.1", Row(page, "02010100").Cells[2].Value);
             Assert.Equal("没有该项数据", Row(page, "00150000").Cells[3].Value);
+            Assert.Equal("", Row(page, "04000101").Cells[2].Value);
+            main.Close();
+        }
+
+        [Fact]
+        public void ReadWithoutTheMeterTimesOut()
+        {
+            Child.Run(TimesOut);
+        }
+
+        static void TimesOut()
+        {
+            MeterStub.Server meter = App.StartMeter();
+            App.WriteNodes("00010000");
+            fmMain main = App.Start(meter.Port);
+            fmDataRead page = App.Page<fmDataRead>(main);
+            Drag(page, "00010000");
+            meter.Stop();
+            fmMain.Tcp.Close();
+            App.Field<CheckBox>(page, "chkOperType").Checked = false;
+            Run(page, "btnRead_Click", "02", "000000");
+            Assert.Equal(" 读取数据超时", Row(page, "00010000").Cells[3].Value);
+            Assert.Equal(Color.Yellow, Row(page, "00010000").Cells[3].Style.BackColor);
+            main.Close();
+        }
+
+        [Fact]
+        public void BaudChangeGoesFirstAndProductionModeIsSentOnTheChannel()
+        {
+            Child.Run(BaudAndProductionMode);
+        }
+
+        static void BaudAndProductionMode()
+        {
+            MeterStub.Server meter = App.StartMeter();
+            App.WriteNodes("00010000");
+            fmMain main = App.Start(meter.Port);
+            fmDataRead page = App.Page<fmDataRead>(main);
+            Drag(page, "00010000");
+            App.Field<CheckBox>(page, "chkOperType").Checked = false;
+            App.Field<CheckBox>(page, "cbChangeBaud").Checked = true;
+            App.Field<ComboBox>(page, "cbBaudRate").SelectedIndex = 4;
+            Run(page, "btnRead_Click", "02", "000000");
+            Assert.Equal(0x20, meter.Meter.Baud);
+            Assert.Equal(9600, ComPortConfig.BaudRate);
+            Assert.Equal("读取成功", Row(page, "00010000").Cells[3].Value);
+            fmMain.Tcp.ClearMsg();
+            App.Call(page, "btnIn_Click");
+            App.Call(page, "btnOut_Click");
+            string sent = string.Join("", fmMain.Tcp.GetMsg(0).ToArray());
+            Assert.Contains("68 11 04 33 33 43 82", sent);
+            Assert.Contains("68 11 04 33 33 44 82", sent);
+            main.Close();
+        }
+
+        [Fact]
+        public void GridOperationsAndSchemes()
+        {
+            Child.Run(GridOperations);
+        }
+
+        static void GridOperations()
+        {
+            MeterStub.Server meter = App.StartMeter();
+            App.WriteNodes("00010000", "04000101", "04010000");
+            fmMain main = App.Start(meter.Port);
+            fmDataRead page = App.Page<fmDataRead>(main);
+            foreach (string id in new[] { "00010000", "04000101", "04010000" })
+                Drag(page, id);
+            App.Field<CheckBox>(page, "chkOperType").Checked = false;
+            Run(page, "btnRead_Click", "02", "000000");
+
+            // 复制: the read value becomes the set value; a date gets its weekday number back.
+            Grid(page).SelectAll();
+            App.Call(page, "btnCopy_Click");
+            Assert.Equal("000034.56", Row(page, "00010000").Cells[4].Value);
+            Assert.Matches("^[0-9]{6}0[0-6]$", (string)Row(page, "04000101").Cells[4].Value);
+
+            // 保存 and 载入 a scheme: a value of several rows keeps its line breaks.
+            string zones = (string)Row(page, "04010000").Cells[2].Value;
+            Assert.Contains("\r\n", zones);
+            Row(page, "04010000").Cells[4].Value = zones;
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scheme" + System.Guid.NewGuid().ToString("N") + ".xml");
+            App.Answer = f => App.ChooseFile(f, file);
+            App.Call(page, "btnScheme_Click");
+            Grid(page).Rows.Clear();
+            App.Answer = f => App.ChooseFile(f, file);
+            App.Call(page, "btnLoadValue_Click");
+            Assert.Equal(3, Grid(page).Rows.Count);
+            Assert.Equal(zones, Row(page, "04010000").Cells[4].Value);
+            Assert.Equal("000034.56", Row(page, "00010000").Cells[2].Value);
+
+            // 清空数据 clears the ticked columns only.
+            App.Field<CheckBox>(page, "chkReadData").Checked = true;
+            App.Field<CheckBox>(page, "chkReadResult").Checked = false;
+            App.Field<CheckBox>(page, "chkSetData").Checked = false;
+            App.Field<CheckBox>(page, "chkSetResult").Checked = false;
+            App.Call(page, "btnClear_Click");
+            Assert.Equal("", Row(page, "00010000").Cells[2].Value);
+            Assert.Equal("读取成功", Row(page, "00010000").Cells[3].Value);
+            Assert.Equal("000034.56", Row(page, "00010000").Cells[4].Value);
+
+            // 删除 removes the selected rows.
+            Grid(page).ClearSelection();
+            Row(page, "04000101").Selected = true;
+            App.Call(page, "btnDel_Click");
+            Assert.Equal(2, Grid(page).Rows.Count);
+
+            // 停止 ends a read that waits for a meter that does not answer.
+            meter.Stop();
+            fmMain.Tcp.Close();
+            App.Field<ComboBox>(page, "comboBox_Priority").Text = "02";
+            App.Call(page, "btnRead_Click");
+            Assert.False(App.Field<Button>(page, "btnRead").Enabled);
+            App.Call(page, "btnStop_Click");
+            Assert.True(App.Field<Button>(page, "btnRead").Enabled);
+            Assert.Empty(page.OrderList);
+            main.Close();
+        }
+
+        /// <summary>
+        /// 表信息 as the user types it, then 召读 or 设置 with the page's own handler; waits until
+        /// the page takes its buttons back.
+        /// </summary>
+        static void Run(fmDataRead page, string handler, string level, string password)
+        {
+            App.Field<ComboBox>(page, "comboBox_Priority").Text = level;
+            App.Field<ComboBox>(page, "comboBox_Password").Text = password;
+            App.Call(page, handler);
+            Assert.True(App.WaitFor(() => App.Field<Button>(page, "btnRead").Enabled, 15000), handler + " did not end");
+        }
+
+        [Fact]
+        public void SetWritesParametersAndReadsThemBack()
+        {
+            Child.Run(Set);
+        }
+
+        static void Set()
+        {
+            MeterStub.Server meter = App.StartMeter();
+            App.WriteNodes("04000101", "04000103");
+            fmMain main = App.Start(meter.Port);
+            fmDataRead page = App.Page<fmDataRead>(main);
+            Drag(page, "04000101");
+            Drag(page, "04000103");
+            App.Field<CheckBox>(page, "chkOperType").Checked = false;
+            Row(page, "04000101").Cells[4].Value = "20010103";
+            Row(page, "04000103").Cells[4].Value = "30";
+            Run(page, "btnSetting_Click", "02", "123456");
+            Assert.Equal("设置失败", Row(page, "04000103").Cells[6].Value);
+            Run(page, "btnSetting_Click", "02", "000000");
+            Assert.Equal("设置成功", Row(page, "04000101").Cells[6].Value);
+            Assert.Equal("设置成功", Row(page, "04000103").Cells[6].Value);
+            Assert.Equal(new System.DateTime(2020, 1, 1), meter.Meter.Now.Date);
+            Run(page, "btnRead_Click", "02", "000000");
+            Assert.Equal("200101 星期三", Row(page, "04000101").Cells[2].Value);
+            Assert.Equal("30", Row(page, "04000103").Cells[2].Value);
             main.Close();
         }
     }
