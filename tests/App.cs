@@ -106,7 +106,7 @@ namespace Tests
                 if (text != null || answer == null)
                     f.Close();
                 else
-                    answer(f);
+                    f.BeginInvoke(answer, f);
             }
         }
 

@@ -40,11 +40,11 @@ namespace Tests
             using (Process p = Process.Start(psi))
             {
                 System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
-                string output = p.StandardOutput.ReadToEnd();
+                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync();
                 bool exited = p.WaitForExit(120000);
                 if (!exited)
                     p.Kill();
-                Assert.True(exited && p.ExitCode == 0, output + err.Result);
+                Assert.True(exited && p.ExitCode == 0, (exited ? "" : "timed out\n") + output.Result + err.Result);
             }
         }
     }

@@ -465,12 +465,12 @@ namespace Win645_2007
             fmProgram_Address f = new fmProgram_Address();
             if (f.ShowDialog() == DialogResult.OK)
             {
-                // A short address is left-padded with 'A' up to 12 characters. Reversal then
-                // parses it as hex, so for example "1234" becomes "AAAAAAAA1234" before reversal.
-                this.strReturn = WriteFrame("15", address, Reversal(((TextBox)f.Controls["txtAddress"]).Text.Trim().PadLeft(12, 'A')));
+                // A short address is left-padded with '0' up to 12 characters, so for example
+                // "1234" becomes "000000001234" before reversal.
+                this.strReturn = WriteFrame("15", address, Reversal(((TextBox)f.Controls["txtAddress"]).Text.Trim().PadLeft(12, '0')));
+                SendControl();//发送数据
             }
             f.Dispose();
-            SendControl();//发送数据
         }
         /// <summary>
         /// 修改波特率
@@ -485,9 +485,9 @@ namespace Win645_2007
             {
                 ItemClass item = (ItemClass)((ComboBox)f.Controls["CbbComm_Rate"]).SelectedItem;
                 this.strReturn = WriteFrame("17", address, Reversal(item.value));
+                SendControl();//发送数据
             }
             f.Dispose();
-            SendControl();//发送数据
         }
         /// <summary>
         /// 修改密码
@@ -510,9 +510,9 @@ namespace Win645_2007
                                Add33(itemOld.value) + Reversal(((TextBox)f.Controls["txtOldPassword"]).Text.Trim()) +
                                Add33(itemNew.value) + Reversal(((TextBox)f.Controls["txtPassword"]).Text.Trim());
                 this.strReturn = WriteFrame("18", address, sMsg);
+                SendControl();//发送数据
             }
             f.Dispose();
-            SendControl();//发送数据
         }        
         /// <summary>
         /// 最大需量清零
@@ -553,9 +553,9 @@ namespace Win645_2007
                 else //其中一项事件清零
                     sMsg = Add33(this.Pass_Permission) + Reversal(this.Pass) + Reversal(this.OperatorCode) + Add33("FF") + Reversal(((TextBox)f.Controls["txtClearEvent"]).Text.Trim());
                 this.strReturn = WriteFrame("1B", address, sMsg);
+                SendControl();//发送数据
             }
             f.Dispose();
-            SendControl();//发送数据 
         }
         /// <summary>
         /// 广播校时
@@ -566,13 +566,12 @@ namespace Win645_2007
         {
             GetMeterInfo();
             // A broadcast time is sent only when the hour, minute and second are not all zero,
-            // that is, not exactly at midnight. Otherwise nothing new is built, and SendControl
-            // resends whatever strReturn already held.
+            // that is, not exactly at midnight. Otherwise nothing is sent.
             if (NowDate().Substring(6, 6) != "000000")
             {
                 this.strReturn = WriteFrame("08", "999999999999", Reversal(NowDate()));
+                SendControl();//发送数据
             }
-            SendControl();//发送数据
         }
         /// <summary>
         /// 普通校时
@@ -610,12 +609,10 @@ namespace Win645_2007
             fmProgram_BroadFreeze f = new fmProgram_BroadFreeze();
             if (f.ShowDialog() == DialogResult.OK)
             {
-                // The broadcast freeze uses the all-9 address, but WriteFrame replaces it with
-                // this.address, so only the address field of the argument is ignored.
                 this.strReturn = WriteFrame("16", "999999999999", Reversal(f.data));                
+                SendControl();//发送数据
             }
             f.Dispose();
-            SendControl();//发送数据 
         }
         /// <summary>
         /// 普通冻结电量
@@ -629,9 +626,9 @@ namespace Win645_2007
             if (f.ShowDialog() == DialogResult.OK)
             {
                 this.strReturn = WriteFrame("16", address, Reversal(f.data));
+                SendControl();//发送数据
             }
             f.Dispose();
-            SendControl();//发送数据 
         }
 
         //协议帧操作
@@ -699,10 +696,6 @@ namespace Win645_2007
             //通信地址
             for (int i = Comm_Address.Trim().Length - 2; i >= 0; i = i - 2)
                 sComm_Address = sComm_Address + Convert.ToByte(Comm_Address.Trim().Substring(i, 2), 16).ToString("x2");
-            // This assignment replaces the reversed address built just above, so the frame always
-            // carries this.address as typed and never the Comm_Address argument. Broadcast calls
-            // that pass "999999999999" still go out with the current meter address.
-            sComm_Address = address;
             //数据域长度
             switch (bControl)
             {
@@ -865,9 +858,8 @@ namespace Win645_2007
                 byte[] buf;
                 if (!isOnTime)
                 {
-                    // strReturn is decoded two hex digits per byte. If a click produced no frame,
-                    // such as a cancelled dialog or broadcast timing at a whole hour, strReturn
-                    // still holds the previous frame and that frame is sent again.
+                    // strReturn is decoded two hex digits per byte; it holds the frame the click
+                    // just built.
                     buf = new byte[this.strReturn.Length / 2];
                     for (int i = 0; i < buf.Length; i++) buf[i] = Convert.ToByte(strReturn.Substring(i * 2, 2), 16);
                     if (ComPortConfig.Choice == 1)
@@ -933,19 +925,23 @@ namespace Win645_2007
                         iResults = Protocol.Results.WriteFail;
                     break;
                 case "17"://修改波特率
-                    // Characters 18–19 of the sent frame are the single data byte, already offset
+                    // Characters 20–21 of the sent frame are the single data byte, already offset
                     // by 0x33, that holds the requested rate. The meter must echo that same byte
                     // in RecvData[10].
-                    byte bOldType = (Byte)Protocol.DataOper.Str2ToHex(dataItem.DataValue.Substring(18, 2));
+                    byte bOldType = (Byte)Protocol.DataOper.Str2ToHex(dataItem.DataValue.Substring(20, 2));
                     if ((RecvData[8] == (Convert.ToByte(dataItem.DataID, 16) + 0x80)) && (RecvData[9] == 1) && (RecvData[10] == bOldType))
                         iResults = Protocol.Results.WriteSuccess;
                     else
                         iResults = Protocol.Results.WriteFail;
                     break;
                 case "18"://修改密码
-                    // A mismatch found in this loop is overwritten by the check below it. Only the
-                    // control code and the length of 4 decide the result.
-                    for (int i = 0; i < 4; i++)
+                    // The control code and the length of 4 come first; then the reply's level and
+                    // password must be the new ones sent.
+                    if ((RecvData[8] == (Convert.ToByte(dataItem.DataID, 16) + 0x80)) && (RecvData[9] == 4))
+                        iResults = Protocol.Results.WriteSuccess;
+                    else
+                        iResults = Protocol.Results.WriteFail;
+                    for (int i = 0; i < 4 && iResults == Protocol.Results.WriteSuccess; i++)
                     {
                         if (RecvData[10 + i] != Protocol.DataOper.Str2ToHex(dataItem.DataValue.Substring(36 + i * 2, 2)))
                         {
@@ -953,10 +949,6 @@ namespace Win645_2007
                             break;
                         }
                     }
-                    if ((RecvData[8] == (Convert.ToByte(dataItem.DataID, 16) + 0x80)) && (RecvData[9] == 4))
-                        iResults = Protocol.Results.WriteSuccess;
-                    else
-                        iResults = Protocol.Results.WriteFail;
                     break;
                 case "04000101"://日期
                 case "04000102"://时间
@@ -1017,9 +1009,9 @@ namespace Win645_2007
             if (OrderList.Count > 0)
             {
                 Protocol.DataItemClass dataItem = (Protocol.DataItemClass)OrderList[0];
-                // A timeout while a broadcast-timing frame is pending is ignored. The item stays
-                // in the list and no message is shown.
-                if (dataItem.DataID == "08")
+                // A broadcast frame (address 999999999999) gets no reply, so its timeout is
+                // ignored. The item stays in the list and no message is shown.
+                if (dataItem.DataValue.Substring(2, 12) == "999999999999")
                 {
                     return;
                 }
