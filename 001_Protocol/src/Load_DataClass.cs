@@ -111,7 +111,7 @@ namespace Protocol
                         strResult[5] = ExplainDemand(bData, ref nIndex, ref result);
                         for (int i = 0; i < 6; i++)
                         {
-                            // Sections that returned "" because they started with 0xAA are left
+                            // Sections that returned "" because they were only their 0xAA are left
                             // out of the joined text.
                             if (strResult[i] != "")
                                 item.strDataValue += strResult[i] + "\r\n";
@@ -136,8 +136,10 @@ namespace Protocol
                         item.strDataValue = ExplainDemand(bData, ref nIndex, ref result);
                         break;
                 }
-                // Skips the byte that ends each record before the next five-byte time stamp.
+                // Skips the AA that ends the last section, then the record's CS and E5 and the next
+                // record's A0 A0 and length, to its five-byte time stamp.
                 nIndex++;
+                nIndex += 5;
                 arr.Add(item);
             }
             return arr;
@@ -149,11 +151,10 @@ namespace Protocol
         static string ExplainVolt(byte[] bData,ref int nIndex, ref Results result)
         {
             result = Results.ReadFail;
-            // A leading 0xAA marks a section with no data: only that one byte is consumed and ""
-            // is returned.
+            // A leading 0xAA marks a section with no data: "" is returned and the AA is left for
+            // the caller, which steps over the AA that ends every section.
             if (bData[nIndex] == 0XAA)
             {
-                nIndex++;
                 return "";
             }
             string[] strXXX={"A相:","B相:","C相"};
@@ -183,7 +184,6 @@ namespace Protocol
             result = Results.ReadFail;
             if (bData[nIndex] == 0XAA)
             {
-                nIndex++;
                 return "";
             }
             string[] strXXX = { "总","A相:", "B相:", "C相" };
@@ -207,7 +207,6 @@ namespace Protocol
             result = Results.ReadFail;
             if (bData[nIndex] == 0XAA)
             {
-                nIndex++;
                 return "";
             }
             string[] strXXX = { "总", "A相:", "B相:", "C相" };
@@ -215,7 +214,7 @@ namespace Protocol
             for (int i = 0; i < 4; i++)
             {
                 // Power factor is 2 bytes with 3 decimals and a sign bit, giving four values.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 2, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 3, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
             return strVolt;
         }
@@ -226,7 +225,6 @@ namespace Protocol
             result = Results.ReadFail;
             if (bData[nIndex] == 0XAA)
             {
-                nIndex++;
                 return "";
             }
             string strVolt = "  [电能量] ";
@@ -252,7 +250,6 @@ namespace Protocol
             result = Results.ReadFail;
             if (bData[nIndex] == 0XAA)
             {
-                nIndex++;
                 return "";
             }
             string strVolt = "[无功电量] ";
@@ -271,7 +268,6 @@ namespace Protocol
             result = Results.ReadFail;
             if (bData[nIndex] == 0XAA)
             {
-                nIndex++;
                 return "";
             }
             string strVolt = "[当前需量] ";

@@ -69,7 +69,16 @@ namespace Protocol
                 bFrame[nIndexOfFrame++] = (byte)(DataOper.Str2ToHex(DataItem[i].DataID.Substring(4, 2)) + 0x33);
                 bFrame[nIndexOfFrame++] = (byte)(DataOper.Str2ToHex(DataItem[i].DataID.Substring(2, 2)) + 0x33);
                 bFrame[nIndexOfFrame++] = (byte)(DataOper.Str2ToHex(DataItem[i].DataID.Substring(0, 2)) + 0x33);
+                // A load record request (06cc00tt) also carries the block count NN and, for a
+                // given time (tt 01), the time mm hh DD MM YY: DataValue is "NN" + "YYMMDDhhmm".
+                if (DataItem[i].DataID.Substring(0, 2) == "06" && DataItem[i].DataValue.Length >= 2)
+                {
+                    bFrame[nIndexOfFrame++] = (byte)(DataOper.Str2ToHex(DataItem[i].DataValue.Substring(0, 2)) + 0x33);
+                    for (int j = DataItem[i].DataValue.Length - 2; j >= 2 && DataItem[i].DataID.Substring(6, 2) == "01"; j -= 2)
+                        bFrame[nIndexOfFrame++] = (byte)(DataOper.Str2ToHex(DataItem[i].DataValue.Substring(j, 2)) + 0x33);
+                }
             }
+            bFrame[9] = (byte)(nIndexOfFrame - 10); //长度
 
             // The post-increment runs before CheckSum reads nIndexOfFrame, so the sum covers every
             // byte before the checksum slot.

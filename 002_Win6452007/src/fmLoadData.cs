@@ -94,7 +94,7 @@ namespace Win645_2007
                 // Data bytes arrive offset by 0x33. Undo that up to, but not including, the last
                 // two bytes of the frame.
                 for (i = 14; i < buffer.Length - 2; i++) buffer[i] -= 0x33;
-                int iIndex = 13;
+                int iIndex = 14;
                 ArrayList aDateTime = LoadDataClass.Explain(buffer, item.DataID, ref iIndex,ref item.Result);
                 // Receive events may arrive off the UI thread, so grid updates go through Invoke.
                 if (this.InvokeRequired)
@@ -105,11 +105,11 @@ namespace Win645_2007
 
                 string strTime = "";
                 //每次只能召唤10组数据，所以从最后一块数据处开始继续召唤
-                if (aDateTime != null && aDateTime.Count < int.Parse(txtNN.Text))
+                if (aDateTime != null && aDateTime.Count > 0 && aDateTime.Count < TotalNo)
                 {
-                    // The next request starts at the last record's time and asks for the
+                    // The next request starts just after the last record's time and asks for the
                     // remainder. The ID switches to given-time mode, type 01.
-                    strTime = ((LoadDataItem)aDateTime[aDateTime.Count - 1]).strDateTime;
+                    strTime = DateTime.ParseExact(((LoadDataItem)aDateTime[aDateTime.Count - 1]).strDateTime, "yyMMddHHmm", null).AddMinutes(1).ToString("yyMMddHHmm");
                     TotalNo = TotalNo - aDateTime.Count;
                     item.DataID = "06" + item.DataID.Substring(2, 2) + "0001";
                     item.DataValue = TotalNo.ToString("D2") + strTime;
@@ -197,8 +197,8 @@ namespace Win645_2007
 
         private void btnStop_Click(object sender, EventArgs e)
         {
-            // Only changes the remaining count used to build a follow-up request. The head item
-            // and the timer are left as they are.
+            // With nothing left owed, the next reply asks for no follow-up. The head item and the
+            // timer are left as they are.
             TotalNo = 0;
         }
 

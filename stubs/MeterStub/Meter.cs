@@ -161,11 +161,66 @@ namespace MeterStub
         }
 
         /// <summary>
-        /// Load records are answered in their own issue; until then the meter has none.
+        /// The registers each load record block is made of; a block with a register the meter
+        /// does not hold is not recorded (only its AA).
         /// </summary>
-        protected virtual byte[] LoadRecords(string id, byte[] request)
+        private static readonly string[][] LoadBlocks =
         {
-            return null;
+            new[] { "02010100", "02010200", "02010300", "02020100", "02020200", "02020300", "02800002" },
+            new[] { "02030000", "02030100", "02030200", "02030300", "02040000", "02040100", "02040200", "02040300" },
+            new[] { "02060000", "02060100", "02060200", "02060300" },
+            new[] { "00010000", "00020000", "00030000", "00040000" },
+            new[] { "00050000", "00060000", "00070000", "00080000" },
+            new[] { "02800004", "02800005" },
+        };
+
+        /// <summary>
+        /// 06cc00tt + NN [+ mm hh DD MM YY]: records every 15 minutes from yesterday 00:00 to now,
+        /// the earliest NN (tt 00), NN from a given time on (tt 01) or the last NN (tt 02), as many
+        /// as fit in one reply. Each record: A0 A0 L, time, the blocks of content cc (00: all)
+        /// each followed by AA, CS, E5.
+        /// </summary>
+        private byte[] LoadRecords(string id, byte[] request)
+        {
+            int content = Bcd(Convert.ToByte(id.Substring(2, 2), 16));
+            string type = id.Substring(6, 2);
+            if (request.Length < 5 || content > 6 || (type == "01" && request.Length < 10))
+                return null;
+            int count = Bcd(request[4]);
+            DateTime first = Now.Date.AddDays(-1);
+            DateTime last = first.AddMinutes(15 * (int)((Now - first).TotalMinutes / 15));
+            DateTime from = first;
+            if (type == "01")
+            {
+                DateTime given = new DateTime(2000 + Bcd(request[9]), Bcd(request[8]), Bcd(request[7]), Bcd(request[6]), Bcd(request[5]), 0);
+                from = given <= first ? first : first.AddMinutes(15 * Math.Ceiling((given - first).TotalMinutes / 15));
+            }
+            else if (type == "02")
+                from = last.AddMinutes(-15 * (count - 1)) < first ? first : last.AddMinutes(-15 * (count - 1));
+            else if (type != "00")
+                return null;
+            List<byte> records = new List<byte>();
+            for (DateTime t = from; t <= last && count > 0; t = t.AddMinutes(15), count--)
+            {
+                List<byte> record = new List<byte> { 0xA0, 0xA0, 0 };
+                record.AddRange(Reverse(t.ToString("yyMMddHHmm")));
+                for (int b = 0; b < LoadBlocks.Length; b++)
+                {
+                    if (content != 0 && content != b + 1)
+                        continue;
+                    if (LoadBlocks[b].All(r => Registers.ContainsKey(r)))
+                        foreach (string r in LoadBlocks[b])
+                            record.AddRange(Registers[r]);
+                    record.Add(0xAA);
+                }
+                record[2] = (byte)(record.Count - 3);
+                record.Add(Sum(record.ToArray(), record.Count));
+                record.Add(0xE5);
+                if (4 + records.Count + record.Count > MaxData)
+                    break;
+                records.AddRange(record);
+            }
+            return records.Count == 0 ? null : records.ToArray();
         }
 
         private byte[] Write(byte[] data)
