@@ -67,6 +67,7 @@ namespace Tests
         public static fmMain Start(int port)
         {
             WriteComConfig(port);
+            File.Delete(Path.Combine(Dir, "BasicParameterConfig.config"));
             LoadNode.InitData();
             CallProgram("LoadComPara");
             CallProgram("LoadBasicParameter");

@@ -18,7 +18,7 @@ namespace Tests
         /// <summary>
         /// Drags a node of the item tree onto the grid, as the user does.
         /// </summary>
-        static void Drag(fmDataRead page, string id)
+        internal static void Drag(fmDataRead page, string id)
         {
             TreeNode node = new TreeNode(id);
             node.Tag = new NodeClass { NodeID = id };
@@ -28,7 +28,7 @@ namespace Tests
             Assert.True(App.WaitFor(() => Grid(page).Rows.Count > before, 5000), "no row for " + id);
         }
 
-        static DataGridViewRow Row(fmDataRead page, string id)
+        internal static DataGridViewRow Row(fmDataRead page, string id)
         {
             foreach (DataGridViewRow r in Grid(page).Rows)
                 if (r.Cells[0].Value.ToString() == id)

@@ -621,6 +621,7 @@ namespace Win645_2007
             txtSpanCount.Text = GlobelPara.TimeTableCount.ToString();
             txtZoneCount.Text = GlobelPara.TimeZoneTableCount.ToString();
             txtSceenShowCount.Text = GlobelPara.ScreenShowCount.ToString();
+            txtPubHoliDay.Text = GlobelPara.PubHoliDayCount.ToString();
             
         }
         /// <summary>

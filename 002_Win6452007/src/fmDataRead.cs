@@ -163,7 +163,6 @@ namespace Win645_2007
             {
                 fmDetails o_FmDetails = new fmDetails();
                 o_FmDetails.ID = dgList.Rows[e.RowIndex].Cells[0].Value.ToString();
-                o_FmDetails.DataBind();
                 o_FmDetails.InitialValue = dgList.Rows[e.RowIndex].Cells[4].Value.ToString();
                 if (o_FmDetails.ShowDialog() == DialogResult.OK)
                 {
@@ -1661,6 +1660,7 @@ namespace Win645_2007
         private System.Windows.Forms.CheckBox chkSetResult;
         private System.Windows.Forms.Button btnIn;
         private System.Windows.Forms.Button btnOut;
+        private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.DataGridView dgList;
         private System.Windows.Forms.Button btnCopy;
@@ -1711,6 +1711,7 @@ namespace Win645_2007
             this.cbChangeBaud = new System.Windows.Forms.CheckBox();
             this.btnOut = new System.Windows.Forms.Button();
             this.btnIn = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.btnDel = new System.Windows.Forms.Button();
             this.btnSetting = new System.Windows.Forms.Button();
@@ -1798,6 +1799,7 @@ namespace Win645_2007
             this.splitContainer2.Panel2.Controls.Add(this.cbChangeBaud);
             this.splitContainer2.Panel2.Controls.Add(this.btnOut);
             this.splitContainer2.Panel2.Controls.Add(this.btnIn);
+            this.splitContainer2.Panel2.Controls.Add(this.button1);
             this.splitContainer2.Panel2.Controls.Add(this.groupBox2);
             this.splitContainer2.Panel2.Controls.Add(this.groupBox4);
             this.splitContainer2.Panel2.Controls.Add(this.groupBox3);
@@ -1955,6 +1957,16 @@ namespace Win645_2007
             this.btnOut.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnOut.UseVisualStyleBackColor = true;
             this.btnOut.Click += new System.EventHandler(this.btnOut_Click);
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(743, 93);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(107, 23);
+            this.button1.TabIndex = 24;
+            this.button1.Text = "数据监视";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click_1);
             // 
             // btnIn
             // 

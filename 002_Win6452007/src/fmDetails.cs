@@ -767,7 +767,8 @@ namespace Win645_2007
                     }
                 }
             }
-            isValied = true;
+            if (!isValied)
+                MessageBox.Show(msg);
             return isValied;
 
         }
@@ -880,6 +881,10 @@ namespace Win645_2007
             // The cast to TextBox holds because every designer column is a
             // DataGridViewTextBoxColumn.
             TextBox tb = (TextBox)e.Control;
+            // The grid reuses its editing control, so the handler is taken off before it is put
+            // on: it runs once per key.
+            tb.KeyUp -= tb_KeyUp;
+            tb.KeyUp += tb_KeyUp;
 
             // The maximum length is the length of the matching default value. A result of -1
             // leaves the text box's current MaxLength unchanged.
