@@ -29,9 +29,10 @@ namespace Tests
         /// <summary>
         /// The meter stand-in on a free port of 127.0.0.1.
         /// </summary>
-        public static MeterStub.Server StartMeter()
+        public static MeterStub.Server StartMeter(int maxData = 200)
         {
             MeterStub.Meter meter = new MeterStub.Meter("112233445566");
+            meter.MaxData = maxData;
             meter.Load(Path.Combine(Dir, "registers.txt"));
             MeterStub.Server server = new MeterStub.Server(meter, 0);
             server.Quiet = true;

@@ -1,3 +1,4 @@
+using System.Linq;
 using Protocol;
 using Xunit;
 
@@ -72,6 +73,77 @@ namespace Tests
             byte[] bad = Frame("112233445566", 0x94, "");
             bad[10]++;
             Assert.Equal(Results.FrameError, protocol.ExplainWriteFrame(bad));
+        }
+
+        static string Explain(string data)
+        {
+            DataItemClass item = new DataItemClass();
+            new P645_2007().ExplainReadFrame(Frame("112233445566", 0x91, data), item);
+            return item.Result + "|" + item.DataValue;
+        }
+
+        static string Repeat(string bytes, int count)
+        {
+            return string.Join(" ", System.Linq.Enumerable.Repeat(bytes, count));
+        }
+
+        static string[] Lines(string explained)
+        {
+            return explained.Split(new[] { "\r\n" }, System.StringSplitOptions.None);
+        }
+
+        [Fact]
+        public void ReadFramesCarryTheirDataAndSequence()
+        {
+            // A load record request for a given time carries NN and mm hh DD MM YY.
+            byte[] load = protocol.ReadFrame(new[] { new DataItemClass { DataID = "06010001", DataValue = "102612011230" } }, "112233445566");
+            Assert.Equal(Hex("68 66 55 44 33 22 11 68 11 0A 34 33 34 39 43 63 45 34 45 59"), load.Take(20).ToArray());
+            Assert.True(protocol.ChcekFrame(load));
+            // The latest records: NN only.
+            byte[] latest = protocol.ReadFrame(new[] { new DataItemClass { DataID = "06010002", DataValue = "102612011230" } }, "112233445566");
+            Assert.Equal(Hex("68 66 55 44 33 22 11 68 11 05 35 33 34 39 43"), latest.Take(15).ToArray());
+
+            // A follow-up request: DI and SEQ, both +33H, counted in the length.
+            byte[] next = protocol.ReadFrameNext(new[] { new DataItemClass { DataID = "0001FF00" } }, "112233445566", 2);
+            Assert.Equal(Hex("68 66 55 44 33 22 11 68 12 05 33 32 34 33 35"), next.Take(15).ToArray());
+            Assert.True(protocol.ChcekFrame(next));
+        }
+
+        [Fact]
+        public void FirstOfSeveralFramesIsExplained()
+        {
+            ConfigPara.TariffyCount = 4;
+            DataItemClass item = new DataItemClass();
+            protocol.ExplainReadFrame(Frame("112233445566", 0xB1, "00 FF 01 00 " + Repeat("56 34 00 00", 5)), item);
+            Assert.Equal(Results.ReadSuccess, item.Result);
+            Assert.Equal(6, Lines(item.DataValue).Length);
+        }
+
+        [Fact]
+        public void SingleRepliesGiveTheStandardsValues()
+        {
+            ConfigPara.DayCount = 12;
+            // Neutral current XXX.XXX, one-minute active power XX.XXXX.
+            Assert.Equal("ReadSuccess|005.123", Explain("01 00 80 02 23 51 00"));
+            Assert.Equal("ReadSuccess|03.3000", Explain("03 00 80 02 00 30 03"));
+            // DI0 FF: the current value and the DayCount past ones.
+            Assert.Equal(14, Lines(Explain("FF 00 01 00 " + Repeat("56 34 00 00", 13))).Length);
+            Assert.Equal(14, Lines(Explain("FF 00 01 01 " + Repeat("45 23 01 30 08 01 12 26", 13))).Length);
+            // A reactive combination word programming record: time, operator, the word.
+            Assert.Equal("ReadSuccess|\r\n261213103000\r\n12345678\r\n05", Explain("01 0A 30 03 00 30 10 13 12 26 78 56 34 12 05"));
+            // Phase A voltage pass rate: 3-byte rates like the total record.
+            string[] rate = Lines(Explain("00 01 10 03 00 10 00 50 99 00 50 00 00 10 00 00 05 00 00 50 23 00 12 13 12 00 22 19 00 03 15"));
+            Assert.Equal(new[] { "ReadSuccess|", "001000", "0099.50", "0000.50", "000010", "000005", "235.0", "12131200", "220.0", "15030019" }, rate);
+            // The FF blocks of the extension items: 16 values a half.
+            string[] angles = Lines(Explain("00 FF 00 14 " + Repeat("00 00 01 12 26 00 " + Repeat("00 01 00 00", 16), 2)));
+            Assert.Equal(35, angles.Length);
+            Assert.Equal("002612010000", angles[18]);
+            string[] unbalance = Lines(Explain("00 FF 00 16 00 00 01 12 26 00 " + Repeat("00 01 00 00", 16) + " 00 05 00 00 00 01 12 26 00 " + Repeat("00 01 00 00", 16)));
+            Assert.Equal(36, unbalance.Length);
+            Assert.Equal("0005.00", unbalance[18]);
+            Assert.Equal("000001.00", unbalance[35]);
+            // 04001201 is YYMMDDhhmm.
+            Assert.Equal("ReadSuccess|2612130830", Explain("01 12 00 04 30 08 13 12 26"));
         }
     }
 }

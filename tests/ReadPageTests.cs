@@ -219,5 +219,28 @@ namespace Tests
             Assert.Equal("30", Row(page, "04000103").Cells[2].Value);
             main.Close();
         }
+
+        [Fact]
+        public void LongRepliesComeInSeveralFrames() { Child.Run(SeveralFrames); }
+
+        static void SeveralFrames()
+        {
+            MeterStub.Server meter = App.StartMeter(12);
+            App.WriteNodes("04010000", "00010000");
+            fmMain main = App.Start(meter.Port);
+            fmDataRead page = App.Page<fmDataRead>(main);
+            Drag(page, "04010000");
+            Drag(page, "00010000");
+            fmMain.Tcp.ClearMsg();
+            App.Field<CheckBox>(page, "chkOperType").Checked = false;
+            Run(page, "btnRead_Click", "02", "000000");
+            string sent = string.Join("", fmMain.Tcp.GetMsg(0).ToArray());
+            for (int seq = 1; seq <= 5; seq++)
+                Assert.Contains("68 12 05 33 33 34 37 " + (seq + 0x33).ToString("X2"), sent);
+            Assert.Equal("读取成功", Row(page, "04010000").Cells[3].Value);
+            Assert.StartsWith("\r\n010101\r\n020401\r\n010701\r\n021001", (string)Row(page, "04010000").Cells[2].Value);
+            Assert.Equal("000034.56", Row(page, "00010000").Cells[2].Value);
+            main.Close();
+        }
     }
 }

@@ -32,5 +32,13 @@ namespace Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void DemandOverLimitRecordsAreTenAsForTheOtherEvents()
+        {
+            System.Data.DataTable items = new Win645_2007._2007DataItem.GetChildData().GetChildItemByParentID("0312YYZZ");
+            Assert.Equal(61, items.Rows.Count);
+            Assert.Contains(items.Rows.Cast<System.Data.DataRow>(), r => (string)r["ID"] == "0312060A");
+        }
     }
 }

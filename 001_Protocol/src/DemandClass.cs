@@ -32,7 +32,7 @@ namespace Protocol
                 }
                 else if (ID.Substring(6, 2) == "FF")//分相
                 {
-                    for (int i = 0; i < ConfigPara.DayCount; i++)
+                    for (int i = 0; i <= ConfigPara.DayCount; i++)
                         strTemp += "\r\n" + ExplainOneItem(bData, ID.Substring(0, 6) + i.ToString().PadLeft(2, '0'), ref nIndex, ref result);
                 }
                 return strTemp;

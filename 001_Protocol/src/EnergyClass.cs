@@ -13,7 +13,8 @@ namespace Protocol
         {
             result = Results.FrameError;
             // An ID without "FF" is a single item; an FF in the fourth byte position runs over
-            // tariffs 0..TariffyCount inclusive, and one in the last position runs DayCount times.
+            // tariffs 0..TariffyCount inclusive, and one in the last position over the current
+            // value and the DayCount past ones.
             if (ID.IndexOf("FF") == -1)
             {
                 return ExplainOneItem(bData, ID, ref nIndex, ref result);
@@ -26,7 +27,7 @@ namespace Protocol
             }
             else if (ID.Substring(6, 2) == "FF")//分相
             {
-                for (int i = 0; i < ConfigPara.DayCount; i++)
+                for (int i = 0; i <= ConfigPara.DayCount; i++)
                     strTemp += "\r\n" + ExplainOneItem(bData, ID.Substring(0, 6) + i.ToString().PadLeft(2, '0'), ref nIndex, ref result);
             }
             return strTemp;

@@ -132,17 +132,16 @@ namespace Protocol
                                 }
                                 break;
                             case 0x09:
+                            // 0x0a and 0x0b (reactive combination word programming) share this
+                            // layout.
+                            case 0x0a:
+                            case 0x0b:
                                 strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 6, 0, ref result);
                                 strValue += "\r\n" + GetOperCode(bData, ref nIndex, ref result);
                                 // This single byte is printed as raw hex, not decoded. No helper
                                 // writes result here, so success is set explicitly right after.
                                 strValue += "\r\n" + bData[nIndex++].ToString("X2");
                                 result = Results.ReadSuccess;
-                                break;
-                            case 0x0a:
-                            // 0x0a and 0x0b share one layout: a single field.
-                            case 0x0b:
-                                strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result);
                                 break;
                             case 0x0c:
                                 strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 6, 0, ref result);
@@ -268,16 +267,9 @@ namespace Protocol
                     }
                     break;
                 case 0x10:
-                    // The voltage quality branch switches on bD, not bC. bD == 0x00 picks the
-                    // layout whose second and third fields differ from the other layout's.
-                    if (bD == 0x00)
-                    {
-                        strValue = "\r\n" + ExplaintVoltQuality(bData, ref nIndex, ref result);
-                    }
-                    else
-                    {
-                        strValue = "\r\n" + ExplaintVoltQuality_A(bData, ref nIndex, ref result);
-                    }
+                    // The total (bD == 0x00) and the A/B/C voltage pass-rate records share one
+                    // layout, with 3-byte rates.
+                    strValue = "\r\n" + ExplaintVoltQuality(bData, ref nIndex, ref result);
                     break;
                 case 0x11:
                     if (bC == 0x00)
@@ -494,24 +486,6 @@ namespace Protocol
             string strValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
             strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 2, 0, ref result);
             strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 2, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 1, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 0, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 1, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 0, 0, ref result);
-            return strValue;
-        }
-
-        /// <summary>
-        /// Same as ExplaintVoltQuality except for the second and third fields, which are read with
-        /// different arguments.
-        /// </summary>
-        private static string ExplaintVoltQuality_A(byte[] bData, ref int nIndex, ref Results result)
-        {
-            string strValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 2, 0, ref result);
-            strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 2, 0, ref result);
             strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
             strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
             strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 1, 0, ref result);

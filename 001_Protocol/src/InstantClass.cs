@@ -80,19 +80,20 @@ namespace Protocol
                     switch (byte2)
                     {
                         case 0x00:
+                        case 0x01:
                             nZeroNum = 3;
                             nDot = 3;
                             nFo = 1;
                             break;
                         case 0x03:
                             nZeroNum = 3;
-                            nDot = 3;
+                            nDot = 4;
                             break;
                         case 0x04:
                         case 0x05:
                         case 0x06:
                             nZeroNum = 3;
-                            nDot = 3;
+                            nDot = 4;
                             nFo = 1;
                             break;
                         case 0x02:

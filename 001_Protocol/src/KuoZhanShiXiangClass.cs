@@ -224,11 +224,11 @@ namespace Protocol
         private static string ExplainDianYaNiXiangXu_FF(byte[] bData, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            // This runs for two halves, each a 6-digit field followed by 10 values in 4.2.
+            // This runs for two halves, each a 6-digit field followed by 16 values in 4.2.
             for (int j = 0; j < 2; j++)
             {
                 sValue +="\r\n"+Explain_BCDNumber_X_Y(bData, ref nIndex, 6, -1, ref result);
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < 16; i++)
                 {
                     sValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result);
                 }
@@ -273,7 +273,7 @@ namespace Protocol
             for (int j = 0; j < 2; j++)
             {
                 sValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 6, -1, ref result);
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < 16; i++)
                 {
                     sValue +="\r\n" +Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result);
                 }

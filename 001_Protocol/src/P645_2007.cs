@@ -117,10 +117,8 @@ namespace Protocol
 
             bFrame[nIndexOfFrame++] = 0x68;
             bFrame[nIndexOfFrame++] = 0x12; //控制码
-            // The length byte is set to DataItem.Length * 2, but each item writes 4 identifier
-            // bytes and the frame number adds one more. The meter sees this declared length, not
-            // the count of bytes actually sent.
-            bFrame[nIndexOfFrame++] = (byte)(DataItem.Length * 2) ; //长度
+            // Each item writes 4 identifier bytes and the frame number adds one more.
+            bFrame[nIndexOfFrame++] = (byte)(DataItem.Length * 4 + 1) ; //长度
 
 
             for (int i = 0; i < DataItem.Length; i++)
@@ -131,9 +129,9 @@ namespace Protocol
                 bFrame[nIndexOfFrame++] = (byte)(DataOper.Str2ToHex(DataItem[i].DataID.Substring(0, 2)) + 0x33);
             }
 
-            // The frame number is the last data byte, written without the 33H offset and truncated
-            // to one byte.
-            bFrame[nIndexOfFrame++] = (byte)nFrameNo;
+            // The frame number is the last data byte, with the 33H offset like every data byte,
+            // and truncated to one byte.
+            bFrame[nIndexOfFrame++] = (byte)(nFrameNo + 0x33);
             bFrame[nIndexOfFrame++] = DataOper.CheckSum(bFrame, nIndexOfFrame); //校验和
             bFrame[nIndexOfFrame] = 0x16;
 
@@ -178,8 +176,8 @@ namespace Protocol
             // The value bytes start after the 4 identifier bytes at 10..13. Each explainer moves
             // nIndex past what it reads.
             int nIndex = 14;
-            //非正常应答
-            if (bData[8] != (0x80 + 0x11))
+            //非正常应答 (B1H: the first of several frames, or those frames joined by the caller)
+            if (bData[8] != (0x80 + 0x11) && bData[8] != 0xB1)
                 return dataItem;
 
             // The top byte of the identifier picks the explainer. Any group not listed goes to the

@@ -185,7 +185,8 @@ namespace Protocol
                             }
                         case 0x12://抄表方式
                             {
-                                if (b3 == 0x00)
+                                // 04001201 is 5 bytes YYMMDDhhmm; the others are 1 byte.
+                                if (b3 == 0x01)
                                 {
                                     sData = Explain_BCDNumber_String(bData, ref nIndex, 5, ref result);
                                 }

@@ -948,12 +948,13 @@ namespace Win645_2007
                             TempBuffer[TempBuffer.Length - 2] = DataOper.CheckSum(TempBuffer, TempBuffer.Length);
                             BufferData = TempBuffer;
                         }
-                        // The follow-up sequence number is 1 after the first partial frame and 2
-                        // after a 0xB2 frame; ReadFrameNext builds the request with it.
+                        // The follow-up sequence number is 1 after the first partial frame and,
+                        // after a 0xB2 frame, one more than the number that frame ends with;
+                        // ReadFrameNext builds the request with it.
                         int ssss = 0x01;//第一次设置为1
                         DataItemClass id = (DataItemClass)OrderList[0];
                         if (readbuffer[8] == 0xB2)
-                            ssss = ssss + 1;
+                            ssss = (byte)(readbuffer[readbuffer.Length - 3] - 0x33) + 1;
                         byte[] sss = base.iProtocol.ReadFrameNext(new DataItemClass[] { id }, MeterAdress, ssss);
                         // The timeout timer restarts for each follow-up, so a long multi-frame
                         // reply is not cut off by one overall deadline.
@@ -963,6 +964,9 @@ namespace Win645_2007
                             Com.Send(sss);
                         else
                             Tcp.Send(sss);
+                        // The item is not done yet: nothing is shown and the queue waits for the
+                        // next part.
+                        return;
                     }
                     else
                     {

@@ -401,7 +401,7 @@ namespace Win645_2007._2007DataItem
         }
 
         /// <summary>
-        /// Demand over-limit: one count row, then six demand types (DI1 01..06) of nine records
+        /// Demand over-limit: one count row, then six demand types (DI1 01..06) of ten records
         /// each.
         /// </summary>
         private DataTable GetChildData_02_Type4(string ID)
@@ -644,14 +644,14 @@ namespace Win645_2007._2007DataItem
         }
 
         /// <summary>
-        /// Nine records, DI0 01..09, unlike the ten used by the other event types.
+        /// Ten records, DI0 01..0A, as for the other event types.
         /// </summary>
         private DataTable GetChaoXian_Details(string ID, string DI1, string name)
         {
             DataTable dtReturn = CommClass.CreateTable();
             DataRow dr = null;
 
-            for (int i = 1; i < 10; i++)
+            for (int i = 1; i <= 10; i++)
             {
                 dr = dtReturn.NewRow();
                 dr["ID"] = ID.Substring(0, 4) + DI1 + i.ToString("X2").PadLeft(2, '0');
