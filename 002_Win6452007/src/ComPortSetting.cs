@@ -81,13 +81,13 @@ namespace Win645_2007
 		}
 
 		/// <summary>
-		/// Writes Root/SerialPort, Root/InternetProtocol and Root/Choice. Every combo box must have
-		/// a selection, because SelectedValue is dereferenced directly. The relative file name
-		/// resolves against the current working directory.
+		/// Writes Root/SerialPort, Root/InternetProtocol and Root/Choice beside the exe, where
+		/// Program.LoadComPara reads them. Every combo box but the port's must have a selection,
+		/// because SelectedValue is dereferenced directly; the port name is the one just set.
 		/// </summary>
 		private void SaveToXML()
 		{
-			string fileName = "ComPortDefaultValue.config";
+			string fileName = Application.StartupPath + "\\ComPortDefaultValue.config";
 			System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
 			// XmlDocument.Save uses the encoding named in the declaration, so the file is written
 			// as UTF-16.
@@ -96,7 +96,7 @@ namespace Win645_2007
 			System.Xml.XmlElement rootElement = xmlDocument.CreateElement("Root");
 			System.Xml.XmlElement serialPortElement = xmlDocument.CreateElement("SerialPort");
 			System.Xml.XmlElement portNameElement = xmlDocument.CreateElement("PortName");
-			System.Xml.XmlText portNameText = xmlDocument.CreateTextNode(this.comboBox_SerialPort.SelectedValue.ToString());
+			System.Xml.XmlText portNameText = xmlDocument.CreateTextNode(ComPortConfig.ComPortName);
 			portNameElement.AppendChild(portNameText);
 			serialPortElement.AppendChild(portNameElement);
 			System.Xml.XmlElement baudRateElement = xmlDocument.CreateElement("BaudRate");
@@ -281,9 +281,10 @@ namespace Win645_2007
 		private void ComPortSetting_Load(object sender, EventArgs e)
 		{
 			this.BindComboBox();
-			this.comboBox_BaudRate.SelectedValue = ComPortConfig.BaudRate;
-			this.comboBox_StopBit.SelectedValue = (int)ComPortConfig.CStopBits;
-			this.comboBox_Parity.SelectedValue = (int)ComPortConfig.CParity;
+			// The Value columns hold strings, so the values are selected as strings.
+			this.comboBox_BaudRate.SelectedValue = ComPortConfig.BaudRate.ToString();
+			this.comboBox_StopBit.SelectedValue = ((int)ComPortConfig.CStopBits).ToString();
+			this.comboBox_Parity.SelectedValue = ((int)ComPortConfig.CParity).ToString();
 			this.comboBox_SerialPort.SelectedValue = ComPortConfig.ComPortName;
 			this.comboBox_DataBit.SelectedValue = ComPortConfig.CDataBis.ToString();
 			this.chk_DTS.Checked = ComPortConfig.Dtr;
@@ -311,11 +312,13 @@ namespace Win645_2007
 			{
 				ComPortConfig.CDataBis = int.Parse(this.comboBox_DataBit.SelectedValue.ToString());
 				ComPortConfig.CParity = (Parity)int.Parse(this.comboBox_Parity.SelectedValue.ToString());
-				ComPortConfig.ComPortName = this.comboBox_SerialPort.SelectedValue.ToString();
+				// With no serial port listed, the current port name is kept.
+				if (this.comboBox_SerialPort.SelectedValue != null) ComPortConfig.ComPortName = this.comboBox_SerialPort.SelectedValue.ToString();
 				ComPortConfig.CStopBits = (StopBits)int.Parse(this.comboBox_StopBit.SelectedValue.ToString());
 				ComPortConfig.BaudRate = int.Parse(this.comboBox_BaudRate.SelectedValue.ToString());
 				ComPortConfig.Rts = this.chk_RTS.Checked;
 				ComPortConfig.Dtr = this.chk_DTS.Checked;
+				ComPortConfig.WaitCloseTime = (int)this.txtValue.Value;
 				ComPortConfig.IP = this.txtIP.Text;
 				// int.Parse throws FormatException when the port text is empty or not numeric.
 				ComPortConfig.IPPort = int.Parse(this.txtIPPort.Text);

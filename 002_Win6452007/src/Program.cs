@@ -83,8 +83,6 @@ namespace Win645_2007
             // defaults, 1 means StopBits.One and 2 means Parity.Even.
             string stopBits = ((int)ComPortConfig.CStopBits).ToString();
             string parity = ((int)ComPortConfig.CParity).ToString();
-            // WaitCloseTime is never read from the file here, so it always keeps its current value
-            // even though the file stores one.
             string waitCloseTime = ComPortConfig.WaitCloseTime.ToString();
             string ip = ComPortConfig.IP;
             string ipPort = ComPortConfig.IPPort.ToString();
@@ -121,6 +119,8 @@ namespace Win645_2007
                     if (idataBis.FirstChild != null) dataBis = idataBis.FirstChild.Value;
                     XmlNode pari = serialPort.SelectSingleNode("Parity");
                     if (pari.FirstChild != null) parity = pari.FirstChild.Value;
+                    XmlNode iwaitCloseTime = serialPort.SelectSingleNode("WaitCloseTime");
+                    if (iwaitCloseTime.FirstChild != null) waitCloseTime = iwaitCloseTime.FirstChild.Value;
 
                     XmlNode internetProtocol = root.SelectSingleNode("InternetProtocol");
                     XmlNode ipaddress = internetProtocol.SelectSingleNode("IPAddress");

@@ -335,6 +335,9 @@ namespace Win645_2007
             {
                 if (nState == 0)
                 {
+                    // The channel's list may have been cleared elsewhere (a page switch): start
+                    // again from its beginning.
+                    if ((ComPortConfig.Choice == 1 ? Com.MsgList.Count : Tcp.MsgList.Count) < nIndex) nIndex = 0;
                     ArrayList arr = new ArrayList();
                     if (ComPortConfig.Choice == 1) arr = Com.GetMsg(nIndex);
                     else arr = Tcp.GetMsg(nIndex);

@@ -245,7 +245,7 @@ namespace Win645_2007
 
         private void menuLoad_Click(object sender, EventArgs e)
         {
-
+            tsLoad_Click(sender, e);
         }
 
         private void menuReport_Click(object sender, EventArgs e)
