@@ -147,6 +147,7 @@ namespace Tests
             Grid(page).Rows.Clear();
             App.Answer = f => App.ChooseFile(f, file);
             App.Call(page, "btnLoadValue_Click");
+            System.IO.File.Delete(file);
             Assert.Equal(3, Grid(page).Rows.Count);
             Assert.Equal(zones, Row(page, "04010000").Cells[4].Value);
             Assert.Equal("000034.56", Row(page, "00010000").Cells[2].Value);
