@@ -9,8 +9,9 @@ dotnet build 002_Win6452007/Win645_2007.csproj -v q -nologo -clp:NoSummary
 dotnet build stubs/MeterStub/MeterStub.csproj -v q -nologo -clp:NoSummary
 out=002_Win6452007/bin/Debug/net48
 # The program's first start would write 192.168.1.2 into this file and connect there: point the
-# channel at this machine before it starts, unless the file already names 127.0.0.1.
-if ! grep -q '<IPAddress>127.0.0.1</IPAddress>' "$out/ComPortDefaultValue.config" 2>/dev/null; then
+# channel at this machine before it starts, unless the file already names 127.0.0.1 (the program
+# saves it as UTF-16) and no port was given.
+if [ $# -gt 0 ] || ! tr -d '\0' < "$out/ComPortDefaultValue.config" 2>/dev/null | grep -q '<IPAddress>127.0.0.1</IPAddress>'; then
     cat > "$out/ComPortDefaultValue.config" <<XML
 <?xml version="1.0" encoding="utf-8"?>
 <Root>
