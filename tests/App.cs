@@ -155,6 +155,20 @@ namespace Tests
             throw new MissingMethodException(name);
         }
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int sched_setaffinity(int pid, IntPtr size, ref ulong mask);
+
+        /// <summary>
+        /// Keeps this thread and the threads it starts later (the meter's, the channel's) to one
+        /// CPU, where a meter's answer is often handled before the page has gone on from sending,
+        /// as it can be on any machine.
+        /// </summary>
+        public static void OneCpu()
+        {
+            ulong cpu = 1;
+            sched_setaffinity(0, (IntPtr)8, ref cpu);
+        }
+
         public static void Pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);

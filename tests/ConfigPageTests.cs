@@ -70,6 +70,13 @@ namespace Tests
             Assert.Equal(new[] { "00XXYY00" }, Ids(Find(readRoot.Nodes, "00XXYYZZ").Nodes));
             Find(readRoot.Nodes, "00XXYYZZ").Expand();
             Assert.Equal(new[] { "0001YY00", "0002YY00" }, Ids(Find(Find(readRoot.Nodes, "00XXYYZZ").Nodes, "00XXYY00").Nodes));
+            // A group collapsed and expanded again still loads a child two levels down, whose
+            // rows come when it is clicked.
+            Find(Find(readRoot.Nodes, "00XXYYZZ").Nodes, "00XXYY00").Expand();
+            Find(readRoot.Nodes, "00XXYYZZ").Collapse();
+            Find(readRoot.Nodes, "00XXYYZZ").Expand();
+            App.Field<TreeView>(read, "tvDataID").SelectedNode = Find(Find(Find(readRoot.Nodes, "00XXYYZZ").Nodes, "00XXYY00").Nodes, "0002YY00");
+            Assert.True(App.WaitFor(() => App.Field<DataGridView>(read, "dgList").Rows.Count == 1, 5000));
             Assert.Equal(new[] { "00020000" }, LoadNode.dtEnergy.Select("Parante_ID = '0002YY00'").Select(r => (string)r[0]).ToArray());
 
             // 设置 with other counts; a file this page writes anew is read at the next start.
@@ -105,6 +112,11 @@ namespace Tests
             App.Call(read, "btnRead_Click");
             App.WaitFor(() => App.Field<Button>(read, "btnRead").Enabled, 10000);
             Assert.Equal(3, ((string)grid.Rows[3].Cells[2].Value).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
+            // The root ticked: every group is written with all its levels.
+            App.Call(main, "tsConfig_Click");
+            Tick(page, App.Field<TreeView>(page, "tvDataID").Nodes[0]);
+            App.Call(page, "btnOK_Click");
+            Assert.Contains("<ID>00000000</ID>", File.ReadAllText(Path.Combine(App.Dir, "xmlNode.config")));
             main.Close();
         }
 
@@ -131,17 +143,25 @@ namespace Tests
         }
 
         /// <summary>
-        /// Double-clicks a set-value cell of the editor; picks bit in fmSpecialWord and submits.
+        /// Double-clicks a set-value cell of the editor, whose clicks begin its edit; in
+        /// fmSpecialWord picks the second choice of bit's drop-down and submits. The edits end as
+        /// when the user moves on.
         /// </summary>
         static void Word(fmDetails details, int row, int bit)
         {
             App.Answer = f =>
             {
-                ((DataGridView)f.Controls["dataGridView1"]).Rows[bit].Cells[1].Value = "1";
+                DataGridView g = (DataGridView)f.Controls["dataGridView1"];
+                g.CurrentCell = g.Rows[bit].Cells[1];
+                g.BeginEdit(false);
+                ((ComboBox)g.EditingControl).SelectedIndex = 1;
+                g.EndEdit();
                 ((Button)f.Controls["btnSubmit"]).PerformClick();
             };
             Grid(details).CurrentCell = Grid(details).Rows[row].Cells[4];
+            Grid(details).BeginEdit(false);
             App.Call(details, "dgv_CellDoubleClick", null, new DataGridViewCellEventArgs(4, row));
+            Grid(details).EndEdit();
         }
 
         [Fact]
@@ -238,6 +258,7 @@ namespace Tests
                 new[] { "04000101", "20120103", null },
                 new[] { "04000101", "20130103", "月份必须在1到12之间" },
                 new[] { "04000101", "20120107", "星期设置不对,值在0-6之间，其中0表示星期天" },
+                new[] { "04000106", "2612150000", null },
                 new[] { "04000102", "256000", "小时必须在0-24之间" },
                 new[] { "04000204", "64", "值必须在0-63之间" },
                 new[] { "04000A02", "abc", "数据格式错误，必须是整数" },

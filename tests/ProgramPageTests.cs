@@ -121,11 +121,16 @@ namespace Tests
 
         static void ClearScenario()
         {
+            App.OneCpu();
             fmProgram page = Open("112233445566", "02", "000000");
             string log = Click(page, "btnClearMeter_Click", null);
             Assert.Contains("68 1A 08 35 33 33 33 33 33 33 33", log);
             Assert.DoesNotContain("失败", log);
             Assert.Equal("00-00-00-00", Register("00010000"));
+            // However fast the meter answers, no timeout comes after an answered command: a timer
+            // left running would be waited for here and show 本次操作超时!.
+            for (int i = 0; i < 10; i++)
+                Assert.DoesNotContain("超时", Click(page, "btnClearMeter_Click", null));
 
             log = Click(page, "btnClearEvent_Click", f => { ((ComboBox)f.Controls["cbbClearEvent"]).SelectedIndex = 1; Set(f, "txtClearEvent", "033000"); Ok(f, "btnClearEvent"); });
             Assert.Contains("68 1B 0C 35 33 33 33 33 33 33 33 32 33 63 36", log);

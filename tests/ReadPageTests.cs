@@ -44,6 +44,7 @@ namespace Tests
 
         static void Read()
         {
+            App.OneCpu();
             MeterStub.Server meter = App.StartMeter();
             App.WriteNodes("00010000", "02010100", "04000101", "00150000");
             fmMain main = App.Start(meter.Port);
@@ -60,6 +61,11 @@ namespace Tests
             Assert.Equal("220.1", Row(page, "02010100").Cells[2].Value);
             Assert.Equal("没有该项数据", Row(page, "00150000").Cells[3].Value);
             Assert.Equal("", Row(page, "04000101").Cells[2].Value);
+            // An answered 召读 leaves no timer running that could mark the next one timed out.
+            Grid(page).ClearSelection();
+            Row(page, "00010000").Selected = true;
+            Run(page, "btnRead_Click", "02", "000000");
+            Assert.False(page.timer_OverTime.Enabled);
             main.Close();
         }
 

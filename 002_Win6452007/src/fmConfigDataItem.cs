@@ -526,12 +526,13 @@ namespace Win645_2007
         {
             // Checks set from code, such as the cascades below and in BeforeExpand, arrive here
             // with a non-mouse action. Expanding and collapsing the first child runs AfterExpand
-            // on it, which loads the grandchildren on demand.
+            // on it, which loads the grandchildren on demand; a first child without children is
+            // left alone, since Mono would keep it marked expanded and never load it later.
             if (e.Action != TreeViewAction.ByMouse)
             {
                 if (e.Node.Nodes.Count > 0)
                 {
-                    if (!e.Node.IsExpanded)
+                    if (!e.Node.IsExpanded && e.Node.Nodes[0].Nodes.Count > 0)
                     {
                         e.Node.Nodes[0].Expand();
                         e.Node.Nodes[0].Collapse();

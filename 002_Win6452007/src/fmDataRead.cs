@@ -1275,12 +1275,13 @@ namespace Win645_2007
                         SendData = base.iProtocol.WriteFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAdress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
                     }
                 }
-                // Choice 1 means the serial port; any other value sends over TCP.
+                // The timer is armed before the frame goes out, so that a reply handled at once
+                // stops it. Choice 1 means the serial port; any other value sends over TCP.
+                timer_OverTime.Enabled = true;
                 if (ComPortConfig.Choice == 1)
                     Com.Send(SendData);
                 else
                     Tcp.Send(SendData);
-                timer_OverTime.Enabled = true;
             }
             else
             {
@@ -1325,6 +1326,9 @@ namespace Win645_2007
                 {
                     item.Nodes.Clear();
                     LoadNode.GetNodeByParentID(item);
+                    // Mono keeps a child marked expanded through the reload, so its own
+                    // AfterExpand would not run again: it is run here.
+                    if (item.IsExpanded) { item.Collapse(); item.Expand(); }
                 }
             }
         }

@@ -644,11 +644,11 @@ namespace Win645_2007
                 }
                 else if (strParaID == "040001")
                 {
-                    // Sub-indexes "01", "06" and "07" use YYMMDDWW. In the example 09030100, the
-                    // month is at position 2, the day at position 4 and the weekday at position 6,
-                    // and 00 is Sunday.
+                    // Sub-index "01" uses YYMMDDWW. In the example 09030100, the month is at
+                    // position 2, the day at position 4 and the weekday at position 6, and 00 is
+                    // Sunday.
                     string s = ID.Substring(6, 2);
-                    if (s == "01" || s == "06" || s == "07")
+                    if (s == "01")
                     {
                         if (value.Length != 8)
                         {
@@ -970,6 +970,9 @@ namespace Win645_2007
                         if (fm.ShowDialog() == DialogResult.OK)
                         {
                             dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = fm.Result;
+                            // The cell may still be in edit mode; its editor takes the new value,
+                            // since Mono commits the editor's text when the edit ends.
+                            dgv.RefreshEdit();
                         }
                         fm.Close();
                     }

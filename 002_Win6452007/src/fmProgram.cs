@@ -855,6 +855,9 @@ namespace Win645_2007
                     ComPortConfig.IsInit = true;
                 }
 
+                // The timeout timer is armed before the frame goes out, so that a reply handled at
+                // once stops it; it is armed even when nothing is sent because OrderList is empty.
+                timer_OverTime.Enabled = true;
                 byte[] buf;
                 if (!isOnTime)
                 {
@@ -886,9 +889,6 @@ namespace Win645_2007
                             Tcp.Send(buf);
                     }
                 }
-                // The timeout timer is armed on every send, including when nothing was sent
-                // because OrderList was empty.
-                timer_OverTime.Enabled = true;         
             }
         }
         /// <summary>

@@ -61,6 +61,7 @@ namespace Win645_2007
             this.dataGridView1.RowTemplate.Height = 23;
             this.dataGridView1.Size = new System.Drawing.Size(530, 431);
             this.dataGridView1.TabIndex = 35;
+            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             // 
             // Bit
             // 

@@ -55,6 +55,19 @@ namespace Win645_2007
         public fmSpecialWord()
         {
             InitializeComponent();
+            // Mono makes the form's BindingContext when a drop-down cell first binds its list,
+            // and that ends the grid's edit at once; it is made before any edit.
+            BindingContext = new BindingContext();
+        }
+        /// <summary>
+        /// Mono commits a drop-down cell's text rather than its ID; the chosen item's ID is put in
+        /// its place, as Windows does.
+        /// </summary>
+        private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            ComboBox cb = dataGridView1.EditingControl as ComboBox;
+            if (cb != null && cb.SelectedValue != null && !cb.SelectedValue.Equals(dataGridView1[e.ColumnIndex, e.RowIndex].Value))
+                dataGridView1[e.ColumnIndex, e.RowIndex].Value = cb.SelectedValue;
         }
         /// <summary>
         /// 将设置加入字符串
