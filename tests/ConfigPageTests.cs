@@ -72,10 +72,12 @@ namespace Tests
             Assert.Equal(new[] { "0001YY00", "0002YY00" }, Ids(Find(Find(readRoot.Nodes, "00XXYYZZ").Nodes, "00XXYY00").Nodes));
             // A group collapsed and expanded again still loads a child two levels down, whose
             // rows come when it is clicked.
-            Find(Find(readRoot.Nodes, "00XXYYZZ").Nodes, "00XXYY00").Expand();
-            Find(readRoot.Nodes, "00XXYYZZ").Collapse();
-            Find(readRoot.Nodes, "00XXYYZZ").Expand();
-            App.Field<TreeView>(read, "tvDataID").SelectedNode = Find(Find(Find(readRoot.Nodes, "00XXYYZZ").Nodes, "00XXYY00").Nodes, "0002YY00");
+            TreeNode readEnergy = Find(readRoot.Nodes, "00XXYYZZ");
+            TreeNode readCurrent = Find(readEnergy.Nodes, "00XXYY00");
+            readCurrent.Expand();
+            readEnergy.Collapse();
+            readEnergy.Expand();
+            App.Field<TreeView>(read, "tvDataID").SelectedNode = Find(readCurrent.Nodes, "0002YY00");
             Assert.True(App.WaitFor(() => App.Field<DataGridView>(read, "dgList").Rows.Count == 1, 5000));
             Assert.Equal(new[] { "00020000" }, LoadNode.dtEnergy.Select("Parante_ID = '0002YY00'").Select(r => (string)r[0]).ToArray());
 
