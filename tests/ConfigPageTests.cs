@@ -267,6 +267,9 @@ namespace Tests
                 new[] { "04000C03", "1234", "数据格式错误，密码必须8位" },
                 new[] { "04000E03", "1000", "值最大不能超过1000" },
                 new[] { "04010001", "2330", "数据格式错误，必须为6位长度,比如233001表示23:30 01表计" },
+                new[] { "04030001", "26123201", "天数格式错误，最多为31天" },
+                new[] { "04000206", "0", null },
+                new[] { "04030003", "26133001", "月份格式错误，最大是12月份", "设置默认值 first" },
             };
             foreach (string[] c in cases)
             {
@@ -278,6 +281,8 @@ namespace Tests
                     r.Cells[4].Value = "233001";
                 Grid(details).Rows[0].Cells[4].Value = c[1];
                 App.Shown.Clear();
+                if (c.Length > 3)
+                    App.Call(details, "btnSetDefault_Click");
                 bool valid = (bool)typeof(fmDetails).GetMethod("IsValid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(details, null);
                 App.Pump(200);
                 Assert.Equal(c[2] == null, valid);

@@ -154,7 +154,13 @@ namespace Tests
 
         static void TimeScenario()
         {
-            fmProgram page = Open("112233445566", "02", "000000");
+            // A meter that does not answer: the timeout is reported once, and the timer stops.
+            fmProgram page = Open("123456789012", "02", "000000");
+            Click(page, "btnCommonTiming_Click", null);
+            Assert.Equal(new[] { "本次操作超时!" }, App.Shown.ToArray());
+            Assert.False(page.timer_OverTime.Enabled);
+
+            App.Field<ComboBox>(page, "comboBox_Meter_No").Text = "112233445566";
             meter.Meter.ClockOffset = TimeSpan.FromDays(-3);
             string log = Click(page, "btnBroadTiming_Click", null, 5600);
             Assert.Contains("68 99 99 99 99 99 99 68 08 06", log);

@@ -145,5 +145,31 @@ namespace Tests
             // 04001201 is YYMMDDhhmm.
             Assert.Equal("ReadSuccess|2612130830", Explain("01 12 00 04 30 08 13 12 26"));
         }
+
+        [Fact]
+        public void ProgrammingRecordsAreReadWhole()
+        {
+            // 时段表编程: 16 day tables of 14 hhmmNN entries (NN mm hh on the wire), a line a table.
+            string data = "";
+            string[] expected = new string[16];
+            for (int t = 0; t < 16; t++)
+                for (int k = 0; k < 14; k++)
+                {
+                    data += string.Format(" {0:00} {1:00} {2:00}", k % 4 + 1, t, k);
+                    expected[t] += string.Format("{0}{1:00}{2:00}{3:00}", k == 0 ? "" : " ", k, t, k % 4 + 1);
+                }
+            string head = "ReadSuccess|\r\n261201083000\r\n12345678\r\n";
+            Assert.Equal(head + string.Join("\r\n", expected), Explain("01 05 30 03 00 30 08 01 12 26 78 56 34 12" + data));
+
+            // 节假日编程: 254 entries YYMMDD NN (NN DD MM YY on the wire), a line each.
+            data = "";
+            expected = new string[254];
+            for (int i = 0; i < 254; i++)
+            {
+                data += string.Format(" {0:00} {1:00} {2:00} 26", i % 8 + 1, i % 28 + 1, i / 28 + 1);
+                expected[i] = string.Format("26{0:00}{1:00}  {2:00}", i / 28 + 1, i % 28 + 1, i % 8 + 1);
+            }
+            Assert.Equal(head + string.Join("\r\n", expected), Explain("01 08 30 03 00 30 08 01 12 26 78 56 34 12" + data));
+        }
     }
 }

@@ -246,6 +246,8 @@ namespace Tests
                 Assert.Contains("68 12 05 33 33 34 37 " + (seq + 0x33).ToString("X2"), sent);
             Assert.Equal("读取成功", Row(page, "04010000").Cells[3].Value);
             Assert.StartsWith("\r\n010101\r\n020401\r\n010701\r\n021001", (string)Row(page, "04010000").Cells[2].Value);
+            // The row grows to show the value's 15 lines.
+            Assert.True(Row(page, "04010000").Height >= 15 * Grid(page).Font.Height, "row height " + Row(page, "04010000").Height);
             Assert.Equal("000034.56", Row(page, "00010000").Cells[2].Value);
             main.Close();
         }

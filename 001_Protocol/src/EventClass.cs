@@ -93,17 +93,17 @@ namespace Protocol
                             case 0x05:
                                 strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 6, 0, ref result);
                                 strValue += "\r\n" + GetOperCode(bData, ref nIndex, ref result);
-                                // This loop runs once. It keeps the same shape as the 28-entry
-                                // loop under 0x06.
-                                for (int j = 0; j < 1; j++)
+                                // 16 day tables (two sets of 8) of 14 entries each; each table
+                                // is one line of hhmmNN entries separated by spaces.
+                                for (int j = 0; j < 16 * 14; j++)
                                 {
                                     // The tag is read before the value because that is the byte
                                     // order in the record. It is printed after the value on the
                                     // same line, so swapping these two reads would pair the wrong
                                     // bytes.
                                     String strTag = Explain_BCDNumber_X_Y(bData, ref nIndex, 1, 0, ref result);
-                                    strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 0, ref result);
-                                    strValue += "  " + strTag;
+                                    strValue += (j % 14 == 0 ? "\r\n" : " ") + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 0, ref result);
+                                    strValue += strTag;
                                 }
                                 break;
                             case 0x06:
@@ -124,7 +124,7 @@ namespace Protocol
                             case 0x08:
                                 strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 6, 0, ref result);
                                 strValue += "\r\n" + GetOperCode(bData, ref nIndex, ref result);
-                                for (int j = 0; j < 1; j++)
+                                for (int j = 0; j < 254; j++)
                                 {
                                     String strTag = Explain_BCDNumber_X_Y(bData, ref nIndex, 1, 0, ref result);
                                     strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, ref result);

@@ -1101,6 +1101,11 @@ namespace Win645_2007
                     if (bReadFlag)
                     {
                         gv.Rows[i].Cells[nCloumns1].Value = dataItem.DataValue;
+                        // Mono sizes rows only when AutoSizeRowsMode is set, and then to the text
+                        // without the cell's border, so the row is fitted to its lines here, as
+                        // Windows does by itself.
+                        if (Type.GetType("Mono.Runtime") != null)
+                            gv.Rows[i].Height = gv.Rows[i].GetPreferredHeight(i, DataGridViewAutoSizeRowMode.AllCells, true) + 4;
                     }
                     if (result == Results.WriteOverTime || result == Results.ReadOverTime)
                         gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Yellow;

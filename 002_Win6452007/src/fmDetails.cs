@@ -256,7 +256,7 @@ namespace Win645_2007
                         isValied = false;
                         msg = "月份格式错误，最大是12月份";
                     }
-                    else if (int.Parse(value.Substring(2, 2)) > 31)
+                    else if (int.Parse(value.Substring(4, 2)) > 31)
                     {
                         isValied = false;
                         msg = "天数格式错误，最多为31天";
@@ -627,9 +627,7 @@ namespace Win645_2007
                         int result;//测试value是不是数
                         if (int.TryParse(value, out result))
                         {
-                            // This bound uses <= 0, so 0 is rejected here, although the message
-                            // says 0 to 99.
-                            if (int.Parse(value) <= 0 || int.Parse(value) >= 100)
+                            if (int.Parse(value) < 0 || int.Parse(value) >= 100)
                             {
                                 isValied = false;
                                 msg = "值必须在0-99之间";
@@ -830,12 +828,12 @@ namespace Win645_2007
                 }
                 else
                 {
-                    // This changes ID itself for the rest of the form's life. After it runs, a
-                    // "0403" ID reads "0403XXXX", and later calls such as Substring(6, 2) see
-                    // "XX".
+                    // A "0403", "0404" or "0408" ID is compared in its "XXXX" form; ID itself is
+                    // kept for the checks that follow.
+                    string strID = ID;
                     if (ID.Substring(0, 4) == "0403" || ID.Substring(0, 4) == "0404" || ID.Substring(0, 4) == "0408")
-                        ID = ID.Substring(0, 4) + "XXXX";
-                    if (ID == rowid)
+                        strID = ID.Substring(0, 4) + "XXXX";
+                    if (strID == rowid)
                     {
                         // Only row 0 takes a default on this path.
                         if (dgv.Rows[0].Cells["SetValue"].Value.ToString().Trim() == "")

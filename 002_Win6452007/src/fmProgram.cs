@@ -1011,8 +1011,9 @@ namespace Win645_2007
                 Protocol.DataItemClass dataItem = (Protocol.DataItemClass)OrderList[0];
                 // A broadcast frame (address 999999999999) gets no reply, so its timeout is
                 // ignored. The item stays in the list and no message is shown; the timer stops, so
-                // that it does not run on into the next command.
-                if (dataItem.DataValue.Substring(2, 12) == "999999999999")
+                // that it does not run on into the next command. A 普通校时 item holds a data value,
+                // not a frame, and its timeout is reported.
+                if (!isOnTime && dataItem.DataValue.Substring(2, 12) == "999999999999")
                 {
                     timer_OverTime.Enabled = false;
                     return;

@@ -1045,23 +1045,26 @@ namespace Win645_2007._2007DataItem
         }
 
         /// <summary>
-        /// Record layout for DI2 05 and 06: start time, current, end time. The first line of the
-        /// name is both the heading and the first field here, so there is no empty leading entry.
+        /// Record layout for DI2 05: start time, current, end time; DI2 06 has the two times only.
+        /// Like the other templates, the name starts with a heading line and the format, length
+        /// and unit with an empty entry.
         /// </summary>
         private DataTable GetSingleNode_Details_Type02(string ID)
         {
             DataTable dt = CommClass.CreateTable();
             DataRow dr = dt.NewRow();
 
-            string strStr = "（上ZZ次）XX发生时刻\r\n电流值\r\n结束时刻";
+            //全失压记录带电流值
+            bool bCurrent = ID.Substring(2, 2) == "05";
+            string strStr = "（上ZZ次）XX记录：\r\n发生时刻" + (bCurrent ? "\r\n电流值" : "") + "\r\n结束时刻";
             string strNodeOrderZZ = ID.Substring(6, 2);
             string strPhase = ID.Substring(4, 2);
 
             dr["ID"] = ID;
-            dr["FORMAT"] = "YYMMDDhhmmss\r\nXXX.XXX\r\nYYMMDDhhmmss\r\n";
-            dr["LENGTH"] = "6\r\n3\r\n6\r\n";
+            dr["FORMAT"] = "\r\nYYMMDDhhmmss\r\n" + (bCurrent ? "XXX.XXX\r\n" : "") + "YYMMDDhhmmss\r\n";
+            dr["LENGTH"] = "\r\n6\r\n" + (bCurrent ? "3\r\n" : "") + "6\r\n";
             dr["FLAG"] = DataItemAtrribute.Read;
-            dr["UNIT"] = "\r\nA\r\n";
+            dr["UNIT"] = bCurrent ? "\r\n\r\nA\r\n" : "";
 
             strStr = strStr.Replace("ZZ", CommClass.GetIntFromString(strNodeOrderZZ).ToString());
             strStr = strStr.Replace("XX", GetDataTypeByID(ID));
@@ -1545,7 +1548,7 @@ namespace Win645_2007._2007DataItem
         private string str30_ShiDuanBiaoBianCheng_Unit = "";
 
         //时区表编程
-        private string str30_ShiQuBiaoBianCheng_Name = "（上ZZ次）时区表编程记录：\r\n发生时刻\r\n操作者代码\r\n时区表编程前第一套第1时区表数据\r\n时区表编程前第一套第2时区表数据\r\n时区表编程前第一套第3时区表数据\r\n时区表编程前第一套第4时区表数据\r\n时区表编程前第一套第5时区表数据\r\n时区表编程前第一套第6时区表数据\r\n时区表编程前第一套第7时区表数据\r\n时区表编程前第一套第8时区表数据\r\n时区表编程前第一套第9时区表数据\r\n时区表编程前第一套第10时区表数据\r\n时区表编程前第一套第12时区表数据\r\n时区表编程前第一套第13时区表数据\r\n时区表编程前第一套第14时区表数据\r\n时区表编程前第二套第1时区表数据\r\n时区表编程前第二套第2时区表数据\r\n时区表编程前第二套第3时区表数据\r\n时区表编程前第二套第4时区表数据\r\n时区表编程前第二套第5时区表数据\r\n时区表编程前第二套第6时区表数据\r\n时区表编程前第二套第7时区表数据\r\n时区表编程前第二套第8时区表数据\r\n时区表编程前第二套第9时区表数据\r\n时区表编程前第二套第10时区表数据\r\n时区表编程前第二套第12时区表数据\r\n时区表编程前第二套第13时区表数据\r\n时区表编程前第二套第14时区表数据\r\n";
+        private string str30_ShiQuBiaoBianCheng_Name = "（上ZZ次）时区表编程记录：\r\n发生时刻\r\n操作者代码\r\n时区表编程前第一套第1时区表数据\r\n时区表编程前第一套第2时区表数据\r\n时区表编程前第一套第3时区表数据\r\n时区表编程前第一套第4时区表数据\r\n时区表编程前第一套第5时区表数据\r\n时区表编程前第一套第6时区表数据\r\n时区表编程前第一套第7时区表数据\r\n时区表编程前第一套第8时区表数据\r\n时区表编程前第一套第9时区表数据\r\n时区表编程前第一套第10时区表数据\r\n时区表编程前第一套第11时区表数据\r\n时区表编程前第一套第12时区表数据\r\n时区表编程前第一套第13时区表数据\r\n时区表编程前第一套第14时区表数据\r\n时区表编程前第二套第1时区表数据\r\n时区表编程前第二套第2时区表数据\r\n时区表编程前第二套第3时区表数据\r\n时区表编程前第二套第4时区表数据\r\n时区表编程前第二套第5时区表数据\r\n时区表编程前第二套第6时区表数据\r\n时区表编程前第二套第7时区表数据\r\n时区表编程前第二套第8时区表数据\r\n时区表编程前第二套第9时区表数据\r\n时区表编程前第二套第10时区表数据\r\n时区表编程前第二套第11时区表数据\r\n时区表编程前第二套第12时区表数据\r\n时区表编程前第二套第13时区表数据\r\n时区表编程前第二套第14时区表数据\r\n";
         private string str30_ShiQuBiaoBianCheng_Format = "\r\nYYMMDDhhmmss\r\nC0C1C2C3\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\nMMDDNN\r\n";
         private string str30_ShiQuBiaoBianCheng_Length = "\r\n6\r\n4\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n3\r\n";
         private string str30_ShiQuBiaoBianCheng_Unit = "";
