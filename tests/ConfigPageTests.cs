@@ -84,7 +84,14 @@ namespace Tests
             // 设置 with other counts; a file this page writes anew is read at the next start.
             App.Call(main, "tsConfig_Click");
             Assert.Equal("9", App.Field<TextBox>(page, "txtPubHoliDay").Text);
+            // A box left empty: nothing is taken.
             App.Field<TextBox>(page, "txtTraffyCount").Text = "2";
+            App.Field<TextBox>(page, "txtDayCount").Text = "";
+            App.Shown.Clear();
+            App.Call(page, "btnSet_Click");
+            App.Pump(300);
+            Assert.Contains("数据格式错误，必须是整数", App.Shown);
+            Assert.Equal(4, GlobelPara.TariffyCount);
             App.Field<TextBox>(page, "txtDayCount").Text = "3";
             File.Delete(Path.Combine(App.Dir, "BasicParameterConfig.config"));
             App.Call(page, "btnSet_Click");
@@ -114,8 +121,28 @@ namespace Tests
             App.Call(read, "btnRead_Click");
             App.WaitFor(() => App.Field<Button>(read, "btnRead").Enabled, 10000);
             Assert.Equal(3, ((string)grid.Rows[3].Cells[2].Value).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
-            // The root ticked: every group is written with all its levels.
+            // A group ticked and one of its items unticked: closing and opening the group, and
+            // 确定, keep the item unticked.
             App.Call(main, "tsConfig_Click");
+            TreeNode energyAgain = Find(App.Field<TreeView>(page, "tvDataID").Nodes[0].Nodes, "00XXYYZZ");
+            energyAgain.Expand();
+            TreeNode currentAgain = Find(energyAgain.Nodes, "00XXYY00");
+            currentAgain.Expand();
+            TreeNode forward = Find(currentAgain.Nodes, "0001YY00");
+            Tick(page, forward);
+            forward.Expand();
+            TreeNode tariff1 = Find(forward.Nodes, "00010100");
+            tariff1.Checked = false;
+            App.Call(page, "tvDataID_AfterCheck", null, new TreeViewEventArgs(tariff1, TreeViewAction.ByMouse));
+            forward.Collapse();
+            forward.Expand();
+            Assert.False(tariff1.Checked);
+            forward.Collapse();
+            App.Call(page, "btnOK_Click");
+            string saved = File.ReadAllText(Path.Combine(App.Dir, "xmlNode.config"));
+            Assert.Contains("<ID>00010200</ID>", saved);
+            Assert.DoesNotContain("<ID>00010100</ID>", saved);
+            // The root ticked: every group is written with all its levels.
             Tick(page, App.Field<TreeView>(page, "tvDataID").Nodes[0]);
             App.Call(page, "btnOK_Click");
             Assert.Contains("<ID>00000000</ID>", File.ReadAllText(Path.Combine(App.Dir, "xmlNode.config")));
@@ -270,6 +297,9 @@ namespace Tests
                 new[] { "04030001", "26123201", "天数格式错误，最多为31天" },
                 new[] { "04000206", "0", null },
                 new[] { "04030003", "26133001", "月份格式错误，最大是12月份", "设置默认值 first" },
+                new[] { "04030001", "2612ab01", "数据格式错误，必须为8位长度,比如09030101表示2009-03-01 01表计" },
+                new[] { "04010000", "130101", "月份格式错误，最大是12月份" },
+                new[] { "04010000", "0a0101", "数据格式错误，必须为6位长度比如030101表示03-01 01表计" },
             };
             foreach (string[] c in cases)
             {

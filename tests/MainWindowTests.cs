@@ -34,11 +34,19 @@ namespace Tests
             string file = Path.Combine(App.Dir, "ComPortDefaultValue.config");
             string before = File.ReadAllText(file);
 
-            // A three-part IP is refused; 取消 then changes nothing.
+            // A three-part IP and an empty port are refused; 取消 then changes nothing.
             App.Shown.Clear();
-            App.Answer = f => { Channel(f, "127.0.0", second.Port, 5, "btnSubmit"); App.Field<Button>(f, "btnCancel").PerformClick(); };
+            App.Answer = f =>
+            {
+                Channel(f, "127.0.0", second.Port, 5, "btnSubmit");
+                App.Field<TextBox>(f, "txtIP").Text = "127.0.0.1";
+                App.Field<TextBox>(f, "txtIPPort").Text = "";
+                App.Field<Button>(f, "btnSubmit").PerformClick();
+                App.Field<Button>(f, "btnCancel").PerformClick();
+            };
             App.Call(main, "ComPort_Click");
             Assert.Contains("IP地址格式不对", App.Shown);
+            Assert.Contains("端口格式不对", App.Shown);
             Assert.Equal(before, File.ReadAllText(file));
             Assert.Equal(first.Port, ComPortConfig.IPPort);
 

@@ -18,8 +18,11 @@ namespace Tests
         {
             meter = App.StartMeter();
             fmMain main = App.Start(meter.Port);
+            // The level taken on another page is the one the page opens with.
+            MeterPara.PWDType = 2;
             App.Call(main, "tsProgram_Click");
             fmProgram page = App.Page<fmProgram>(main);
+            Assert.Equal("02", App.Field<ComboBox>(page, "comboBox_Priority").Text);
             App.Field<ComboBox>(page, "comboBox_Meter_No").Text = address;
             App.Field<ComboBox>(page, "comboBox_Priority").Text = level;
             App.Field<ComboBox>(page, "comboBox_Password").Text = password;

@@ -63,6 +63,8 @@ namespace Tests
             Assert.Equal(Results.ReadSuccess, result);
             Assert.Equal("00010000", item.DataID);
             Assert.Equal("000034.56", item.DataValue);
+            // A reply too short to hold an identifier fails.
+            Assert.Equal("ReadFail|", Explain(""));
         }
 
         [Fact]

@@ -46,11 +46,14 @@ namespace Tests
         {
             App.OneCpu();
             MeterStub.Server meter = App.StartMeter();
-            App.WriteNodes("00010000", "02010100", "04000101", "00150000");
+            App.WriteNodes("00010000", "02010100", "04000101", "00150000", "00160000");
             fmMain main = App.Start(meter.Port);
             fmDataRead page = App.Page<fmDataRead>(main);
             foreach (string id in new[] { "00010000", "02010100", "04000101", "00150000" })
                 Drag(page, id);
+            // A phase group brings its items, each with its unit.
+            Drag(page, "00MM0000");
+            Assert.Equal("kWh", Row(page, "00160000").Cells[5].Value);
             Grid(page).ClearSelection();
             foreach (string id in new[] { "00010000", "02010100", "00150000" })
                 Row(page, id).Selected = true;
@@ -66,7 +69,32 @@ namespace Tests
             Row(page, "00010000").Selected = true;
             Run(page, "btnRead_Click", "02", "000000");
             Assert.False(page.timer_OverTime.Enabled);
+            // The mouse leaves the address box with nothing highlighted: the typed address counts.
+            App.Field<ComboBox>(page, "comboBox_Meter_No").Text = "112233445566";
+            App.Field<ComboBox>(page, "comboBox_Meter_No").Focus();
+            App.Field<ComboBox>(page, "comboBox_Meter_No").Select(12, 0);
+            App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
+            Assert.Equal("112233445566", MeterPara.MeterAdress);
+            Assert.Equal("112233445566", App.Field<ComboBox>(page, "comboBox_Meter_No").Text);
             main.Close();
+        }
+
+        static System.Data.DataRow Leaf(Win645_2007._2007DataItem.IGetChildItemByParentID group, string id)
+        {
+            return group.GetNodeListDetialsByID(id).Rows[0];
+        }
+
+        [Fact]
+        public void ItemsAreListedWithTheirOwnNamesAndUnits()
+        {
+            // A phase item past the first of its list: the unit alone.
+            Assert.Equal("kWh", Leaf(new Win645_2007._2007DataItem.DataItem00(), "00160000")["UNIT"]);
+            Assert.Equal("kW 年月日时分", Leaf(new Win645_2007._2007DataItem.DataItem01(), "01160000")["UNIT"]);
+            // Event records name their event, and an over-limit record its demand type.
+            Assert.StartsWith("（上1次）A相失流记录：", (string)Leaf(new Win645_2007._2007DataItem.DataItem03(), "030B0101")["NAME_CN"]);
+            Assert.EndsWith("需量超限期间反向有功最大需量及发生时间\r\n", (string)Leaf(new Win645_2007._2007DataItem.DataItem03(), "03120201")["NAME_CN"]);
+            // Phase-sequence and imbalance records have no phase level.
+            Assert.Equal("14000101", new Win645_2007._2007DataItem.DataItem10_1F().GetChildItemByParentID("14XXYY01").Rows[0]["ID"]);
         }
 
         [Fact]
@@ -157,6 +185,21 @@ namespace Tests
             Assert.Equal(3, Grid(page).Rows.Count);
             Assert.Equal(zones, Row(page, "04010000").Cells[4].Value);
             Assert.Equal("000034.56", Row(page, "00010000").Cells[2].Value);
+            // A list saved from an empty grid loads as an empty grid.
+            string empty = file + ".empty.xml";
+            DataGridViewRow[] rows = new DataGridViewRow[Grid(page).Rows.Count];
+            Grid(page).Rows.CopyTo(rows, 0);
+            Grid(page).Rows.Clear();
+            App.Answer = f => App.ChooseFile(f, empty);
+            App.Call(page, "btnScheme_Click");
+            Grid(page).Rows.AddRange(rows);
+            App.Shown.Clear();
+            App.Answer = f => App.ChooseFile(f, empty);
+            App.Call(page, "btnLoadValue_Click");
+            System.IO.File.Delete(empty);
+            Assert.Contains("加载完毕", App.Shown);
+            Assert.Equal(0, Grid(page).Rows.Count);
+            Grid(page).Rows.AddRange(rows);
 
             // 清空数据 clears the ticked columns only.
             App.Field<CheckBox>(page, "chkReadData").Checked = true;

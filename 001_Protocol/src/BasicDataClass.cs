@@ -65,15 +65,13 @@ namespace Protocol
             {
                 int bHFlag = bData[nIndex + X - 1] >> 7;
                 if (bHFlag == 1) Result1 = "-";
-                // The sign bit is cleared in the caller's array itself, so a second decode of the
-                // same bytes reads it as positive.
-                bData[nIndex + X - 1] = (byte)(bData[nIndex + X - 1] & 0x7F);
             }
 
             // Bytes are little-endian BCD; they are read from the highest byte down so the most
-            // significant digits come first.
+            // significant digits come first. The sign bit is left out of the digits, and the
+            // caller's array is not changed.
             for (i = X - 1; i >= 0; i--)
-                Result += DataOper.HexToBCDStr(bData[nIndex + i]);
+                Result += DataOper.HexToBCDStr(Flag == 1 && i == X - 1 ? (byte)(bData[nIndex + i] & 0x7F) : bData[nIndex + i]);
             // Y of -1 returns the raw digits with no sign prefix even when Flag is 1.
             if (Y == -1)
             {
@@ -141,8 +139,9 @@ namespace Protocol
         public static string HexToASCII(byte[] bData, ref int index, int length,ref Results result)
         {
             string Result = "";
-            bool bFlag=true;
-            for (int i = index; i < index + length; i++)
+            // A field that runs past the frame is no all-FF field; it falls to FrameError below.
+            bool bFlag = index + length <= bData.Length;
+            for (int i = index; bFlag && i < index + length; i++)
             {
                 if (bData[i] != 0xFF)
                 {
@@ -183,8 +182,8 @@ namespace Protocol
         public static string HexToASCII_NoConvert(byte[] bData,ref int index,int length,ref Results result)
         {
             string Result = "";
-            bool bFlag = true;
-            for (int i = index; i < index + length; i++)
+            bool bFlag = index + length <= bData.Length;
+            for (int i = index; bFlag && i < index + length; i++)
             {
                 if (bData[i] != 0xFF)
                 {

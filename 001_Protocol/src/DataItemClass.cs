@@ -215,7 +215,7 @@ namespace Protocol
                             result1 = double.Parse(dataItem.DataValue);
                             // "0.000" keeps three decimals before the dot is removed: 1.5 becomes
                             // "1500", written as 00 15.
-                            StrToHex(bData, ref nIndex, result1.ToString("0.000").Replace(".", ""));
+                            StrToHex(bData, ref nIndex, result1.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
                             break;
                         #endregion
                         #region 646.18 用户数据
@@ -224,7 +224,7 @@ namespace Protocol
                             {
                                 result1 = double.Parse(dataItem.DataValue);
                                 // 1.5 becomes "01.5000", then "015000", written as bytes 00 50 01.
-                                StrToHex(bData, ref nIndex, result1.ToString("00.0000").Replace(".", ""));
+                                StrToHex(bData, ref nIndex, result1.ToString("00.0000", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
 
                             }
                             else if (byteID2 == 3 || byteID2 == 4)
@@ -232,7 +232,7 @@ namespace Protocol
                                 result1 = double.Parse(dataItem.DataValue);
                                 // "000.0" gives an even-length string only when the integer part
                                 // has 3 digits; for example 220 becomes "2200".
-                                StrToHex(bData, ref nIndex, result1.ToString("000.0").Replace(".", ""));
+                                StrToHex(bData, ref nIndex, result1.ToString("000.0", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
 
                             }
                             break;
@@ -287,9 +287,10 @@ namespace Protocol
                 #endregion
 
                 default:
-                    break;
+                    return RetValue;
             }
 
+            result = Results.WriteSuccess;
             return RetValue;
         }
         /// <summary>

@@ -54,7 +54,7 @@ namespace Protocol
             {
                 // The sign is read from the top bit of the fourth byte, which is the most
                 // significant one, and only if that byte exists.
-                if (bData.Length - 1 > nIndex + 3)
+                if (bData.Length > nIndex + 3)
                     flag = bData[nIndex + 3] >> 7 == 1 ? 1 : 0;
             }
             return Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, flag, ref result);

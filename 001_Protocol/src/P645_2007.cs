@@ -165,11 +165,10 @@ namespace Protocol
                     bData[i] -= 0x33;
             }
 
-            // An empty string from GetID is not null, so a short reply gets past this check and
-            // fails at Substring below.
+            // GetID gives an empty string for a reply too short to hold an identifier.
             string sID = GetID(bData);
             DataItemClass dataItem = new DataItemClass();
-            if (sID == null)
+            if (string.IsNullOrEmpty(sID))
                 return dataItem;
 
             dataItem.DataID = sID;
@@ -242,9 +241,8 @@ namespace Protocol
         /// </summary>
         public byte[] WriteFrame(DataItemClass[] DataItem, string MeterAdress, string PWD, int PWDType, string OperCode)
         {
-            // The write buffer holds only 100 bytes, so a few items or long values can run past
-            // it.
-            byte[] bFrame = new byte[100];
+            // The write buffer holds the longest frame: 12 bytes around a data field of up to 255.
+            byte[] bFrame = new byte[12 + 255];
             int nIndex = 0;
 
             if (MeterAdress.Length < 12)

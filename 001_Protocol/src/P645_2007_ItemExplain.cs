@@ -38,9 +38,10 @@ namespace Protocol
                 string strData = "";
                 for (int i = 0; i < nTotal / 4; i++)
                 {
-                    // The overload without result is used, so a bad block adds an empty line and
-                    // does not change result.
-                    strData += Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2) + "\r\n";
+                    // A bad block is not stepped over, so the reading stops there with its
+                    // FrameError.
+                    strData += Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result) + "\r\n";
+                    if (result != Results.ReadSuccess) break;
                 }
                 return strData;
             }
@@ -87,9 +88,9 @@ namespace Protocol
         {
             if (bData.Length < nIndex + 3) return FrameError;
             if (!DataOper.IsBCDFormat(bData, nIndex, 2)) return FrameError;
-            // Low nibble of the first byte is tenths, high nibble units, second byte hundreds:
-            // 0x35 0x22 gives 2200 + 3 + 0.5 = 2203.5.
-            double dData = (bData[nIndex] & 0x0F) * 0.1 + (bData[nIndex] >> 4) + DataOper.HexToBCD(bData[nIndex + 1]) * 100;
+            // Low nibble of the first byte is tenths, high nibble units, second byte hundreds and
+            // tens: 0x35 0x22 gives 220 + 3 + 0.5 = 223.5.
+            double dData = (bData[nIndex] & 0x0F) * 0.1 + (bData[nIndex] >> 4) + DataOper.HexToBCD(bData[nIndex + 1]) * 10;
             nIndex += 2;
             return dData.ToString();
         }
@@ -104,8 +105,8 @@ namespace Protocol
         {
             if (bData.Length < nIndex + 4) return FrameError;
             if (!DataOper.IsBCDFormat(bData, nIndex, 3)) return FrameError;
-            // 0x56 0x34 0x12 gives 1200 + 3 + 0.4 + 0.056 = 1203.456.
-            double dData = DataOper.HexToBCD(bData[nIndex]) * 0.001 + (bData[nIndex + 1] & 0x0F) * 0.1 + (bData[nIndex + 1] >> 4) + DataOper.HexToBCD(bData[nIndex + 2]) * 100;
+            // 0x56 0x34 0x12 gives 120 + 3 + 0.4 + 0.056 = 123.456.
+            double dData = DataOper.HexToBCD(bData[nIndex]) * 0.001 + (bData[nIndex + 1] & 0x0F) * 0.1 + (bData[nIndex + 1] >> 4) + DataOper.HexToBCD(bData[nIndex + 2]) * 10;
             nIndex += 3;
             return dData.ToString();
         }
@@ -213,9 +214,9 @@ namespace Protocol
             else if (Y >= 2 * X)
                 sData = "0." + new string('0', Y - 2 * X) + sData;
 
-            // Parsing drops leading zeros; the result is formatted with the current culture's
-            // decimal separator.
-            return double.Parse(sData).ToString();
+            // Parsing drops leading zeros; the digits are parsed with a dot whatever the culture,
+            // and the result is formatted with the current culture's decimal separator.
+            return double.Parse(sData, System.Globalization.CultureInfo.InvariantCulture).ToString();
         }
 
         public static string Explain_BCDNumber_X_Y(byte[] bData, ref int nIndex, int X, int Y)
@@ -235,7 +236,7 @@ namespace Protocol
                 sData = sData.Insert(2 * X - Y, ".");
             else if (Y >= 2 * X)
                 sData = "0." + new string('0', Y - 2 * X) + sData;
-            return double.Parse(sData).ToString();
+            return double.Parse(sData, System.Globalization.CultureInfo.InvariantCulture).ToString();
         }
     }
 }

@@ -308,6 +308,13 @@ namespace Win645_2007
 			{
 				'.'
 			};
+			// The port is checked before any setting is taken.
+			int ipPort;
+			if (!int.TryParse(this.txtIPPort.Text, out ipPort))
+			{
+				MessageBox.Show("端口格式不对");
+				return;
+			}
 			if (ipText.Split(separator).Length == 4)
 			{
 				ComPortConfig.CDataBis = int.Parse(this.comboBox_DataBit.SelectedValue.ToString());
@@ -320,8 +327,7 @@ namespace Win645_2007
 				ComPortConfig.Dtr = this.chk_DTS.Checked;
 				ComPortConfig.WaitCloseTime = (int)this.txtValue.Value;
 				ComPortConfig.IP = this.txtIP.Text;
-				// int.Parse throws FormatException when the port text is empty or not numeric.
-				ComPortConfig.IPPort = int.Parse(this.txtIPPort.Text);
+				ComPortConfig.IPPort = ipPort;
 				//选取串口
 				if (this.rbCOM.Checked) ComPortConfig.Choice = 1;
 				else ComPortConfig.Choice = 2;

@@ -74,9 +74,9 @@ namespace Win645_2007
                     // which must then not be null.
                     if (ComPortConfig.Choice == 1) Com.Send(SendBuffer);
                     else Tcp.Send(SendBuffer);
-                    // Calling Close and then Start restarts the 5 s timeout for each frame that is
+                    // Calling Stop and then Start restarts the 5 s timeout for each frame that is
                     // sent.
-                    timer_OverTime.Close();
+                    timer_OverTime.Stop();
                     timer_OverTime.Start();
                 }
             }

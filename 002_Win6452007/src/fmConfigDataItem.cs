@@ -632,9 +632,10 @@ namespace Win645_2007
         /// <param name="e"></param>
         private void btnSet_Click(object sender, System.EventArgs e)
         {
-            // int.Parse throws on empty or non-numeric text. The values are assigned one by one,
-            // so if a later box fails, the earlier ones are already changed in GlobelPara while
-            // nothing has been saved or rebuilt.
+            // Every box must hold a whole number before any value is taken.
+            int n;
+            foreach (TextBox t in new TextBox[] { txtTraffyCount, txtDayCount, txtMonth, txtEventCount, txtHoliDay, txtSpanCount, txtZoneCount, txtSceenShowCount, txtPubHoliDay })
+                if (!int.TryParse(t.Text, out n)) { MessageBox.Show("数据格式错误，必须是整数"); return; }
             GlobelPara.TariffyCount = int.Parse(txtTraffyCount.Text);
             GlobelPara.DayCount = int.Parse(txtDayCount.Text);
             GlobelPara.MonthCount = int.Parse(txtMonth.Text);
@@ -781,10 +782,11 @@ namespace Win645_2007
 
         private void tvDataID_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            // Before a node opens, its children take on its check state, so the children shown
-            // match the parent.
-            if (e.Node.Nodes.Count > 0)
+            // Before a node opens the first time, its children take on its check state, so the
+            // children shown match the parent; later the user's own ticks are kept.
+            if (e.Node.Nodes.Count > 0 && ((NodeClass)e.Node.Tag).IsFirstExpand)
             {
+                ((NodeClass)e.Node.Tag).IsFirstExpand = false;
                 for (int i = 0; i < e.Node.Nodes.Count; i++)
                     e.Node.Nodes[i].Checked = e.Node.Checked;
             }

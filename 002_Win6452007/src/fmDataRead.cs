@@ -106,7 +106,8 @@ namespace Win645_2007
             comboBox_Password.Focus();
             comboBox_Password.SelectedText = MeterPara.PWD;
             comboBox_Priority.Focus();
-            comboBox_Priority.SelectedText = MeterPara.PWDType.ToString().PadLeft(2, '0');
+            // A drop-down list takes no SelectedText; its Text picks the matching level.
+            comboBox_Priority.Text = MeterPara.PWDType.ToString().PadLeft(2, '0');
 
             CurrentSelectedTN = tvDataID.SelectedNode;
             SetButtonEnableValue += new delSetButtonEnableValue(SetButtonEnable);
@@ -332,7 +333,8 @@ namespace Win645_2007
                 // The file must contain at least one table with ID, Name_CN, ReadValue,
                 // ReadResult, SetValue, Unit, SetResult and Color columns, the layout
                 // btnScheme_Click writes.
-                DataTable dt = ds.Tables[0];
+                // A list saved from an empty grid has no table and loads as empty.
+                DataTable dt = ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
                 dgList.Rows.Clear();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
@@ -586,9 +588,9 @@ namespace Win645_2007
                 DataFilter_Drag(dtList);
 
                 #region old
-                // A node ID with no XX, YY or ZZ wildcard names one data item, so only that row is
-                // kept.
-                if (id.IndexOf("XX") == -1 && id.IndexOf("YY") == -1 && id.IndexOf("ZZ") == -1)
+                // A node ID with no XX, YY or ZZ wildcard, nor the MM, NN or KK of a phase group,
+                // names one data item, so only that row is kept.
+                if (id.IndexOf("XX") == -1 && id.IndexOf("YY") == -1 && id.IndexOf("ZZ") == -1 && id.IndexOf("MM") == -1 && id.IndexOf("NN") == -1 && id.IndexOf("KK") == -1)
                 {
                     for (int i = dtList.Rows.Count - 1; i >= 0; i--)
                     {
@@ -853,8 +855,10 @@ namespace Win645_2007
             if (dataId.DataID == "-1")
             {
                 // Only replies longer than 9 bytes are handled; a shorter reply leaves the command
-                // queued until the timeout handler drops it.
-                if (readbuffer.Length > 9)
+                // queued, and the timer is started again so that the timeout handler drops it.
+                if (readbuffer.Length <= 9)
+                    timer_OverTime.Start();
+                else
                 {
                     // The port is closed before the baud rate changes, since the new rate is
                     // applied to the port before the next send.
@@ -900,8 +904,10 @@ namespace Win645_2007
                     else
                     {
                         // A failed baud change clears the whole queue, because the data items
-                        // would be sent at a rate the meter may not be using.
+                        // would be sent at a rate the meter may not be using; the empty queue
+                        // reopens the port and gives the buttons back.
                         OrderList.Clear();
+                        SendControl();
                         MessageBox.Show("修改波特率失败!");
                     }
                 }
@@ -986,16 +992,16 @@ namespace Win645_2007
                         else
                             BufferData = readbuffer;
                         dataId = base.iProtocol.ExplainReadFrame(BufferData, dataId);//读操作
-                        OrderList.RemoveAt(0);
+                        // 停止 may have cleared the queue while this reply was handled.
+                        if (OrderList.Count > 0) OrderList.RemoveAt(0);
                     }
                 }
                 else
                 {
                     // A frame that fails its checks is recorded as OtherError and removed from the
                     // queue, so the queue still advances.
-                    dataId = (DataItemClass)OrderList[0];
                     dataId.Result = Results.OtherError;
-                    OrderList.RemoveAt(0);
+                    if (OrderList.Count > 0) OrderList.RemoveAt(0);
                 }
                 // The lock guards dtSaveReadedNode, since this handler runs on the communication
                 // thread.
@@ -1036,8 +1042,9 @@ namespace Win645_2007
                     SetGridValue(dgList, dataId, 4, 6); 
 
                 // On a write, the item is removed only after the grid has been updated; SetValue
-                // finds the row by DataID, not by its position in the queue.
-                OrderList.RemoveAt(0);
+                // finds the row by DataID, not by its position in the queue. 停止 may have cleared
+                // the queue meanwhile.
+                if (OrderList.Count > 0) OrderList.RemoveAt(0);
                 #endregion  写数据处理
             }
 
@@ -1367,7 +1374,7 @@ namespace Win645_2007
                 dgList.Columns[1].Width = 200;
             }
             DataFilter(dtList);
-            if (id.IndexOf("XX") == -1 && id.IndexOf("YY") == -1 && id.IndexOf("ZZ") == -1 && id.Length == 8)
+            if (id.IndexOf("XX") == -1 && id.IndexOf("YY") == -1 && id.IndexOf("ZZ") == -1 && id.IndexOf("MM") == -1 && id.IndexOf("NN") == -1 && id.IndexOf("KK") == -1 && id.Length == 8)
             {//是数据项
                 for (int i = dtList.Rows.Count - 1; i >= 0; i--)
                 {
@@ -1377,7 +1384,7 @@ namespace Win645_2007
             }
             if (threadBingGrid != null && threadBingGrid.ThreadState == ThreadState.Running)
             {
-                threadBingGrid.Suspend();
+                threadBingGrid.Abort();
                 threadBingGrid = null;
             }
             if (threadBingGrid == null || threadBingGrid.ThreadState == ThreadState.Stopped)
@@ -1507,7 +1514,9 @@ namespace Win645_2007
             DataTable dt1 = dtSaveReadedNode;
 
             // Results saved earlier for the same data IDs are restored, so reselecting a node
-            // keeps what was read or set before.
+            // keeps what was read or set before. The lock keeps the reply handler from adding
+            // rows meanwhile.
+            lock (Lock_SaveOperData)
             if (dt1.Rows.Count > 0)
             {
                 for (int j = 0; j < dgList.Rows.Count; j++)
@@ -1599,8 +1608,8 @@ namespace Win645_2007
             comboBox_Meter_No.Focus();
             // Meter addresses are padded on the left with 'A' to 12 characters, e.g. "123" becomes
             // "AAAAAAAAA123".
-            MeterPara.MeterAdress = comboBox_Meter_No.SelectedText.PadLeft(12, 'A');
-            comboBox_Meter_No.SelectedText=MeterPara.MeterAdress.PadLeft(12, 'A');
+            MeterPara.MeterAdress = comboBox_Meter_No.Text.PadLeft(12, 'A');
+            comboBox_Meter_No.Text = MeterPara.MeterAdress;
         }
 
         private void comboBox_Password_MouseLeave(object sender, EventArgs e)

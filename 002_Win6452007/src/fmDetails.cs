@@ -215,6 +215,7 @@ namespace Win645_2007
             string strParaID = ID.Substring(0, 6);
             bool isValied = true;
             string msg = "";
+            int digits;
             if (dgv.Rows.Count == 0)
             {
                 msg = "没有数据可以设置";
@@ -246,7 +247,7 @@ namespace Win645_2007
                 //Date + 公共假日数
                 else if (strParaID == "040300")
                 {
-                    if (value.Length != 8)
+                    if (value.Length != 8 || !int.TryParse(value, out digits))
                     {
                         isValied = false;
                         msg = "数据格式错误，必须为8位长度,比如09030101表示2009-03-01 01表计";
@@ -273,27 +274,27 @@ namespace Win645_2007
                         if (ID.Substring(6, 2) == "00")
                         {
                              value = dgv.Rows[i].Cells["SetValue"].Value.ToString ();
-                            if (value.Length != 6)
+                            if (value.Length != 6 || !int.TryParse(value, out digits))
                             {
                                 isValied = false;
                                 msg = "数据格式错误，必须为6位长度比如030101表示03-01 01表计";
                             }
-                            else if (int.Parse(value.Substring(0, 2)) > 24)
+                            else if (int.Parse(value.Substring(0, 2)) > 12)
                             {
                                 isValied = false;
-                                msg = "小时格式错误，最大是24点";
+                                msg = "月份格式错误，最大是12月份";
                             }
-                            else if (int.Parse(value.Substring(2, 2)) > 60)
+                            else if (int.Parse(value.Substring(2, 2)) > 31)
                             {
                                 isValied = false;
-                                msg = "分钟格式错误，最多为60分";
+                                msg = "天数格式错误，最多为31天";
                             }
                         }
                         //时段表
                         else
                         {
                             value = dgv.Rows[i].Cells["SetValue"].Value.ToString ();
-                            if (value.Length != 6)
+                            if (value.Length != 6 || !int.TryParse(value, out digits))
                             {
                                 isValied = false;
                                 msg = "数据格式错误，必须为6位长度,比如233001表示23:30 01表计";
@@ -973,6 +974,7 @@ namespace Win645_2007
                             dgv.RefreshEdit();
                         }
                         fm.Close();
+                        fm.Dispose();
                     }
                 }
             }

@@ -154,6 +154,12 @@ namespace Win645_2007
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            int nn;
+            if (!int.TryParse(txtNN.Text, out nn))
+            {
+                MessageBox.Show("数据格式错误，必须是整数");
+                return;
+            }
             OrderList.Clear();
             nFrameNo = 1; //当日返回数据记录块号
             Protocol.DataItemClass item = new Protocol.DataItemClass();

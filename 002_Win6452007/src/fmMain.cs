@@ -205,8 +205,8 @@ namespace Win645_2007
                 Com.CancelEvent();
                 Com.StartListen();
 
-                // A new TcpChannel replaces the old one without closing it, so a change of IP or
-                // port takes effect only through this reassignment.
+                // The old TcpChannel is closed and a new one takes the new IP and port.
+                Tcp.Close();
                 Tcp = new ComSvr.TcpChannel(ComPortConfig.IP, (uint)ComPortConfig.IPPort);
                 Tcp.Connect();
 

@@ -784,7 +784,8 @@ namespace Win645_2007
             comboBox_Password.SelectedText = MeterPara.PWD;
 
             comboBox_Priority.Focus();
-            comboBox_Priority.SelectedText = MeterPara.PWDType.ToString().PadLeft(2, '0');
+            // A drop-down list takes no SelectedText; its Text picks the matching level.
+            comboBox_Priority.Text = MeterPara.PWDType.ToString().PadLeft(2, '0');
 
             Inial();
             ComInit();

@@ -150,10 +150,9 @@ namespace ComSvr
             {
                 readCount = Port.Read(ReadBuff, ReadIndex, Port.BytesToRead);
                 ReadIndex += readCount;
-                // Past 300 bytes the handler returns without delivering anything. ReadIndex is
-                // kept, so the next event appends to the buffer, and the idle timer stays off.
+                // Past 300 bytes the handler stops waiting and delivers what it has.
                 if (ReadIndex > 300)
-                    return;
+                    break;
                 Thread.Sleep(100);
             }
             if (ReadIndex == 0)
@@ -326,6 +325,7 @@ namespace ComSvr
             {
                 comList[index++] = (string)key.GetValue(valueName);
             }
+            key.Close();
             return comList;
         }
 

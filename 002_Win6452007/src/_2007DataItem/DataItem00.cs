@@ -82,9 +82,8 @@ namespace Win645_2007._2007DataItem
                             "00C10000,C相铜损有功电能补偿量;" +
                             "00C20000,C相铁损有功电能补偿量";
         /// <summary>
-        /// After splitting on ';', every unit but the first keeps a leading "\r\n" plus spaces, so
-        /// those units are stored with that whitespace. Must hold exactly 17 units in phase-list
-        /// order.
+        /// After splitting on ';', every unit but the first keeps a leading "\r\n" plus spaces,
+        /// which GetSingleNode_Phase trims off. Must hold exactly 17 units in phase-list order.
         /// </summary>
         string strPhase_Unit = "kWh;" + "\r\n            " +
                                 "kWh;" + "\r\n            " +
@@ -354,7 +353,7 @@ namespace Win645_2007._2007DataItem
                 // ignored. The period shows up only in the name prefix.
                 if (arrData1[0].Substring(0, 6) == ID.Substring(0, 6))
                 {
-                    dr["UNIT"] = arrUnit[i];
+                    dr["UNIT"] = arrUnit[i].Trim();
                     dr["NAME_CN"] = GetNamePreFix(ID) + arrData1[1];
                     break;
                 }

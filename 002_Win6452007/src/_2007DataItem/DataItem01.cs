@@ -193,8 +193,9 @@ namespace Win645_2007._2007DataItem
                 string[] parts = items[i].Split(',');
                 if (parts[0].Substring(0, 6) == ID.Substring(0, 6))
                 {
-                    // The unit is picked by position in the list, not by ID.
-                    dr["UNIT"] = units[i];
+                    // The unit is picked by position in the list, not by ID, without the line
+                    // break and indent that the list's layout puts in front of it.
+                    dr["UNIT"] = units[i].Trim();
                     dr["NAME_CN"] = GetNamePreFix(ID) + parts[1];
                     break;
                 }

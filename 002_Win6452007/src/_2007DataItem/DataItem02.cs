@@ -152,12 +152,12 @@ namespace Win645_2007._2007DataItem
                         length = "3";
                         break;
                     case "05": name_CN = "当前无功需量";
-                        unit = "kW";
+                        unit = "kvar";
                         format = "XX.XXXX";
                         length = "3";
                         break;
                     case "06": name_CN = "当前视在需量";
-                        unit = "kW";
+                        unit = "kVA";
                         format = "XX.XXXX";
                         length = "3";
                         break;

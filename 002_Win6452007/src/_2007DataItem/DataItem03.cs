@@ -848,7 +848,7 @@ namespace Win645_2007._2007DataItem
                         dtReturn = GetSingleNode_Base_Type04(ID, "结算日编程");
                         break;
                     case "03300D00":
-                        dtReturn = GetSingleNode_Base_Type04(ID, "开盖表");
+                        dtReturn = GetSingleNode_Base_Type04(ID, "开表盖");
                         break;
                     case "03300E00":
                         dtReturn = GetSingleNode_Base_Type04(ID, "开端钮盒");
@@ -1032,7 +1032,7 @@ namespace Win645_2007._2007DataItem
             dr["UNIT"] = strUnit;
 
             // The replacements run in this order: ZZ first, then YY, then XX. A template where one
-            // placeholder is next to another, such as "YYZZ", is resolved in that order.
+            // placeholder is next to another, such as "YYXX", is resolved in that order.
             strStr = strStr.Replace("ZZ", CommClass.GetIntFromString(strNodeOrderZZ).ToString());
             strStr = strStr.Replace("YY", CommClass.GetPhaseByID(strPhase));
             strStr = strStr.Replace("XX", GetDataTypeByID(ID));
@@ -1192,7 +1192,7 @@ namespace Win645_2007._2007DataItem
             DataTable dt = CommClass.CreateTable();
             DataRow dr = dt.NewRow();
 
-            string strStr = "（上ZZ次）XX需量超限记录\r\n发生时刻\r\n结束时刻\r\n需量超限期间正向有功最大需量及发生时间\r\n";
+            string strStr = "（上ZZ次）XX需量超限记录\r\n发生时刻\r\n结束时刻\r\n需量超限期间XX最大需量及发生时间\r\n";
             string strNodeOrderZZ = ID.Substring(6, 2);
             string strPhase = ID.Substring(4, 2);
 
@@ -1471,7 +1471,7 @@ namespace Win645_2007._2007DataItem
         #region 字符串
         //失压	0301YYZZ       注意：ZZ是当前记录，后续递增的序号，01，02，03，04等等
         private string strShiYa_Base_Name = "A相XX总次数，总累计时间\r\nB相XX总次数，总累计时间\r\nC相XX总次数，总累计时间";
-        private string strShiYa_Base_Format = "XXXXXX，XXXXXX\\r\\n\r\nXXXXXX，XXXXXX\\r\\n\r\nXXXXXX，XXXXXX";
+        private string strShiYa_Base_Format = "XXXXXX，XXXXXX\r\nXXXXXX，XXXXXX\r\nXXXXXX，XXXXXX";
 
         //电压合格率
         private string strDianBiaoHeGeLv_Base_Name = "（本月）XX电压合格率统计数据：\r\nXX电压监测时间\r\nXX电压合格率\r\nXX电压超限率\r\nXX电压超上限时间\r\nXX电压超下限时间\r\nXX最高电压\r\nXX最高电压出现时间\r\nXX最低电压\r\nXX最低电压出现时间";
@@ -1500,7 +1500,7 @@ namespace Win645_2007._2007DataItem
         private string strDianYaBuPingHeng_Details_Unit = "\r\n\r\n\r\n%\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\n";
 
         //失流
-        private string strShiLiu_Details_Name = "（上ZZ次）YYZZ记录：\r\n发生时刻\r\n结束时刻\r\nXX期间正向有功总电能增量\r\nXX期间反向有功总电能增量\r\nXX期间组合无功1总电能增量\r\nXX期间组合无功2总电能增量\r\nXX期间A相正向有功电能增量\r\nXX期间A相反向有功电能增量\r\nXX期间A相组合无功1电能增量\r\nXX期间A相组合无功2电能增量\r\nXX时刻A相电压\r\nXX时刻A相电流\r\nXX时刻A相有功功率\r\nXX时刻A相无功功率\r\nXX时刻A相功率因数\r\nXX期间B相正向有功电能增量\r\nXX期间B相反向有功电能增量\r\nXX期间B相组合无功1电能增量\r\nXX期间B相组合无功2电能增量\r\nXX时刻B相电压\r\nXX时刻B相电流\r\nXX时刻B相有功功率\r\nXX时刻B相无功功率\r\nXX时刻B相功率因数\r\nXX期间C相正向有功电能增量\r\nXX期间C相反向有功电能增量\r\nXX期间C相组合无功1电能增量\r\nXX期间C相组合无功2电能增量\r\nXX时刻C相电压\r\nXX时刻C相电流\r\nXX时刻C相有功功率\r\nXX时刻C相无功功率\r\nXX时刻C相功率因数\r\n";
+        private string strShiLiu_Details_Name = "（上ZZ次）YYXX记录：\r\n发生时刻\r\n结束时刻\r\nXX期间正向有功总电能增量\r\nXX期间反向有功总电能增量\r\nXX期间组合无功1总电能增量\r\nXX期间组合无功2总电能增量\r\nXX期间A相正向有功电能增量\r\nXX期间A相反向有功电能增量\r\nXX期间A相组合无功1电能增量\r\nXX期间A相组合无功2电能增量\r\nXX时刻A相电压\r\nXX时刻A相电流\r\nXX时刻A相有功功率\r\nXX时刻A相无功功率\r\nXX时刻A相功率因数\r\nXX期间B相正向有功电能增量\r\nXX期间B相反向有功电能增量\r\nXX期间B相组合无功1电能增量\r\nXX期间B相组合无功2电能增量\r\nXX时刻B相电压\r\nXX时刻B相电流\r\nXX时刻B相有功功率\r\nXX时刻B相无功功率\r\nXX时刻B相功率因数\r\nXX期间C相正向有功电能增量\r\nXX期间C相反向有功电能增量\r\nXX期间C相组合无功1电能增量\r\nXX期间C相组合无功2电能增量\r\nXX时刻C相电压\r\nXX时刻C相电流\r\nXX时刻C相有功功率\r\nXX时刻C相无功功率\r\nXX时刻C相功率因数\r\n";
         private string strShiLiu_Details_Format = "\r\nYYMMDDhhmmss\r\nYYMMDDhhmmss\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXX.X\r\nXXX.XXX\r\nXX.XXXX\r\nXX.XXXX\r\nX.XXX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXX.X\r\nXXX.XXX\r\nXX.XXXX\r\nXX.XXXX\r\nX.XXX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXXXXX.XX\r\nXXX.X\r\nXXX.XXX\r\nXX.XXXX\r\nXX.XXXX\r\nX.XXX\r\n";
         private string strShiLiu_Details_Length = "\r\n6\r\n6\r\n4\r\n4\r\n4\r\n4\r\n4\r\n4\r\n4\r\n4\r\n2\r\n3\r\n3\r\n3\r\n2\r\n4\r\n4\r\n4\r\n4\r\n2\r\n3\r\n3\r\n3\r\n2\r\n4\r\n4\r\n4\r\n4\r\n2\r\n3\r\n3\r\n3\r\n2\r\n";
         private string strShiLiu_Details_Unit = "\r\n\r\n\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nV\r\nA\r\nkW\r\nkvar\r\n\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nV\r\nA\r\nkW\r\nkvar\r\n\r\nkWh\r\nkWh\r\nkvarh\r\nkvarh\r\nV\r\nA\r\nkW\r\nkvar\r\n";

@@ -181,10 +181,12 @@ namespace Win645_2007._2007DataItem
                     string[] formatStr = { @"XXXXXX.XX", @"XXXXXX.XX", @"XXXXXX.XX", @"XXXXXX.XX", @"XXXXXX.XX", @"XXXXXX.XX", @"XXXXXX.XX", @"XXXXXX.XX", @"XX.XXXX" + Environment.NewLine + "YYMMDDhhmm"
 							, @"XX.XXXX" + Environment.NewLine + "YYMMDDhhmm"
 							};
-                    // Energy blocks use 4 bytes per tariff, and demand blocks use 8 bytes per
-                    // tariff, for the value plus its time. With TariffyCount 4, an energy block is
-                    // 16 bytes and a demand block is 32.
-                    int[] strLength = { 4 * tariffyCount, 4 * tariffyCount, 4 * tariffyCount, 4 * tariffyCount, 4 * tariffyCount, 4 * tariffyCount, 4 * tariffyCount, 4 * tariffyCount, 8 * tariffyCount, 8 * tariffyCount };
+                    // Energy blocks use 4 bytes per value, and demand blocks use 8 bytes per value,
+                    // for the value plus its time; the values are the total and each tariff, or the
+                    // total alone in an hourly snapshot. With TariffyCount 4, an energy block is
+                    // 20 bytes and a demand block is 40.
+                    int values = ID.Substring(0, 4) != "0504" ? tariffyCount + 1 : 1;
+                    int[] strLength = { 4 * values, 4 * values, 4 * values, 4 * values, 4 * values, 4 * values, 4 * values, 4 * values, 8 * values, 8 * values };
                     strName = string.Format(strNameCN[Convert.ToInt32(sub3, 16) - 1], string.Empty);
                     TimeStr += string.Format("(上{0}次){1}{2}数据", Convert.ToInt32(sub4, 16), LastTimeStr[Convert.ToInt32(sub2, 16)], strName);
 

@@ -884,9 +884,11 @@ namespace Win645_2007._2007DataItem
             string strPrefix = ID.Substring(0, 2);
             string strF2 = ID.Substring(6, 2);
             int intTemp = CommClass.GetIntFromString(strF2);
-            // Trip, close and power factor records have no phase, so the phase level is skipped
-            // and the readings are listed directly.
-            if ((strPrefix == "1D")
+            // Phase sequence, imbalance, trip, close and power factor records have no phase, so
+            // the phase level is skipped and the readings are listed directly.
+            if ((strPrefix == "14") || (strPrefix == "15")
+                || (strPrefix == "16") || (strPrefix == "17")
+                || (strPrefix == "1D")
                 || (strPrefix == "1E")
                 || (strPrefix == "1F"))
             {
