@@ -72,6 +72,14 @@ namespace Tests
             log = Click(page, "btnAddress_Click", f => { Set(f, "txtAddress", "1234"); Ok(f, "btnAddress"); });
             Assert.Contains("68 15 06 67 45 33 33 33 33", log);
             Assert.Equal("000000001234", meter.Meter.Address);
+            // The mouse leaves the address box with nothing highlighted: the typed address counts.
+            ComboBox number = App.Field<ComboBox>(page, "comboBox_Meter_No");
+            number.Text = "1234";
+            number.Focus();
+            number.Select(4, 0);
+            App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
+            Assert.Equal("AAAAAAAA1234", number.Text);
+            Assert.Equal("AAAAAAAA1234", MeterPara.MeterAdress);
         }
 
         [Fact]

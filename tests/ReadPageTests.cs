@@ -76,6 +76,11 @@ namespace Tests
             App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
             Assert.Equal("112233445566", MeterPara.MeterAdress);
             Assert.Equal("112233445566", App.Field<ComboBox>(page, "comboBox_Meter_No").Text);
+            App.Field<ComboBox>(page, "comboBox_Password").Text = "1234";
+            App.Field<ComboBox>(page, "comboBox_Password").Focus();
+            App.Field<ComboBox>(page, "comboBox_Password").Select(4, 0);
+            App.Call(page, "comboBox_Password_MouseLeave", null, null);
+            Assert.Equal("001234", App.Field<ComboBox>(page, "comboBox_Password").Text);
             main.Close();
         }
 

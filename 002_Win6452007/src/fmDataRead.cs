@@ -1617,7 +1617,7 @@ namespace Win645_2007
             comboBox_Password.Focus();
             // Passwords are padded on the left with '0' to 6 characters.
             MeterPara.PWD = comboBox_Password.Text.PadLeft(6, '0');
-            comboBox_Password.SelectedText=MeterPara.PWD;
+            comboBox_Password.Text = MeterPara.PWD;
         }
 
       

@@ -1069,15 +1069,15 @@ namespace Win645_2007
         private void comboBox_Meter_No_MouseLeave(object sender, EventArgs e)
         {
             comboBox_Meter_No.Focus();
-            MeterPara.MeterAdress = comboBox_Meter_No.SelectedText.PadLeft(12, 'A');
-            comboBox_Meter_No.SelectedText = MeterPara.MeterAdress.PadLeft(12, 'A');
+            MeterPara.MeterAdress = comboBox_Meter_No.Text.PadLeft(12, 'A');
+            comboBox_Meter_No.Text = MeterPara.MeterAdress;
         }
 
         private void comboBox_Password_MouseLeave(object sender, EventArgs e)
         {
             comboBox_Password.Focus();
             MeterPara.PWD = comboBox_Password.Text.PadLeft(6, '0');
-            comboBox_Password.SelectedText = MeterPara.PWD;
+            comboBox_Password.Text = MeterPara.PWD;
         }
 
         private void btnScreen_Click(object sender, EventArgs e)
