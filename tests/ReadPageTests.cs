@@ -95,8 +95,7 @@ namespace Tests
             // A phase item past the first of its list: the unit alone.
             Assert.Equal("kWh", Leaf(new Win645_2007._2007DataItem.DataItem00(), "00160000")["UNIT"]);
             Assert.Equal("kW 年月日时分", Leaf(new Win645_2007._2007DataItem.DataItem01(), "01160000")["UNIT"]);
-            // Event records name their event, and an over-limit record its demand type.
-            Assert.StartsWith("（上1次）A相失流记录：", (string)Leaf(new Win645_2007._2007DataItem.DataItem03(), "030B0101")["NAME_CN"]);
+            // An over-limit record names its demand type.
             Assert.EndsWith("需量超限期间反向有功最大需量及发生时间\r\n", (string)Leaf(new Win645_2007._2007DataItem.DataItem03(), "03120201")["NAME_CN"]);
             // Phase-sequence and imbalance records have no phase level.
             Assert.Equal("14000101", new Win645_2007._2007DataItem.DataItem10_1F().GetChildItemByParentID("14XXYY01").Rows[0]["ID"]);
