@@ -70,17 +70,19 @@ namespace Tests
             Run(page, "btnRead_Click", "02", "000000");
             Assert.False(page.timer_OverTime.Enabled);
             // The mouse leaves the address box with nothing highlighted: the typed address counts.
-            App.Field<ComboBox>(page, "comboBox_Meter_No").Text = "112233445566";
-            App.Field<ComboBox>(page, "comboBox_Meter_No").Focus();
-            App.Field<ComboBox>(page, "comboBox_Meter_No").Select(12, 0);
+            ComboBox number = App.Field<ComboBox>(page, "comboBox_Meter_No");
+            number.Text = "112233445566";
+            number.Focus();
+            number.Select(12, 0);
             App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
             Assert.Equal("112233445566", MeterPara.MeterAdress);
-            Assert.Equal("112233445566", App.Field<ComboBox>(page, "comboBox_Meter_No").Text);
-            App.Field<ComboBox>(page, "comboBox_Password").Text = "1234";
-            App.Field<ComboBox>(page, "comboBox_Password").Focus();
-            App.Field<ComboBox>(page, "comboBox_Password").Select(4, 0);
+            Assert.Equal("112233445566", number.Text);
+            ComboBox password = App.Field<ComboBox>(page, "comboBox_Password");
+            password.Text = "1234";
+            password.Focus();
+            password.Select(4, 0);
             App.Call(page, "comboBox_Password_MouseLeave", null, null);
-            Assert.Equal("001234", App.Field<ComboBox>(page, "comboBox_Password").Text);
+            Assert.Equal("001234", password.Text);
             main.Close();
         }
 

@@ -170,7 +170,7 @@ namespace Win645_2007
             OrderList.Add(item);
 
             currentNo = 0;
-            TotalNo = int.Parse(txtNN.Text);
+            TotalNo = nn;
             dgList.Rows.Clear();
             SendControl();
         }
