@@ -50,9 +50,9 @@ namespace Tests
         {
             byte[] frame = protocol.ReadFrame(new[] { new DataItemClass { DataID = "00010000" } }, "112233445566");
             Assert.Equal(Hex("68 66 55 44 33 22 11 68 11 04 33 33 34 33 17 16"), frame);
-            Assert.True(protocol.ChcekFrame(frame));
+            Assert.True(protocol.CheckFrame(frame));
             frame[frame.Length - 2]++;
-            Assert.False(protocol.ChcekFrame(frame));
+            Assert.False(protocol.CheckFrame(frame));
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace Tests
             // A load record request for a given time carries NN and mm hh DD MM YY.
             byte[] load = protocol.ReadFrame(new[] { new DataItemClass { DataID = "06010001", DataValue = "102612011230" } }, "112233445566");
             Assert.Equal(Hex("68 66 55 44 33 22 11 68 11 0A 34 33 34 39 43 63 45 34 45 59"), load.Take(20).ToArray());
-            Assert.True(protocol.ChcekFrame(load));
+            Assert.True(protocol.CheckFrame(load));
             // The latest records: NN only.
             byte[] latest = protocol.ReadFrame(new[] { new DataItemClass { DataID = "06010002", DataValue = "102612011230" } }, "112233445566");
             Assert.Equal(Hex("68 66 55 44 33 22 11 68 11 05 35 33 34 39 43"), latest.Take(15).ToArray());
@@ -108,7 +108,7 @@ namespace Tests
             // A follow-up request: DI and SEQ, both +33H, counted in the length.
             byte[] next = protocol.ReadFrameNext(new[] { new DataItemClass { DataID = "0001FF00" } }, "112233445566", 2);
             Assert.Equal(Hex("68 66 55 44 33 22 11 68 12 05 33 32 34 33 35"), next.Take(15).ToArray());
-            Assert.True(protocol.ChcekFrame(next));
+            Assert.True(protocol.CheckFrame(next));
         }
 
         [Fact]

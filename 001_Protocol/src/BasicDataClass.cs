@@ -35,18 +35,18 @@ namespace Protocol
             if (bData.Length < nIndex + X + 1) return DefaultValue;
             result = Results.ReadSuccess;
             string Result = "";
-            string Result1 = "";
-            bool bFlag1 = true;
+            string sSign = "";
+            bool bAllFF = true;
             int i;
 
             //从此字节起，全部为FF表示无效数据
             for (i = nIndex; i < nIndex + X; i++)
                 if (bData[i] != 0xFF)
                 {
-                    bFlag1 = false;
+                    bAllFF = false;
                     break;
                 }
-            if (bFlag1)
+            if (bAllFF)
             {
                 Result = new string('F', X * 2);
                 // An all-FF field is returned as F digits with the decimal point still placed:
@@ -64,7 +64,7 @@ namespace Protocol
             if (Flag == 1)//考虑符号位
             {
                 int bHFlag = bData[nIndex + X - 1] >> 7;
-                if (bHFlag == 1) Result1 = "-";
+                if (bHFlag == 1) sSign = "-";
             }
 
             // Bytes are little-endian BCD; they are read from the highest byte down so the most
@@ -88,7 +88,7 @@ namespace Protocol
                     Result = "0." + new string('0', Y - 2 * X) + Result;
 
                 nIndex += X;
-                return Result1 + Result;
+                return sSign + Result;
             }
         }
         public static string Explain_Hex_String(byte[] bData, ref int nIndex, int X, ref Results result)
@@ -100,7 +100,7 @@ namespace Protocol
             // Same length rule and layout, but with no sign handling and no result code.
             if (bData.Length < nIndex + X + 1) return DefaultValue;
             string Result = "";
-            bool bFlag1 = true;
+            bool bAllFF = true;
             int i;
 
             //从此字节起，全部为FF表示无效数据
@@ -108,10 +108,10 @@ namespace Protocol
             for (i = nIndex; i < nIndex + X; i++)
                 if (bData[i] != 0xFF)
                 {
-                    bFlag1 = false;
+                    bAllFF = false;
                     break;
                 }
-            if (bFlag1)
+            if (bAllFF)
             {
                 Result = new string('F', X * 2);
                 nIndex += X;

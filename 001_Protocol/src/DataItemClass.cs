@@ -37,9 +37,9 @@ namespace Protocol
             byte byteID2 = DataOper.Str2ToHex(dataID.Substring(6, 2));
             if (dataItem.DataValue.Trim() == "")
                 dataItem.DataValue = new string('0', 100);
-            double result1;
-            string result2;
-            string[] resultArr;
+            double dValue;
+            string strValue;
+            string[] strLines;
             switch (byteID)
             {
                 #region 数据标识编码00
@@ -212,27 +212,27 @@ namespace Protocol
                         #endregion
                         #region 646.13 脉冲测试
                         case 0x0D:
-                            result1 = double.Parse(dataItem.DataValue);
+                            dValue = double.Parse(dataItem.DataValue);
                             // "0.000" keeps three decimals before the dot is removed: 1.5 becomes
                             // "1500", written as 00 15.
-                            StrToHex(bData, ref nIndex, result1.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
+                            StrToHex(bData, ref nIndex, dValue.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
                             break;
                         #endregion
                         #region 646.18 用户数据
                         case 0x0E:
                             if (byteID2 == 1 || byteID2 == 2)
                             {
-                                result1 = double.Parse(dataItem.DataValue);
+                                dValue = double.Parse(dataItem.DataValue);
                                 // 1.5 becomes "01.5000", then "015000", written as bytes 00 50 01.
-                                StrToHex(bData, ref nIndex, result1.ToString("00.0000", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
+                                StrToHex(bData, ref nIndex, dValue.ToString("00.0000", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
 
                             }
                             else if (byteID2 == 3 || byteID2 == 4)
                             {
-                                result1 = double.Parse(dataItem.DataValue);
+                                dValue = double.Parse(dataItem.DataValue);
                                 // "000.0" gives an even-length string only when the integer part
                                 // has 3 digits; for example 220 becomes "2200".
-                                StrToHex(bData, ref nIndex, result1.ToString("000.0", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
+                                StrToHex(bData, ref nIndex, dValue.ToString("000.0", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ""));
 
                             }
                             break;
@@ -248,17 +248,17 @@ namespace Protocol
                 case 0x01:
                 case 0x02:
                 case 0x03:
-                    result2 = dataItem.DataValue;
+                    strValue = dataItem.DataValue;
                     if (byteID == 0x01 || byteID == 0x02)
                     {
                         // Multi-line text is joined with its lines in reverse order, so after the
                         // byte reversal each line's bytes keep their order.
-                        resultArr = dataItem.DataValue.Split('\r');
-                        result2 = "";
-                        for (int i = resultArr.Length - 1; i >= 0; i--)
-                            result2 += resultArr[i].Replace("\n", "");
+                        strLines = dataItem.DataValue.Split('\r');
+                        strValue = "";
+                        for (int i = strLines.Length - 1; i >= 0; i--)
+                            strValue += strLines[i].Replace("\n", "");
                     }
-                    StrToHex(bData, ref nIndex, result2);
+                    StrToHex(bData, ref nIndex, strValue);
                     break;
                 #endregion
                 #region 数据标识编码04

@@ -103,7 +103,7 @@ namespace Protocol
         /// </summary>
         /// <param name="b"></param>
         /// <returns></returns>
-        public static string ByteArryToStr(byte[] b)
+        public static string ByteArrayToStr(byte[] b)
         {
             string sBuffer = "";
             if (b == null) return "";

@@ -9,7 +9,7 @@ namespace Protocol
     /// </summary>
     public class EnergyClass : BasicDataClass
     {
-        public static string ExlpainEnergy(byte[] bData, string ID, ref int nIndex, ref Results result)
+        public static string ExplainEnergy(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             result = Results.FrameError;
             // An ID without "FF" is a single item; an FF in the fourth byte position runs over

@@ -232,7 +232,7 @@ namespace Protocol
                     }
                     else
                     {
-                        strValue = "\r\n" + ExplainVoltUnBlance(bData, ref nIndex, ref result);
+                        strValue = "\r\n" + ExplainVoltUnbalance(bData, ref nIndex, ref result);
                     }
                     break;
                 case 0x0B:
@@ -263,13 +263,13 @@ namespace Protocol
                     }
                     else
                     {
-                        strValue = "\r\n" + ExplaintCurrentReverse(bData, ref nIndex, ref result);
+                        strValue = "\r\n" + ExplainCurrentReverse(bData, ref nIndex, ref result);
                     }
                     break;
                 case 0x10:
                     // The total (bD == 0x00) and the A/B/C voltage pass-rate records share one
                     // layout, with 3-byte rates.
-                    strValue = "\r\n" + ExplaintVoltQuality(bData, ref nIndex, ref result);
+                    strValue = "\r\n" + ExplainVoltQuality(bData, ref nIndex, ref result);
                     break;
                 case 0x11:
                     if (bC == 0x00)
@@ -396,7 +396,7 @@ namespace Protocol
         }
 
         /// <summary>
-        /// Two leading fields, then four groups of four fields: 18 reads. ExplaintCurrentReverse
+        /// Two leading fields, then four groups of four fields: 18 reads. ExplainCurrentReverse
         /// uses the same layout.
         /// </summary>
         private static string ExplainLossPower(byte[] bData, ref int nIndex, ref Results result)
@@ -417,7 +417,7 @@ namespace Protocol
         /// Two leading fields, one extra field, then four groups of four: 19 reads. The extra field
         /// is the only difference from ExplainLossPower.
         /// </summary>
-        private static string ExplainVoltUnBlance(byte[] bData, ref int nIndex, ref Results result)
+        private static string ExplainVoltUnbalance(byte[] bData, ref int nIndex, ref Results result)
         {
             string strValue = "";
             strValue += Explain_BCDNumber_X_Y(bData, ref nIndex, 6, 0);
@@ -463,7 +463,7 @@ namespace Protocol
             }
             return strValue;
         }
-        private static string ExplaintCurrentReverse(byte[] bData, ref int nIndex, ref Results result)
+        private static string ExplainCurrentReverse(byte[] bData, ref int nIndex, ref Results result)
         {
             string strValue = "";
             strValue += Explain_BCDNumber_X_Y(bData, ref nIndex, 6, 0);
@@ -481,7 +481,7 @@ namespace Protocol
         /// Nine fields, all read with the overload that takes result, so result ends as the last
         /// call's value.
         /// </summary>
-        private static string ExplaintVoltQuality(byte[] bData, ref int nIndex, ref Results result)
+        private static string ExplainVoltQuality(byte[] bData, ref int nIndex, ref Results result)
         {
             string strValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, 0, ref result);
             strValue += "\r\n" + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 2, 0, ref result);

@@ -25,13 +25,13 @@ namespace Protocol
     {
         #region 接口
 
-        bool ChcekFrame(byte[] bData);                  //检查帧格式         
+        bool CheckFrame(byte[] bData);                  //检查帧格式         
 
-        byte[] ReadFrame(DataItemClass[] DataItem, string MeterAdress); //组读命令
+        byte[] ReadFrame(DataItemClass[] DataItem, string MeterAddress); //组读命令
         /// <summary>
         /// nFrameNo is written as a single byte, so values above 255 are truncated.
         /// </summary>
-        byte[] ReadFrameNext(DataItemClass[] DataItem, string MeterAdress,int nFrameNo);//用于多帧情况
+        byte[] ReadFrameNext(DataItemClass[] DataItem, string MeterAddress,int nFrameNo);//用于多帧情况
         
         DataItemClass ExplainReadFrame(byte[] bData, ref Results result);//解释读回的数据
         /// <summary>
@@ -40,7 +40,7 @@ namespace Protocol
         /// </summary>
         DataItemClass ExplainReadFrame(byte[] bData, DataItemClass dataItem);//解释读回的数据，用于多帧情况
 
-        byte[] WriteFrame(DataItemClass[] DataItem, string MeterAdress, string PWD, int PWDType, string OperCode); //组写命令
+        byte[] WriteFrame(DataItemClass[] DataItem, string MeterAddress, string PWD, int PWDType, string OperCode); //组写命令
 
         Results ExplainWriteFrame(byte[] bData);                     //解释写回的数据
 

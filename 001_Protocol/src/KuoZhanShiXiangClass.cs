@@ -64,7 +64,7 @@ namespace Protocol
         private static string ExplainShiYa(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            string strMax = ID.Substring(4, 2);
+            string strItem = ID.Substring(4, 2);
 
             // These two identifiers always read a 6-digit value, whatever their byte 2 is.
             if (ID.Substring(0,6) == "100001" || ID.Substring(0, 6) == "100002")
@@ -72,7 +72,7 @@ namespace Protocol
             else
             {
                 // Byte 2 codes not listed below read nothing and return "".
-                switch (strMax)
+                switch (strItem)
                 {
                     case "00":
                         // A precision of -1 is passed for count-style fields. The way it is
@@ -198,8 +198,8 @@ namespace Protocol
         private static string ExplainDianYaNiXiangXu(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            string strMax = ID.Substring(4, 2);
-            switch (strMax)
+            string strItem = ID.Substring(4, 2);
+            switch (strItem)
             {
                 case "00":
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, -1, ref result);
@@ -243,8 +243,8 @@ namespace Protocol
         private static string ExplainDianYaBuPingHeng(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            string strMax = ID.Substring(4, 2);
-            switch (strMax)
+            string strItem = ID.Substring(4, 2);
+            switch (strItem)
             {
                 case "00":
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, -1, ref result);
@@ -291,8 +291,8 @@ namespace Protocol
         private static string ExplainShiLiu(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            string strMax = ID.Substring(4, 2);
-            switch (strMax)
+            string strItem = ID.Substring(4, 2);
+            switch (strItem)
             {
                 case "00":
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, -1, ref result);
@@ -378,8 +378,8 @@ namespace Protocol
         private static string ExplainTiaoZha(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            string strMax = ID.Substring(4, 2);
-            switch (strMax)
+            string strItem = ID.Substring(4, 2);
+            switch (strItem)
             {
                 case "00":
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, -1, ref result);
@@ -391,7 +391,7 @@ namespace Protocol
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 4, -1, ref result);
                     break;
                 case "FF":
-                    sValue = ExplainTianZha_FF(bData, ref nIndex, ref result);
+                    sValue = ExplainTiaoZha_FF(bData, ref nIndex, ref result);
                     break;
                 default:
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result);
@@ -401,7 +401,7 @@ namespace Protocol
         }
 
         //已验证
-        private static string ExplainTianZha_FF(byte[] bData, ref int nIndex, ref Results result)
+        private static string ExplainTiaoZha_FF(byte[] bData, ref int nIndex, ref Results result)
         {
             string sValue = "";
             // The block is a 6-digit field, a 4-digit field, then 6 values in 4.2.
@@ -422,8 +422,8 @@ namespace Protocol
         private static string ExplainZongGongLvYinShu(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
-            string strMax = ID.Substring(4, 2);
-            switch (strMax)
+            string strItem = ID.Substring(4, 2);
+            switch (strItem)
             {
                 case "00":
                     sValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, -1, ref result);

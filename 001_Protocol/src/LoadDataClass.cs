@@ -157,25 +157,25 @@ namespace Protocol
             {
                 return "";
             }
-            string[] strXXX={"A相:","B相:","C相"};
-            string strVolt ="    [电压] " ;
+            string[] strNames={"A相:","B相:","C相"};
+            string strSection ="    [电压] " ;
             for (int i = 0; i < 3; i++)
             {
                 // Each voltage is 2 BCD bytes with one decimal digit, for example 43 20 becomes
                 // "2043" and then "204.3".
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 1,ref result).PadLeft(10,' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 1,ref result).PadLeft(10,' ') + ",    ";
             }
-            strVolt += "\r\n    [电流] ";
+            strSection += "\r\n    [电流] ";
              for (int i = 0; i < 3; i++)
             {
                 // Currents are 3 bytes with 3 decimals and a sign bit in the top bit of the last
                 // byte.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 3, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 3, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
-             strVolt += "\r\n    [频率] " ;
+             strSection += "\r\n    [频率] " ;
              // Frequency is 2 bytes with 2 decimals and no sign check.
-             strVolt+= Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 2,ref result);
-             return strVolt;
+             strSection+= Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 2,ref result);
+             return strSection;
         }
         //功率
         //AA:无数据
@@ -186,21 +186,21 @@ namespace Protocol
             {
                 return "";
             }
-            string[] strXXX = { "总","A相:", "B相:", "C相" };
-            string strVolt = "[有功功率]";
+            string[] strNames = { "总","A相:", "B相:", "C相" };
+            string strSection = "[有功功率]";
             for (int i = 0; i < 4; i++)
             {
                 // Each power is 3 bytes with 4 decimals and a sign bit; there are four values:
                 // total and phases A to C.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 4, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 4, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
-            strVolt += "\r\n";
-            strVolt += "[无功功率]";
+            strSection += "\r\n";
+            strSection += "[无功功率]";
             for (int i = 0; i < 4; i++)
             {
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 4, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 4, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
-            return strVolt;
+            return strSection;
         }
         static string ExplainPowerFactor(byte[] bData, ref int nIndex, ref Results result)
         {
@@ -209,14 +209,14 @@ namespace Protocol
             {
                 return "";
             }
-            string[] strXXX = { "总", "A相:", "B相:", "C相" };
-            string strVolt = "[功率因数] ";
+            string[] strNames = { "总", "A相:", "B相:", "C相" };
+            string strSection = "[功率因数] ";
             for (int i = 0; i < 4; i++)
             {
                 // Power factor is 2 bytes with 3 decimals and a sign bit, giving four values.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 3, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 2, 3, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
-            return strVolt;
+            return strSection;
         }
         //AA:无数据
         //65 18 00 00 51 08 00 00 05 26 00 00 07 26 00 00 27 29 00 00 09 24 00 00 83 23 00 00 29 02 04 00 43 00 00 00 75 00 00 00 A2 
@@ -227,22 +227,22 @@ namespace Protocol
             {
                 return "";
             }
-            string strVolt = "  [电能量] ";
-            string[] strXXX = { "正有总", "反有总:", "组合无1总:", "组合无2总" };
+            string strSection = "  [电能量] ";
+            string[] strNames = { "正有总", "反有总:", "组合无1总:", "组合无2总" };
             //正向有功总电能/反向有功总电能
             for (int i = 0; i < 2; i++)
             {
                 // Forward and reverse active energy are 4 bytes with 2 decimals and no sign.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result).PadLeft(10, ' ') + ",    ";
             }
             //组合无功1总电能/组合无功2总电能
             for (int i = 2; i < 4; i++)
             {
                 // Combined reactive energy may be negative, so the sign bit in the top bit of the
                 // last byte is honoured.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
-            return strVolt;
+            return strSection;
         }
         //43 00 00 00 75 00 00 00 A2 00 00 04   
         static string ExplainEnergyQ(byte[] bData, ref int nIndex, ref Results result)
@@ -252,15 +252,15 @@ namespace Protocol
             {
                 return "";
             }
-            string strVolt = "[无功电量] ";
-            string[] strXXX = { "第一象限:", "第二象限:", "第三象限:", "第四象限:" };
+            string strSection = "[无功电量] ";
+            string[] strNames = { "第一象限:", "第二象限:", "第三象限:", "第四象限:" };
             for (int i = 0; i < 4; i++)
             {
                 // The four quadrant reactive totals are 4 bytes with 2 decimals each and are read
                 // unsigned.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 4, 2, ref result).PadLeft(10, ' ') + ",    ";
             }
-            return strVolt;
+            return strSection;
         }
         //当前需量
         static string ExplainDemand(byte[] bData,ref int nIndex, ref Results result)
@@ -270,14 +270,14 @@ namespace Protocol
             {
                 return "";
             }
-            string strVolt = "[当前需量] ";
-            string[] strXXX = { "有功需量:", "无功需量:" };
+            string strSection = "[当前需量] ";
+            string[] strNames = { "有功需量:", "无功需量:" };
             for (int i = 0; i < 2; i++)
             {
                 // Active and reactive demand are 3 bytes with 4 decimals and a sign bit.
-                strVolt += strXXX[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 4, 1, ref result).PadLeft(10, ' ') + ",    ";
+                strSection += strNames[i] + " " + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 4, 1, ref result).PadLeft(10, ' ') + ",    ";
             }
-            return strVolt;
+            return strSection;
         }
     }
 }

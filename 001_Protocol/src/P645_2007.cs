@@ -10,7 +10,7 @@ namespace Protocol
         /// </summary>
         /// <param name="bData"></param>
         /// <returns></returns>
-        public bool ChcekFrame(byte[] bData)
+        public bool CheckFrame(byte[] bData)
         {
             // A frame needs at least 12 bytes: start 68H, six address bytes, a second 68H, control
             // code, length, checksum and end 16H.
@@ -31,28 +31,28 @@ namespace Protocol
         /// </summary>
         /// <param name="DataItem"></param>
         /// <returns></returns>
-        public byte[] ReadFrame(DataItemClass[] DataItem, string MeterAdress)
+        public byte[] ReadFrame(DataItemClass[] DataItem, string MeterAddress)
         {
             byte[] bFrame = new byte[256];
             
             // The address must be 12 hex digits. Shorter strings are left-padded with '0', and
             // longer ones are cut to their first 12 characters by the Substring calls.
-            if (MeterAdress.Length < 12)
-                MeterAdress = MeterAdress.PadLeft(12, '0');
+            if (MeterAddress.Length < 12)
+                MeterAddress = MeterAddress.PadLeft(12, '0');
 
             int nIndexOfFrame = 0;
 
             bFrame[nIndexOfFrame++] = 0x68;
 
             //电表表地址
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(10, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(10, 2));
             // Address bytes go out lowest pair first. For "112233445566", the bytes are 66 55 44
             // 33 22 11.
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(8, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(6, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(4, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(2, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(0, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(8, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(6, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(4, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(2, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(0, 2));
 
             bFrame[nIndexOfFrame++] = 0x68;
             bFrame[nIndexOfFrame++] = 0x11; //控制码
@@ -96,24 +96,24 @@ namespace Protocol
         /// <summary>
         /// 处理多帧情况
         /// </summary>
-        public byte[] ReadFrameNext(DataItemClass[] DataItem, string MeterAdress, int nFrameNo)
+        public byte[] ReadFrameNext(DataItemClass[] DataItem, string MeterAddress, int nFrameNo)
         {
             byte[] bFrame = new byte[256];
 
-            if (MeterAdress.Length < 12)
-                MeterAdress = MeterAdress.PadLeft(12, '0');
+            if (MeterAddress.Length < 12)
+                MeterAddress = MeterAddress.PadLeft(12, '0');
 
             int nIndexOfFrame = 0;
 
             bFrame[nIndexOfFrame++] = 0x68;
 
             //电表表地址
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(10, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(8, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(6, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(4, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(2, 2));
-            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAdress.Substring(0, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(10, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(8, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(6, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(4, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(2, 2));
+            bFrame[nIndexOfFrame++] = DataOper.Str2ToHex(MeterAddress.Substring(0, 2));
 
             bFrame[nIndexOfFrame++] = 0x68;
             bFrame[nIndexOfFrame++] = 0x12; //控制码
@@ -184,7 +184,7 @@ namespace Protocol
             switch (sID.Substring(0, 2))
             {
                 case "00": //能量
-                    dataItem.DataValue = EnergyClass.ExlpainEnergy(bData, sID, ref nIndex, ref result);
+                    dataItem.DataValue = EnergyClass.ExplainEnergy(bData, sID, ref nIndex, ref result);
                     break;
                 case "01": //最大需量
                     dataItem.DataValue = DemandClass.ExplainDemand_Time(bData, sID, ref nIndex, ref result);
@@ -239,22 +239,22 @@ namespace Protocol
         /// <summary>
         /// 组写命令
         /// </summary>
-        public byte[] WriteFrame(DataItemClass[] DataItem, string MeterAdress, string PWD, int PWDType, string OperCode)
+        public byte[] WriteFrame(DataItemClass[] DataItem, string MeterAddress, string PWD, int PWDType, string OperCode)
         {
             // The write buffer holds the longest frame: 12 bytes around a data field of up to 255.
             byte[] bFrame = new byte[12 + 255];
             int nIndex = 0;
 
-            if (MeterAdress.Length < 12)
-                MeterAdress = MeterAdress.PadLeft(12, '0');
+            if (MeterAddress.Length < 12)
+                MeterAddress = MeterAddress.PadLeft(12, '0');
 
             bFrame[nIndex++] = 0x68;
-            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAdress.Substring(10, 2));
-            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAdress.Substring(8, 2));
-            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAdress.Substring(6, 2));
-            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAdress.Substring(4, 2));
-            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAdress.Substring(2, 2));
-            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAdress.Substring(0, 2));
+            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAddress.Substring(10, 2));
+            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAddress.Substring(8, 2));
+            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAddress.Substring(6, 2));
+            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAddress.Substring(4, 2));
+            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAddress.Substring(2, 2));
+            bFrame[nIndex++] = DataOper.Str2ToHex(MeterAddress.Substring(0, 2));
             bFrame[nIndex++] = 0x68;
 
             //写表号
@@ -349,7 +349,7 @@ namespace Protocol
         /// <returns>写结果</returns>
         public Results ExplainWriteFrame(byte[] bData)
         {
-            if (!ChcekFrame(bData))
+            if (!CheckFrame(bData))
                 return Results.FrameError;
 
             // Success requires control code 94H and zero data length. Any other valid frame is a

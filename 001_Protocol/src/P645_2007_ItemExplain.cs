@@ -170,7 +170,7 @@ namespace Protocol
         /// <param name="bData"></param>
         /// <param name="nIndex"></param>
         /// <returns></returns>
-        public static string Harmoric_Rate(byte[] bData, ref int nIndex)
+        public static string Harmonic_Rate(byte[] bData, ref int nIndex)
         {
             if (bData.Length < nIndex + 3) return FrameError;
             if (!DataOper.IsBCDFormat(bData, nIndex, 2)) return FrameError;

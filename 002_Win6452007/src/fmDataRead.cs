@@ -920,7 +920,7 @@ namespace Win645_2007
                 #region 读取数据处理
                 // IsFrameComplete must pass together with the checksum check, or a continuation
                 // frame would index into a null or short BufferData.
-                if (base.iProtocol.ChcekFrame(readbuffer) && IsFrameComplete(readbuffer))
+                if (base.iProtocol.CheckFrame(readbuffer) && IsFrameComplete(readbuffer))
                 {
                     // 0xB1 and 0xB2 mean the meter has more data to send, so another follow-up
                     // request goes out instead of parsing now.
@@ -1022,7 +1022,7 @@ namespace Win645_2007
             else//下发数据
             {
                 #region  写数据处理
-                if (base.iProtocol.ChcekFrame(readbuffer))
+                if (base.iProtocol.CheckFrame(readbuffer))
                 {                    
                     Result = base.iProtocol.ExplainWriteFrame(readbuffer);                   
                 }

@@ -81,7 +81,7 @@ namespace Win645_2007
             if (OrderList.Count < 1) return;
             Protocol.DataItemClass item = (Protocol.DataItemClass)OrderList[0];
 
-            if (iProtocol.ChcekFrame(buffer))
+            if (iProtocol.CheckFrame(buffer))
             {
                 //判断返回帧结构
                 if ((buffer[8] != 0x91) && (buffer[8] != 0xB1) && (buffer[8] != 0x92))
