@@ -131,12 +131,8 @@ namespace Protocol
                                     StrToHex(bData, ref nIndex, dataItem.DataValue);
                                     break;
                                 case 0x03:
-
-
-                                    // This assignment has no effect; the value is written as ASCII
-                                    // in reading order and filled with zeros to 32 bytes.
-                                    dataItem.DataValue = dataItem.DataValue;
-
+                                    // The value is written as ASCII in reading order and filled
+                                    // with zeros to 32 bytes.
                                     //XXXXXXXXXXXXXXXX
                                     strToASCII_0(bData, ref nIndex, dataItem.DataValue, 32);
                                     break;
@@ -144,13 +140,11 @@ namespace Protocol
                                 case 0x05:
                                 case 0x06:
                                     //XXXXXXXXXXXX
-                                    dataItem.DataValue = dataItem.DataValue;
                                     strToASCII_0(bData, ref nIndex, dataItem.DataValue, 6);
                                     break;
                                 case 0x07:
                                 case 0x08:
                                     //XXXXXXXX
-                                    dataItem.DataValue = dataItem.DataValue;
                                     strToASCII_0(bData, ref nIndex, dataItem.DataValue, 4);
                                     break;
                                 case 0x09:

@@ -341,9 +341,8 @@ namespace Protocol
             // The result is set to ReadFail first. The overloads that take result may overwrite
             // it, so the final value is whatever the last of those calls wrote.
             result = Results.ReadFail;
-            string strValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, ref result) + ","
+            return Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, ref result) + ","
                                           + Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, ref result);
-            return strValue;
         }
 
         /// <summary>
@@ -352,8 +351,7 @@ namespace Protocol
         private static string ExplainCount_One(byte[] bData, ref int nIndex, ref Results result)
         {
             result = Results.ReadFail;
-            string strValue = Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, ref result);
-            return strValue;
+            return Explain_BCDNumber_X_Y(bData, ref nIndex, 3, 0, ref result);
         }
 
         /// <summary>

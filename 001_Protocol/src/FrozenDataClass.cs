@@ -16,7 +16,6 @@ namespace Protocol
 
             byte byte1 = DataOper.Str2ToHex(ID.Substring(2, 2));
             byte byte2 = DataOper.Str2ToHex(ID.Substring(4, 2));
-            byte byte3 = DataOper.Str2ToHex(ID.Substring(6, 2));
             if (byte1 == 0x04)
             {
                 switch (byte2)

@@ -320,9 +320,8 @@ namespace Protocol
 
                 }
 
-                int nCurIndex = nIndex;
                 //数据域 + 33H
-                for (int i = nOldIndex; i < nCurIndex; i++)
+                for (int i = nOldIndex; i < nIndex; i++)
                     bFrame[i] += 0x33;
 
                 //数据长度
