@@ -14,24 +14,21 @@ namespace Protocol
             result = Results.FrameError;
 
             byte byte0 = DataOper.Str2ToHex(ID.Substring(0, 2));
-            byte byte1 = DataOper.Str2ToHex(ID.Substring(2, 2));
-            byte byte2 = DataOper.Str2ToHex(ID.Substring(4, 2));
-            byte byte3 = DataOper.Str2ToHex(ID.Substring(6, 2));
 
             string sValue = "";
 
             switch (byte0)
             {
-                case 0x10: //电压
-                case 0x11: //电流
-                case 0x12: //有功功率
-                case 0x13: //无功功率
+                case 0x10: //失压
+                case 0x11: //欠压
+                case 0x12: //过压
+                case 0x13: //断相
                     sValue = ExplainShiYa(bData, ID, ref nIndex, ref result);
                     break;
-                case 0x14: //视在功率
-                case 0x15: //功率因数
-                case 0x1B: //相位角
-                case 0x1C: //电流相位角
+                case 0x14: //电压逆相序
+                case 0x15: //电流逆相序
+                case 0x1B: //潮流反向
+                case 0x1C: //过载
                     sValue = ExplainDianYaNiXiangXu(bData, ID, ref nIndex, ref result);
                     break;
 
@@ -40,18 +37,18 @@ namespace Protocol
                     sValue = ExplainDianYaBuPingHeng(bData, ID, ref nIndex, ref result);
                     break;
 
-                case 0x18: //频率
-                case 0x19: //总有功电能 
-                case 0x1A: //总无功电能
+                case 0x18: //失流
+                case 0x19: //过流
+                case 0x1A: //断流
                     sValue = ExplainShiLiu(bData, ID, ref nIndex, ref result);
                     break;
 
-                case 0x1D: //电压波形失真
-                case 0x1E: //电流波形失真
+                case 0x1D: //跳闸
+                case 0x1E: //合闸
                     sValue = ExplainTiaoZha(bData, ID, ref nIndex, ref result);
                     break;
 
-                case 0x1F: //总功率因数符号
+                case 0x1F: //总功率因数超下限
                     sValue = ExplainZongGongLvYinShu(bData, ID, ref nIndex, ref result);
                     break;
             }
@@ -60,7 +57,7 @@ namespace Protocol
         }
 
         //已验证
-        //电压\电流\有功功率\无功功率
+        //失压\欠压\过压\断相
         private static string ExplainShiYa(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
@@ -194,7 +191,7 @@ namespace Protocol
 
 
         //已验证
-        //视在功率 \ 功率因数 \ 相位角 \ 电流相位角
+        //电压逆相序 \ 电流逆相序 \ 潮流反向 \ 过载
         private static string ExplainDianYaNiXiangXu(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
@@ -287,7 +284,7 @@ namespace Protocol
         }
 
         //已验证
-        //频率\总有功电能\总无功电能
+        //失流\过流\断流
         private static string ExplainShiLiu(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
@@ -374,7 +371,7 @@ namespace Protocol
 
 
         //已验证
-        //电压波形失真 \ 电流波形失真
+        //跳闸 \ 合闸
         private static string ExplainTiaoZha(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
@@ -418,7 +415,7 @@ namespace Protocol
         }
 
         //已验证
-        //总功率因数符号
+        //总功率因数超下限
         private static string ExplainZongGongLvYinShu(byte[] bData, string ID, ref int nIndex, ref Results result)
         {
             string sValue = "";
