@@ -125,10 +125,10 @@ namespace Protocol
             // characters.
             if (str.Length < 2)
                 str = str.PadLeft(2, '0');
-            byte nReceive1, nReceive2;
-            nReceive1 = StrToHex(str.Substring(0, 1));
-            nReceive2 = StrToHex(str.Substring(1, 1));
-            return (byte)((nReceive1 << 4) + nReceive2);
+            byte nHigh, nLow;
+            nHigh = StrToHex(str.Substring(0, 1));
+            nLow = StrToHex(str.Substring(1, 1));
+            return (byte)((nHigh << 4) + nLow);
         }
         /// <summary>
         /// 将字符串转换为16进制的字符
@@ -194,12 +194,12 @@ namespace Protocol
         /// <param name="bData"></param>
         public static byte CheckSum(byte[] bData, int length)
         {
-            int lParam = 0;
+            int nSum = 0;
             for (int i = 0; i < length; i++)
-                lParam += bData[i];
-            // Arithmetic sum modulo 256, the one-byte frame check sum; lParam is an int, so
+                nSum += bData[i];
+            // Arithmetic sum modulo 256, the one-byte frame check sum; nSum is an int, so
             // overflow needs arrays far beyond frame size.
-            return (byte)(lParam % 0x100);
+            return (byte)(nSum % 0x100);
         }
 
         /// <summary>
@@ -210,11 +210,11 @@ namespace Protocol
         /// <param name="nEnd">结束位置</param>
         public static byte CheckSum(byte[] bData, int nStart, int nEnd)
         {
-            int lParam = 0;
+            int nSum = 0;
             // nEnd is inclusive, unlike the length overload.
             for (int i = nStart; i <= nEnd; i++)
-                lParam += bData[i];
-            return (byte)(lParam % 0x100);
+                nSum += bData[i];
+            return (byte)(nSum % 0x100);
         }
         /// <summary>
         /// 解析盈亏值
