@@ -79,7 +79,7 @@ namespace Tests
             number.Select(4, 0);
             App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
             Assert.Equal("AAAAAAAA1234", number.Text);
-            Assert.Equal("AAAAAAAA1234", MeterPara.MeterAdress);
+            Assert.Equal("AAAAAAAA1234", MeterPara.MeterAddress);
         }
 
         [Fact]

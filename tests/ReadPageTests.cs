@@ -75,7 +75,7 @@ namespace Tests
             number.Focus();
             number.Select(12, 0);
             App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
-            Assert.Equal("112233445566", MeterPara.MeterAdress);
+            Assert.Equal("112233445566", MeterPara.MeterAddress);
             Assert.Equal("112233445566", number.Text);
             ComboBox password = App.Field<ComboBox>(page, "comboBox_Password");
             password.Text = "1234";
@@ -88,7 +88,7 @@ namespace Tests
 
         static System.Data.DataRow Leaf(Win645_2007._2007DataItem.IGetChildItemByParentID group, string id)
         {
-            return group.GetNodeListDetialsByID(id).Rows[0];
+            return group.GetNodeListDetailsByID(id).Rows[0];
         }
 
         [Fact]

@@ -262,7 +262,7 @@ namespace Win645_2007
 			}
 			else if (SPP == ComPortSetting.SerialPortParameter.DataBit)
 			{
-				// Only 8 data bits is offered. Load selects it by converting CDataBis to a string,
+				// Only 8 data bits is offered. Load selects it by converting CDataBits to a string,
 				// because the Value column holds strings.
 				System.Data.DataRow dataBitRow = dataTable.NewRow();
 				dataBitRow["Text"] = "8";
@@ -286,7 +286,7 @@ namespace Win645_2007
 			this.comboBox_StopBit.SelectedValue = ((int)ComPortConfig.CStopBits).ToString();
 			this.comboBox_Parity.SelectedValue = ((int)ComPortConfig.CParity).ToString();
 			this.comboBox_SerialPort.SelectedValue = ComPortConfig.ComPortName;
-			this.comboBox_DataBit.SelectedValue = ComPortConfig.CDataBis.ToString();
+			this.comboBox_DataBit.SelectedValue = ComPortConfig.CDataBits.ToString();
 			this.chk_DTS.Checked = ComPortConfig.Dtr;
 			this.chk_RTS.Checked = ComPortConfig.Rts;
 			this.txtIP.Text = ComPortConfig.IP;
@@ -317,7 +317,7 @@ namespace Win645_2007
 			}
 			if (ipText.Split(separator).Length == 4)
 			{
-				ComPortConfig.CDataBis = int.Parse(this.comboBox_DataBit.SelectedValue.ToString());
+				ComPortConfig.CDataBits = int.Parse(this.comboBox_DataBit.SelectedValue.ToString());
 				ComPortConfig.CParity = (Parity)int.Parse(this.comboBox_Parity.SelectedValue.ToString());
 				// With no serial port listed, the current port name is kept.
 				if (this.comboBox_SerialPort.SelectedValue != null) ComPortConfig.ComPortName = this.comboBox_SerialPort.SelectedValue.ToString();

@@ -51,7 +51,7 @@ namespace Win645_2007
         /// <summary>
         /// 通讯地址
         /// </summary>
-        public static string MeterAdress = new string('A', 12);
+        public static string MeterAddress = new string('A', 12);
 
         /// <summary>
         /// 安全认证类型
@@ -96,7 +96,7 @@ namespace Win645_2007
         /// <summary>
         /// 数据位
         /// </summary>
-        public static int CDataBis = 8;
+        public static int CDataBits = 8;
 
         /// <summary>
         /// 波特率

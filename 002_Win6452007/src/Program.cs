@@ -78,7 +78,7 @@ namespace Win645_2007
             // empty. They are round-tripped as strings and parsed again below.
             string baudRate = ComPortConfig.BaudRate.ToString();
             string comPortName = ComPortConfig.ComPortName;
-            string dataBis = ComPortConfig.CDataBis.ToString();
+            string dataBits = ComPortConfig.CDataBits.ToString();
             // StopBits and Parity are stored as their integer enum values. In the generated
             // defaults, 1 means StopBits.One and 2 means Parity.Even.
             string stopBits = ((int)ComPortConfig.CStopBits).ToString();
@@ -115,8 +115,8 @@ namespace Win645_2007
                     if (ibaudRate.FirstChild != null) baudRate = ibaudRate.FirstChild.Value;
                     XmlNode stop = serialPort.SelectSingleNode("StopBits");
                     if (stop.FirstChild != null) stopBits = stop.FirstChild.Value;
-                    XmlNode idataBis = serialPort.SelectSingleNode("DataBits");
-                    if (idataBis.FirstChild != null) dataBis = idataBis.FirstChild.Value;
+                    XmlNode idataBits = serialPort.SelectSingleNode("DataBits");
+                    if (idataBits.FirstChild != null) dataBits = idataBits.FirstChild.Value;
                     XmlNode pari = serialPort.SelectSingleNode("Parity");
                     if (pari.FirstChild != null) parity = pari.FirstChild.Value;
                     XmlNode iwaitCloseTime = serialPort.SelectSingleNode("WaitCloseTime");
@@ -142,7 +142,7 @@ namespace Win645_2007
             {
                 ComPortConfig.BaudRate = int.Parse(baudRate);
                 ComPortConfig.ComPortName = comPortName;
-                ComPortConfig.CDataBis = int.Parse(dataBis);
+                ComPortConfig.CDataBits = int.Parse(dataBits);
                 ComPortConfig.CStopBits = (System.IO.Ports.StopBits)int.Parse(stopBits);
                 ComPortConfig.CParity = (System.IO.Ports.Parity)int.Parse(parity);
                 ComPortConfig.WaitCloseTime = int.Parse(waitCloseTime);
@@ -159,7 +159,7 @@ namespace Win645_2007
             string comPortName = "COM1";
             string baudRate = "2400";
             string stopBits = "1";
-            string dataBis = "8";
+            string dataBits = "8";
             string parity = "2";
             string waitCloseTime = "2";
             string ip = "192.168.1.2";
@@ -185,7 +185,7 @@ namespace Win645_2007
             StopBits.AppendChild(StopBitsText);
             serialPort.AppendChild(StopBits);
             XmlElement DataBits = xmlDoc.CreateElement("DataBits");
-            XmlText DataBitsText = xmlDoc.CreateTextNode(dataBis);
+            XmlText DataBitsText = xmlDoc.CreateTextNode(dataBits);
             DataBits.AppendChild(DataBitsText);
             serialPort.AppendChild(DataBits);
             XmlElement Parity = xmlDoc.CreateElement("Parity");
@@ -224,7 +224,7 @@ namespace Win645_2007
         /// </summary>
         private static void CreateBasicParameter()
         {
-            string comParaConfig = "BasicParameterConfig.config";
+            string basicParameterConfig = "BasicParameterConfig.config";
             string dayCount = "12";
             string holidayCount = "254";
             string monthCount = "12";
@@ -247,65 +247,65 @@ namespace Win645_2007
             XmlNode node = xmlDoc.CreateElement("Config");
             xmlDoc.AppendChild(node);
 
-            XmlNode nodeJSON = xmlDoc.CreateElement("BasicParameter");
-            node.AppendChild(nodeJSON);
+            XmlNode nodeBasicParameter = xmlDoc.CreateElement("BasicParameter");
+            node.AppendChild(nodeBasicParameter);
 
-            XmlNode childNodel = xmlDoc.CreateElement("DayCount");
-            XmlText textNodel = xmlDoc.CreateTextNode(dayCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            XmlNode childNode = xmlDoc.CreateElement("DayCount");
+            XmlText textNode = xmlDoc.CreateTextNode(dayCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("HolidayCount");
-            textNodel = xmlDoc.CreateTextNode(holidayCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("HolidayCount");
+            textNode = xmlDoc.CreateTextNode(holidayCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("MonthCount");
-            textNodel = xmlDoc.CreateTextNode(monthCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("MonthCount");
+            textNode = xmlDoc.CreateTextNode(monthCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("RecordCount");
-            textNodel = xmlDoc.CreateTextNode(recordCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("RecordCount");
+            textNode = xmlDoc.CreateTextNode(recordCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("ScreenShowCount");
-            textNodel = xmlDoc.CreateTextNode(screenShowCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("ScreenShowCount");
+            textNode = xmlDoc.CreateTextNode(screenShowCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("TariffyCount");
-            textNodel = xmlDoc.CreateTextNode(tariffyCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("TariffyCount");
+            textNode = xmlDoc.CreateTextNode(tariffyCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("TimeTableCount");
-            textNodel = xmlDoc.CreateTextNode(timeTableCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("TimeTableCount");
+            textNode = xmlDoc.CreateTextNode(timeTableCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("TimeZoneTableCount");
-            textNodel = xmlDoc.CreateTextNode(timeZoneTableCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("TimeZoneTableCount");
+            textNode = xmlDoc.CreateTextNode(timeZoneTableCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("PubHoliDayCount");
-            textNodel = xmlDoc.CreateTextNode(pubHoliDayCount);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("PubHoliDayCount");
+            textNode = xmlDoc.CreateTextNode(pubHoliDayCount);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("IsShowProduceModel");
-            textNodel = xmlDoc.CreateTextNode(isShowProduceModel);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("IsShowProduceModel");
+            textNode = xmlDoc.CreateTextNode(isShowProduceModel);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            childNodel = xmlDoc.CreateElement("ZhengDianFrozenDay");
-            textNodel = xmlDoc.CreateTextNode(zhengDianFrozenDay);
-            childNodel.AppendChild(textNodel);
-            nodeJSON.AppendChild(childNodel);
+            childNode = xmlDoc.CreateElement("ZhengDianFrozenDay");
+            textNode = xmlDoc.CreateTextNode(zhengDianFrozenDay);
+            childNode.AppendChild(textNode);
+            nodeBasicParameter.AppendChild(childNode);
 
-            xmlDoc.Save(Application.StartupPath + "\\" + comParaConfig);
+            xmlDoc.Save(Application.StartupPath + "\\" + basicParameterConfig);
         }
 
     }

@@ -35,7 +35,7 @@ namespace Win645_2007
         public ArrayList OrderList = new ArrayList();           //命令队列
         public System.Timers.Timer timer_OverTime = null;       //超时时间
 
-        public string MeterAdress = "AAAAAAAAAAAA";             //通信地址
+        public string MeterAddress = "AAAAAAAAAAAA";             //通信地址
         public string PWD = "000000";                           //密码,操作员代码
 
 
@@ -69,7 +69,7 @@ namespace Win645_2007
                 if (bReadFlag)
                 {
                     DataItemClass DataIdentify = (DataItemClass)OrderList[0];
-                    SendBuffer = iProtocol.ReadFrame(new DataItemClass[]{DataIdentify}, MeterAdress);
+                    SendBuffer = iProtocol.ReadFrame(new DataItemClass[]{DataIdentify}, MeterAddress);
                     // A Choice of 1 means the serial port. Any other value uses the TCP channel,
                     // which must then not be null.
                     if (ComPortConfig.Choice == 1) Com.Send(SendBuffer);

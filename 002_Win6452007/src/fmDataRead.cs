@@ -19,7 +19,7 @@ namespace Win645_2007
 
         public delegate void delSetButtonEnableValue(Button btn, bool isEnable);
 
-        public delegate void delSetGridValue(DataGridView gv, DataItemClass dataItem, int nCloumns1, int nCloumns2);
+        public delegate void delSetGridValue(DataGridView gv, DataItemClass dataItem, int nValueColumn, int nResultColumn);
 
         public delSetGridValue SetGridValue = null;
 
@@ -102,7 +102,7 @@ namespace Win645_2007
             comboBox_Password.SelectedIndex = 0;
 
             comboBox_Meter_No.Focus();
-            comboBox_Meter_No.SelectedText = MeterPara.MeterAdress;
+            comboBox_Meter_No.SelectedText = MeterPara.MeterAddress;
             comboBox_Password.Focus();
             comboBox_Password.SelectedText = MeterPara.PWD;
             comboBox_Priority.Focus();
@@ -387,7 +387,7 @@ namespace Win645_2007
             DataItemClass DataId = new DataItemClass();
             base.bReadFlag = true;
             DataId.DataID = "4F100000";
-            byte[] sendFrame = base.iProtocol.ReadFrame(new DataItemClass[1] { DataId }, MeterPara.MeterAdress);
+            byte[] sendFrame = base.iProtocol.ReadFrame(new DataItemClass[1] { DataId }, MeterPara.MeterAddress);
             if (ComPortConfig.Choice == 1) Com.Send(sendFrame);
             else Tcp.Send(sendFrame);
         }
@@ -402,7 +402,7 @@ namespace Win645_2007
             DataItemClass DataId = new DataItemClass();
             base.bReadFlag = true;
             DataId.DataID = "4F110000";
-            byte[] sendFrame = base.iProtocol.ReadFrame(new DataItemClass[1] { DataId }, MeterPara.MeterAdress);
+            byte[] sendFrame = base.iProtocol.ReadFrame(new DataItemClass[1] { DataId }, MeterPara.MeterAddress);
             if (ComPortConfig.Choice == 1) Com.Send(sendFrame);
             else Tcp.Send(sendFrame);
         }
@@ -574,7 +574,7 @@ namespace Win645_2007
                 // into the grid.
                 if (id.Length <= 2) return;
                 if (id == "FE" || id == "FF") return;
-                dtList = GetData.GetNodeListDetialsByID(id);
+                dtList = GetData.GetNodeListDetailsByID(id);
                 if (id.Substring(0, 2) == "01" || id.Substring(0, 2) == "03")
                 {
                     dgList.Columns[1].MinimumWidth = 280;
@@ -961,7 +961,7 @@ namespace Win645_2007
                         DataItemClass id = (DataItemClass)OrderList[0];
                         if (readbuffer[8] == 0xB2)
                             ssss = (byte)(readbuffer[readbuffer.Length - 3] - 0x33) + 1;
-                        byte[] sss = base.iProtocol.ReadFrameNext(new DataItemClass[] { id }, MeterAdress, ssss);
+                        byte[] sss = base.iProtocol.ReadFrameNext(new DataItemClass[] { id }, MeterAddress, ssss);
                         // The timeout timer restarts for each follow-up, so a long multi-frame
                         // reply is not cut off by one overall deadline.
                         timer_OverTime.Stop();
@@ -1096,7 +1096,7 @@ namespace Win645_2007
         /// <summary>
         /// 把操作结果显示到表格中
         /// </summary>
-        public void SetValue(DataGridView gv, DataItemClass dataItem, int nCloumns1, int nCloumns2)
+        public void SetValue(DataGridView gv, DataItemClass dataItem, int nValueColumn, int nResultColumn)
         {
             Results result = dataItem.Result;
             for (int i = 0; i < gv.Rows.Count; i++)
@@ -1107,7 +1107,7 @@ namespace Win645_2007
                     // entered.
                     if (bReadFlag)
                     {
-                        gv.Rows[i].Cells[nCloumns1].Value = dataItem.DataValue;
+                        gv.Rows[i].Cells[nValueColumn].Value = dataItem.DataValue;
                         // Mono sizes rows only when AutoSizeRowsMode is set, and then to the text
                         // without the cell's border, so the row is fitted to its lines here, as
                         // Windows does by itself.
@@ -1115,18 +1115,18 @@ namespace Win645_2007
                             gv.Rows[i].Height = gv.Rows[i].GetPreferredHeight(i, DataGridViewAutoSizeRowMode.AllCells, true) + 4;
                     }
                     if (result == Results.WriteOverTime || result == Results.ReadOverTime)
-                        gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Yellow;
+                        gv.Rows[i].Cells[nResultColumn].Style.BackColor = Color.Yellow;
                     else if (result == Results.PasswordError || result == Results.NoDataItem)
-                        gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Orange;
+                        gv.Rows[i].Cells[nResultColumn].Style.BackColor = Color.Orange;
                     else if (result == Results.OtherError)
-                        gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Red;
+                        gv.Rows[i].Cells[nResultColumn].Style.BackColor = Color.Red;
                     else if (result == Results.NotSupport)
-                        gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Gray;
+                        gv.Rows[i].Cells[nResultColumn].Style.BackColor = Color.Gray;
                     else if (result == Results.None)
-                        gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Blue;
+                        gv.Rows[i].Cells[nResultColumn].Style.BackColor = Color.Blue;
                     else if (result == Results.ReadSuccess || result == Results.WriteSuccess)
-                        gv.Rows[i].Cells[nCloumns2].Style.BackColor = Color.Green;
-                    gv.Rows[i].Cells[nCloumns2].Value = GetResult(result);
+                        gv.Rows[i].Cells[nResultColumn].Style.BackColor = Color.Green;
+                    gv.Rows[i].Cells[nResultColumn].Value = GetResult(result);
 
                     //滚动到当前操作的行
                     int nHeight = 0;
@@ -1274,17 +1274,17 @@ namespace Win645_2007
                 // it changes a setting on the meter.
                 if (dataId.DataID == "-1")
                 {
-                    SendData = base.iProtocol.WriteFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAdress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
+                    SendData = base.iProtocol.WriteFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAddress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
                 }
                 else
                 {
                     if (bReadFlag)
                     {
-                        SendData = base.iProtocol.ReadFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAdress);
+                        SendData = base.iProtocol.ReadFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAddress);
                     }
                     else
                     {
-                        SendData = base.iProtocol.WriteFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAdress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
+                        SendData = base.iProtocol.WriteFrame(new DataItemClass[1] { dataId }, MeterPara.MeterAddress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
                     }
                 }
                 // The timer is armed before the frame goes out, so that a reply handled at once
@@ -1362,7 +1362,7 @@ namespace Win645_2007
             if (id == "101FYYZZ") return;
             if (id == "FE" || id == "FF") return;
             if (e.Node.Nodes.Count == 0) return;  
-            dtList = GetData.GetNodeListDetialsByID(((NodeClass)(e.Node.Tag)).NodeID);
+            dtList = GetData.GetNodeListDetailsByID(((NodeClass)(e.Node.Tag)).NodeID);
             if (id.Substring(0, 2) == "01" || id.Substring(0, 2) == "03")
             {
                 dgList.Columns[1].MinimumWidth = 200;//每次进行填充的列修正
@@ -1608,8 +1608,8 @@ namespace Win645_2007
             comboBox_Meter_No.Focus();
             // Meter addresses are padded on the left with 'A' to 12 characters, e.g. "123" becomes
             // "AAAAAAAAA123".
-            MeterPara.MeterAdress = comboBox_Meter_No.Text.PadLeft(12, 'A');
-            comboBox_Meter_No.Text = MeterPara.MeterAdress;
+            MeterPara.MeterAddress = comboBox_Meter_No.Text.PadLeft(12, 'A');
+            comboBox_Meter_No.Text = MeterPara.MeterAddress;
         }
 
         private void comboBox_Password_MouseLeave(object sender, EventArgs e)
@@ -1631,8 +1631,8 @@ namespace Win645_2007
         public void GetMeterInfo()
         {            
             comboBox_Meter_No.Focus();
-            MeterPara.MeterAdress =comboBox_Meter_No.Text.PadLeft(12, 'A');
-            comboBox_Meter_No.Text = MeterPara.MeterAdress;
+            MeterPara.MeterAddress =comboBox_Meter_No.Text.PadLeft(12, 'A');
+            comboBox_Meter_No.Text = MeterPara.MeterAddress;
 
             comboBox_Priority.Focus();
             // int.Parse works here because the priority list offers only "00" to "17".
@@ -1641,9 +1641,9 @@ namespace Win645_2007
             comboBox_Password.Focus();
             MeterPara.PWD=comboBox_Password.Text.PadLeft(6, '0');
             comboBox_Password.Text = MeterPara.PWD;
-            // The base-class MeterAdress is used by ReadFrameNext for follow-up frames, so it must
-            // be kept equal to MeterPara.MeterAdress.
-            MeterAdress=MeterPara.MeterAdress;
+            // The base-class MeterAddress is used by ReadFrameNext for follow-up frames, so it must
+            // be kept equal to MeterPara.MeterAddress.
+            MeterAddress=MeterPara.MeterAddress;
         }
         
 

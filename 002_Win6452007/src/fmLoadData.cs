@@ -60,7 +60,7 @@ namespace Win645_2007
                 Protocol.DataItemClass aItem = (Protocol.DataItemClass)OrderList[0];
                 Protocol.DataItemClass[] aNewItem = new DataItemClass[1];
                 aNewItem[0]= aItem ;
-                buffer = p645.ReadFrame(aNewItem, MeterPara.MeterAdress);
+                buffer = p645.ReadFrame(aNewItem, MeterPara.MeterAddress);
                
                 timer_OverTime.Enabled = true;
 

@@ -26,7 +26,7 @@ namespace Win645_2007
             this.WindowState = FormWindowState.Maximized;//窗体最大化
             this.Text = String.Format("示例多功能表2007规约上位机软件 Ver{0}", Application.ProductVersion);
 
-            Com = new ComSvr.ComPort(ComPortConfig.ComPortName, ComPortConfig.CDataBis, ComPortConfig.CStopBits, ComPortConfig.BaudRate, ComPortConfig.CParity);
+            Com = new ComSvr.ComPort(ComPortConfig.ComPortName, ComPortConfig.CDataBits, ComPortConfig.CStopBits, ComPortConfig.BaudRate, ComPortConfig.CParity);
             Com.WaitCLoseTime = ComPortConfig.WaitCloseTime;
             Tcp = new ComSvr.TcpChannel(ComPortConfig.IP, (uint)ComPortConfig.IPPort);
             // Both channels are created at startup whatever the choice; Choice picks only what the
@@ -51,7 +51,7 @@ namespace Win645_2007
             // later read click reuses it.
             fm = new fmDataRead();
             fm.TopLevel = false;
-            fm.Parent = (panelContent);
+            fm.Parent = panelContent;
             fm.FormBorderStyle = FormBorderStyle.None;
             fm.Show();
             fmDataList = fm;
@@ -93,7 +93,7 @@ namespace Win645_2007
         public void ShowForm(Form fmshow)
         {
             fmshow.TopLevel = false;
-            fmshow.Parent = (panelContent);
+            fmshow.Parent = panelContent;
             fmshow.FormBorderStyle = FormBorderStyle.None;
             fmshow.Show();
         }
@@ -195,7 +195,7 @@ namespace Win645_2007
                 Com.Close();
                 Com.Port.PortName = ComPortConfig.ComPortName;
                 Com.Port.BaudRate = ComPortConfig.BaudRate;
-                Com.Port.DataBits = ComPortConfig.CDataBis;
+                Com.Port.DataBits = ComPortConfig.CDataBits;
                 Com.Port.StopBits = ComPortConfig.CStopBits;
                 Com.Port.Parity = ComPortConfig.CParity;
                 Com.Port.RtsEnable = ComPortConfig.Rts;

@@ -407,8 +407,8 @@ namespace Win645_2007
         private Protocol.IProtocol protocol = new Protocol.P645_2007();
         //普通校时标识位
         public bool isOnTime = false;
-        public string NewAdress = "";
-        public string address = MeterPara.MeterAdress;
+        public string NewAddress = "";
+        public string address = MeterPara.MeterAddress;
         public string strReturn = "";
         //密码权限
         private string Pass_Permission = MeterPara.PWDType.ToString().PadLeft(2, '0');        
@@ -774,11 +774,11 @@ namespace Win645_2007
             comboBox_Password.Items.Add(item);
             comboBox_Password.SelectedIndex = 0;
 
-            address = MeterPara.MeterAdress;
+            address = MeterPara.MeterAddress;
             Pass_Permission = MeterPara.PWDType.ToString().PadLeft(2, '0');
             Pass = MeterPara.PWD;
             comboBox_Meter_No.Focus();
-            comboBox_Meter_No.SelectedText = MeterPara.MeterAdress;
+            comboBox_Meter_No.SelectedText = MeterPara.MeterAddress;
 
             comboBox_Password.Focus();
             comboBox_Password.SelectedText = MeterPara.PWD;
@@ -883,7 +883,7 @@ namespace Win645_2007
                             dataItem.DataValue = System.DateTime.Now.ToString("HHmmss");//刷新时间
                         // The timing path builds its frame through the protocol object using the
                         // shared MeterPara values, not this form's fields.
-                        buf = protocol.WriteFrame(new DataItemClass[] { dataItem }, MeterPara.MeterAdress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
+                        buf = protocol.WriteFrame(new DataItemClass[] { dataItem }, MeterPara.MeterAddress, MeterPara.PWD, MeterPara.PWDType, MeterPara.OperCode);
                         if (ComPortConfig.Choice == 1)
                             Com.Send(buf);
                         else
@@ -1048,8 +1048,8 @@ namespace Win645_2007
             // The meter number is left-padded with 'A' to 12 characters and the password with '0'
             // to 6 characters. The padded values are written back to the boxes and into MeterPara,
             // so they become the address and password for every later frame.
-            MeterPara.MeterAdress = comboBox_Meter_No.Text.PadLeft(12, 'A');
-            comboBox_Meter_No.Text = MeterPara.MeterAdress;
+            MeterPara.MeterAddress = comboBox_Meter_No.Text.PadLeft(12, 'A');
+            comboBox_Meter_No.Text = MeterPara.MeterAddress;
 
             comboBox_Priority.Focus();
             // The priority text must parse as an integer. Otherwise int.Parse throws before any
@@ -1060,8 +1060,8 @@ namespace Win645_2007
             MeterPara.PWD = comboBox_Password.Text.PadLeft(6, '0');
             comboBox_Password.Text = MeterPara.PWD;
 
-            MeterAdress = MeterPara.MeterAdress;
-            address = MeterPara.MeterAdress;
+            MeterAddress = MeterPara.MeterAddress;
+            address = MeterPara.MeterAddress;
             Pass_Permission = MeterPara.PWDType.ToString().PadLeft(2, '0');
             Pass = MeterPara.PWD;
         }
@@ -1069,8 +1069,8 @@ namespace Win645_2007
         private void comboBox_Meter_No_MouseLeave(object sender, EventArgs e)
         {
             comboBox_Meter_No.Focus();
-            MeterPara.MeterAdress = comboBox_Meter_No.Text.PadLeft(12, 'A');
-            comboBox_Meter_No.Text = MeterPara.MeterAdress;
+            MeterPara.MeterAddress = comboBox_Meter_No.Text.PadLeft(12, 'A');
+            comboBox_Meter_No.Text = MeterPara.MeterAddress;
         }
 
         private void comboBox_Password_MouseLeave(object sender, EventArgs e)

@@ -166,7 +166,7 @@ namespace ComSvr
             {
                 lock (oLock)
                 {
-                    MsgList.Add(DateTime.Now.ToString("HH:mm:ss ffff") + "[接收" + byteData.Length + "字节] \r\n" + ByteArryToStr(ByteData) + "\r\n");
+                    MsgList.Add(DateTime.Now.ToString("HH:mm:ss ffff") + "[接收" + byteData.Length + "字节] \r\n" + ByteArrayToStr(ByteData) + "\r\n");
                 }
                 // Leading wake-up bytes are cut up to the first 0x68. If no 0x68 is found, start
                 // stays 0 and the data is kept whole.
@@ -226,7 +226,7 @@ namespace ComSvr
                 Port.Write(bData, 0, bData.Length);
                 lock (oLock)
                 {
-                    MsgList.Add(DateTime.Now.ToString("HH:mm:ss ffff") + "[发送" + bData.Length + "字节] \r\n" + ByteArryToStr(bData) + "\r\n");
+                    MsgList.Add(DateTime.Now.ToString("HH:mm:ss ffff") + "[发送" + bData.Length + "字节] \r\n" + ByteArrayToStr(bData) + "\r\n");
                 }
             }
             catch (Exception ex)
@@ -575,7 +575,7 @@ namespace ComSvr
         /// Uppercase hex with a trailing space, for example { 0x68, 0x16 } gives "68 16 ". Null
         /// gives an empty string.
         /// </summary>
-        public static string ByteArryToStr(byte[] b)
+        public static string ByteArrayToStr(byte[] b)
         {
             string str = "";
             if (b == null)

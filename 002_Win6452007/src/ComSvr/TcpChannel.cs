@@ -90,7 +90,7 @@ namespace ComSvr
                 if (!IsOpen)
                     return;
                 Client.GetStream().Write(bData, 0, bData.Length);
-                AddMsg("[发送" + bData.Length + "字节] \r\n" + ComPort.ByteArryToStr(bData) + "\r\n");
+                AddMsg("[发送" + bData.Length + "字节] \r\n" + ComPort.ByteArrayToStr(bData) + "\r\n");
             }
             catch (Exception ex)
             {
@@ -134,7 +134,7 @@ namespace ComSvr
                         byte[] frame = new byte[length];
                         Array.Copy(data, start, frame, 0, length);
                         start += length;
-                        AddMsg("[接收" + length + "字节] \r\n" + ComPort.ByteArryToStr(frame) + "\r\n");
+                        AddMsg("[接收" + length + "字节] \r\n" + ComPort.ByteArrayToStr(frame) + "\r\n");
                         ListenEvent handler = recvData;
                         if (handler != null)
                         {

@@ -144,7 +144,7 @@ namespace Win645_2007._2007DataItem
         /// <summary>
         /// Flattens every leaf under ID into one table of fully described items.
         /// </summary>
-        public DataTable GetNodeListDetialsByID(string ID)
+        public DataTable GetNodeListDetailsByID(string ID)
         {
             DataTable dt = CommClass.CreateTable();
 

@@ -58,7 +58,7 @@ namespace Win645_2007._2007DataItem
         /// <summary>
         /// Collects the detail rows of every leaf under ID, depth first, in tree order.
         /// </summary>
-        public DataTable GetNodeListDetialsByID(string ID)
+        public DataTable GetNodeListDetailsByID(string ID)
         {
             DataTable dtReturn = CommClass.CreateTable();
             Recursion(ID, dtReturn);

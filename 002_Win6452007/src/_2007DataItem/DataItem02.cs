@@ -47,7 +47,7 @@ namespace Win645_2007._2007DataItem
         /// </summary>
         /// <param name="ID"></param>
         /// <returns></returns>
-        public DataTable GetNodeListDetialsByID(string ID)
+        public DataTable GetNodeListDetailsByID(string ID)
         {
             // The report table needs the full column set from CommClass.CreateTable, because Merge
             // adds the single-node rows into it. The two-column tables from the child builders are

@@ -39,7 +39,7 @@ namespace Win645_2007._2007DataItem
         /// Expands any node, from the root down to a single leaf, into the attribute rows of all
         /// its leaves.
         /// </summary>
-        public System.Data.DataTable GetNodeListDetialsByID(string ID)
+        public System.Data.DataTable GetNodeListDetailsByID(string ID)
         {
             DataTable dtReturn = CommClass.CreateTable();
 

@@ -256,7 +256,7 @@ namespace Win645_2007._2007DataItem
         /// <summary>
         /// Returns one description row for a leaf ID, or one row for every leaf below a group ID.
         /// </summary>
-        public DataTable GetNodeListDetialsByID(string ID)
+        public DataTable GetNodeListDetailsByID(string ID)
         {
             DataTable returnDt = CommClass.CreateTable();
             Recursion(ID, returnDt);

@@ -50,7 +50,7 @@ namespace Win645_2007._2007DataItem
         /// Same first-byte dispatch as GetChildItemByParentID. Any new data catalog must be added
         /// to both switches, or the tree and the detail list will disagree.
         /// </summary>
-        public DataTable GetNodeListDetialsByID(string ID)
+        public DataTable GetNodeListDetailsByID(string ID)
         {
             string sub1 = ID.Substring(0, 2);
             byte dataCatalog = Convert.ToByte(sub1, 16);
@@ -80,7 +80,7 @@ namespace Win645_2007._2007DataItem
                     pIGCD = new DataItem10_1F();
                     break;
             }
-            dt = pIGCD.GetNodeListDetialsByID(ID);
+            dt = pIGCD.GetNodeListDetailsByID(ID);
             return dt;
         }
 
@@ -121,7 +121,7 @@ namespace Win645_2007._2007DataItem
         /// Flattens every leaf under ID into one table with the CommClass columns, so one call on
         /// the root yields every readable item.
         /// </summary>
-        public DataTable GetNodeListDetialsByID(string ID)
+        public DataTable GetNodeListDetailsByID(string ID)
         {
             DataTable dt = CommClass.CreateTable();
             Recursion(ID, dt);

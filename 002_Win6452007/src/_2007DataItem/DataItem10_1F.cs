@@ -59,7 +59,7 @@ namespace Win645_2007._2007DataItem
         // ID：为编码后的数据项ID值
         // 返回值：
         // DataTable:中间包含该节点下的所有子节点里末级节点的详细信息
-        public System.Data.DataTable GetNodeListDetialsByID(string ID)
+        public System.Data.DataTable GetNodeListDetailsByID(string ID)
         {
             System.Data.DataTable dtReturn = CommClass.CreateTable();
             // Rows are appended in depth-first order of the tree, so the result lists leaves in

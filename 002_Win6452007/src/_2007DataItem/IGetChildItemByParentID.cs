@@ -15,7 +15,7 @@ namespace Win645_2007._2007DataItem
         /// <summary>
         /// Every leaf under ID, fully described.
         /// </summary>
-        DataTable GetNodeListDetialsByID(string ID);
+        DataTable GetNodeListDetailsByID(string ID);
     }
 
     /// <summary>
