@@ -98,7 +98,7 @@ namespace Tests
             Assert.Matches("^[0-9]{2}:[0-9]{2}:[0-9]{2} [0-9]{4}\\[发送16字节\\] \\r\\n68 AA AA AA AA AA AA 68 11 04 33 33 34 33", Report(window).Text);
 
             // -33, Asicc and -33_Assic turn the selected bytes.
-            string[] conversions = { "toolStrip33", "toolStripAssic", "toolStrip33Assic" };
+            string[] conversions = { "toolStrip33", "toolStripAscii", "toolStrip33Ascii" };
             string[] inputs = { "33 33 34 33", "41 42", "74 75" };
             string[] results = { "00 00 01 00 ", "A B ", "A B " };
             for (int i = 0; i < 3; i++)

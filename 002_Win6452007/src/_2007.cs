@@ -43,7 +43,7 @@ namespace Win645_2007
         /// Must run before SendControl or OverDeal, because both use timer_OverTime. The timer is
         /// never set to auto-stop here, so it raises Elapsed every 5 s until OverDeal stops it.
         /// </summary>
-        public void Inial()
+        public void Init()
         {
             timer_OverTime = new System.Timers.Timer();
             timer_OverTime.Interval = 5000;
@@ -117,11 +117,11 @@ namespace Win645_2007
         private TextBox txtOld;
         private Label label2;
         private Button btn33;
-        private Button btnAsicc;
+        private Button btnAscii;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem toolStrip33;
-        private ToolStripMenuItem toolStripAssic;
-        private ToolStripMenuItem toolStrip33Assic;
+        private ToolStripMenuItem toolStripAscii;
+        private ToolStripMenuItem toolStrip33Ascii;
         private Label label1;
         private TextBox txtResult;
         private System.ComponentModel.IContainer components = null;
@@ -154,14 +154,14 @@ namespace Win645_2007
             this.txtReport = new TextBox();
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);
             this.toolStrip33 = new ToolStripMenuItem();
-            this.toolStripAssic = new ToolStripMenuItem();
-            this.toolStrip33Assic = new ToolStripMenuItem();
+            this.toolStripAscii = new ToolStripMenuItem();
+            this.toolStrip33Ascii = new ToolStripMenuItem();
             this.btnClearReport = new Button();
             this.btnClearBuffer = new Button();
             this.txtOld = new TextBox();
             this.label2 = new Label();
             this.btn33 = new Button();
-            this.btnAsicc = new Button();
+            this.btnAscii = new Button();
             this.label1 = new Label();
             this.txtResult = new TextBox();
             this.contextMenuStrip1.SuspendLayout();
@@ -181,8 +181,8 @@ namespace Win645_2007
             // 
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] {
                 this.toolStrip33,
-                this.toolStripAssic,
-                this.toolStrip33Assic});
+                this.toolStripAscii,
+                this.toolStrip33Ascii});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new Size(125, 70);
             // 
@@ -193,19 +193,19 @@ namespace Win645_2007
             this.toolStrip33.Text = "-33";
             this.toolStrip33.Click += new EventHandler(this.toolStrip33_Click);
             // 
-            // toolStripAssic
+            // toolStripAscii
             // 
-            this.toolStripAssic.Name = "toolStripAssic";
-            this.toolStripAssic.Size = new Size(124, 22);
-            this.toolStripAssic.Text = "Asicc";
-            this.toolStripAssic.Click += new EventHandler(this.toolStripAssic_Click);
+            this.toolStripAscii.Name = "toolStripAscii";
+            this.toolStripAscii.Size = new Size(124, 22);
+            this.toolStripAscii.Text = "Asicc";
+            this.toolStripAscii.Click += new EventHandler(this.toolStripAscii_Click);
             // 
-            // toolStrip33Assic
+            // toolStrip33Ascii
             // 
-            this.toolStrip33Assic.Name = "toolStrip33Assic";
-            this.toolStrip33Assic.Size = new Size(124, 22);
-            this.toolStrip33Assic.Text = "-33_Assic";
-            this.toolStrip33Assic.Click += new EventHandler(this.toolStrip33Assic_Click);
+            this.toolStrip33Ascii.Name = "toolStrip33Ascii";
+            this.toolStrip33Ascii.Size = new Size(124, 22);
+            this.toolStrip33Ascii.Text = "-33_Assic";
+            this.toolStrip33Ascii.Click += new EventHandler(this.toolStrip33Ascii_Click);
             // 
             // btnClearReport
             // 
@@ -256,16 +256,16 @@ namespace Win645_2007
             this.btn33.Visible = false;
             this.btn33.Click += new EventHandler(this.btn33_Click);
             // 
-            // btnAsicc
+            // btnAscii
             // 
-            this.btnAsicc.Location = new Point(540, 591);
-            this.btnAsicc.Name = "btnAsicc";
-            this.btnAsicc.Size = new Size(75, 23);
-            this.btnAsicc.TabIndex = 9;
-            this.btnAsicc.Text = "对应Asicc码";
-            this.btnAsicc.UseVisualStyleBackColor = true;
-            this.btnAsicc.Visible = false;
-            this.btnAsicc.Click += new EventHandler(this.btnAsicc_Click);
+            this.btnAscii.Location = new Point(540, 591);
+            this.btnAscii.Name = "btnAscii";
+            this.btnAscii.Size = new Size(75, 23);
+            this.btnAscii.TabIndex = 9;
+            this.btnAscii.Text = "对应Asicc码";
+            this.btnAscii.UseVisualStyleBackColor = true;
+            this.btnAscii.Visible = false;
+            this.btnAscii.Click += new EventHandler(this.btnAscii_Click);
             // 
             // label1
             // 
@@ -291,7 +291,7 @@ namespace Win645_2007
             this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new Size(724, 623);
-            this.Controls.Add(this.btnAsicc);
+            this.Controls.Add(this.btnAscii);
             this.Controls.Add(this.btn33);
             this.Controls.Add(this.txtResult);
             this.Controls.Add(this.label2);
@@ -456,7 +456,7 @@ namespace Win645_2007
             txtResult.Text = strRet;
         }
 
-        private void btnAsicc_Click(object sender, EventArgs e)
+        private void btnAscii_Click(object sender, EventArgs e)
         {
             Oper(1, 0);
         }
@@ -471,12 +471,12 @@ namespace Win645_2007
             OperReport(0, 1);
         }
 
-        private void toolStripAssic_Click(object sender, EventArgs e)
+        private void toolStripAscii_Click(object sender, EventArgs e)
         {
             OperReport(0, 0);
         }
 
-        private void toolStrip33Assic_Click(object sender, EventArgs e)
+        private void toolStrip33Ascii_Click(object sender, EventArgs e)
         {
             OperReport(0, 2);
         }

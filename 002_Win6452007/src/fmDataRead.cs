@@ -80,7 +80,7 @@ namespace Win645_2007
             Tcp = fmMain.Tcp;
             ComInit();
             dgList.AutoGenerateColumns = false;
-            Inial();
+            Init();
             SetGridValue += new delSetGridValue(SetValue);
 
             comboBox_Meter_No.DataSource = CreateTable_MeterNo();

@@ -28,7 +28,7 @@ namespace Win645_2007
             Com = fmMain.Com;
             Tcp = fmMain.Tcp;
             ComInit();
-            Inial();
+            Init();
             SetGridValue += new delSetGridValue(SetValue);
             dgList.RowHeadersVisible = false;
         }

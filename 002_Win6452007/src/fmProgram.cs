@@ -787,7 +787,7 @@ namespace Win645_2007
             // A drop-down list takes no SelectedText; its Text picks the matching level.
             comboBox_Priority.Text = MeterPara.PWDType.ToString().PadLeft(2, '0');
 
-            Inial();
+            Init();
             ComInit();
         }
 
