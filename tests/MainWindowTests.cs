@@ -55,7 +55,7 @@ namespace Tests
             App.Call(main, "ComPort_Click");
             Assert.Equal("127.0.0.1:" + second.Port, App.Field<ToolStripStatusLabel>(main, "tssPortName").Text);
             Assert.Equal(5, ComPortConfig.WaitCloseTime);
-            Assert.Equal(5, fmMain.Com.WaitCLoseTime);
+            Assert.Equal(5, fmMain.Com.WaitCloseTime);
             string saved = File.ReadAllText(file);
             Assert.Contains("<IPPort>" + second.Port + "</IPPort>", saved);
             Assert.Contains("<WaitCloseTime>5</WaitCloseTime>", saved);

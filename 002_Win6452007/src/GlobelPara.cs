@@ -75,7 +75,7 @@ namespace Win645_2007
     /// </summary>
     public struct ComPortConfig
     {
-        //正常 false  或跳闸 true
+        //通信方式：1 串口，2 网络
         public static int Choice = 0;
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace Win645_2007
             this.tssComport = new System.Windows.Forms.ToolStripStatusLabel();
             this.tssPortName = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
-            this.tssBaurdRate = new System.Windows.Forms.ToolStripStatusLabel();
-            this.tssBaurdRateValue = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tssBaudRate = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tssBaudRateValue = new System.Windows.Forms.ToolStripStatusLabel();
             this.tssAdmin = new System.Windows.Forms.ToolStripStatusLabel();
             this.tssAdminName = new System.Windows.Forms.ToolStripStatusLabel();
             this.ts = new System.Windows.Forms.ToolStrip();
@@ -148,8 +148,8 @@ namespace Win645_2007
             this.tssComport,
             this.tssPortName,
             this.toolStripStatusLabel2,
-            this.tssBaurdRate,
-            this.tssBaurdRateValue,
+            this.tssBaudRate,
+            this.tssBaudRateValue,
             this.tssAdmin,
             this.tssAdminName});
             this.statusStrip1.Location = new System.Drawing.Point(0, 390);
@@ -175,17 +175,17 @@ namespace Win645_2007
             this.toolStripStatusLabel2.Size = new System.Drawing.Size(11, 17);
             this.toolStripStatusLabel2.Text = " ";
             // 
-            // tssBaurdRate
+            // tssBaudRate
             // 
-            this.tssBaurdRate.Name = "tssBaurdRate";
-            this.tssBaurdRate.Size = new System.Drawing.Size(83, 17);
-            this.tssBaurdRate.Text = "      波特率:";
+            this.tssBaudRate.Name = "tssBaudRate";
+            this.tssBaudRate.Size = new System.Drawing.Size(83, 17);
+            this.tssBaudRate.Text = "      波特率:";
             // 
-            // tssBaurdRateValue
+            // tssBaudRateValue
             // 
-            this.tssBaurdRateValue.Name = "tssBaurdRateValue";
-            this.tssBaurdRateValue.Size = new System.Drawing.Size(29, 17);
-            this.tssBaurdRateValue.Text = "2400";
+            this.tssBaudRateValue.Name = "tssBaudRateValue";
+            this.tssBaudRateValue.Size = new System.Drawing.Size(29, 17);
+            this.tssBaudRateValue.Text = "2400";
             // 
             // tssAdmin
             // 
@@ -367,9 +367,9 @@ namespace Win645_2007
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel tssComport;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
-        private System.Windows.Forms.ToolStripStatusLabel tssBaurdRate;
+        private System.Windows.Forms.ToolStripStatusLabel tssBaudRate;
         private System.Windows.Forms.ToolStripStatusLabel tssAdmin;
-        private System.Windows.Forms.ToolStripStatusLabel tssBaurdRateValue;
+        private System.Windows.Forms.ToolStripStatusLabel tssBaudRateValue;
         private System.Windows.Forms.ToolStripStatusLabel tssPortName;
         private System.Windows.Forms.ToolStripStatusLabel tssAdminName;
         private System.Windows.Forms.MenuItem menuLoad;

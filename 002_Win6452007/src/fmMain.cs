@@ -27,7 +27,7 @@ namespace Win645_2007
             this.Text = String.Format("示例多功能表2007规约上位机软件 Ver{0}", Application.ProductVersion);
 
             Com = new ComSvr.ComPort(ComPortConfig.ComPortName, ComPortConfig.CDataBits, ComPortConfig.CStopBits, ComPortConfig.BaudRate, ComPortConfig.CParity);
-            Com.WaitCLoseTime = ComPortConfig.WaitCloseTime;
+            Com.WaitCloseTime = ComPortConfig.WaitCloseTime;
             Tcp = new ComSvr.TcpChannel(ComPortConfig.IP, (uint)ComPortConfig.IPPort);
             // Both channels are created at startup whatever the choice; Choice picks only what the
             // status bar shows, with 1 meaning serial port and any other value network channel.
@@ -36,16 +36,16 @@ namespace Win645_2007
             {
                 tssComport.Text = "当前串口:";
                 tssPortName.Text = ComPortConfig.ComPortName;
-                tssBaurdRate.Text = "波特率:";
-                tssBaurdRateValue.Text = ComPortConfig.BaudRate.ToString();
+                tssBaudRate.Text = "波特率:";
+                tssBaudRateValue.Text = ComPortConfig.BaudRate.ToString();
             }
             else
             {
                 tssComport.Text = "当前通道:";
                 tssPortName.Text = ComPortConfig.IP + ":" + ComPortConfig.IPPort.ToString();
                 // A network channel has no baud rate, so both baud rate labels are cleared.
-                tssBaurdRate.Text = "";
-                tssBaurdRateValue.Text = "";
+                tssBaudRate.Text = "";
+                tssBaudRateValue.Text = "";
             }
             // The read page is shown on startup; it is stored in both fm and fmDataList so that a
             // later read click reuses it.
@@ -200,7 +200,7 @@ namespace Win645_2007
                 Com.Port.Parity = ComPortConfig.CParity;
                 Com.Port.RtsEnable = ComPortConfig.Rts;
                 Com.Port.DtrEnable = ComPortConfig.Dtr;
-                Com.WaitCLoseTime = ComPortConfig.WaitCloseTime;
+                Com.WaitCloseTime = ComPortConfig.WaitCloseTime;
                 Com.ClearMsg();
                 Com.CancelEvent();
                 Com.StartListen();
@@ -217,15 +217,15 @@ namespace Win645_2007
                 {
                     tssComport.Text = "当前串口:";
                     tssPortName.Text = ComPortConfig.ComPortName;
-                    tssBaurdRate.Text = "波特率:";
-                    tssBaurdRateValue.Text = ComPortConfig.BaudRate.ToString();
+                    tssBaudRate.Text = "波特率:";
+                    tssBaudRateValue.Text = ComPortConfig.BaudRate.ToString();
                 }
                 else
                 {
                     tssComport.Text = "当前通道:";
                     tssPortName.Text = ComPortConfig.IP + ":" + ComPortConfig.IPPort.ToString();
-                    tssBaurdRate.Text = "";
-                    tssBaurdRateValue.Text = "";
+                    tssBaudRate.Text = "";
+                    tssBaudRateValue.Text = "";
                 }
             }
             // Also runs when the dialog is cancelled.

@@ -19,7 +19,7 @@ namespace ComSvr
         /// The value is in seconds. The setter rebuilds the timer, and a new System.Timers.Timer
         /// starts disabled, so a running countdown is dropped until the next send or receive.
         /// </summary>
-        public int WaitCLoseTime
+        public int WaitCloseTime
         {
             get { return waitCLoseTime; }
             set
@@ -204,14 +204,14 @@ namespace ComSvr
                 recvData(this, new ListenEventArgs((IChannel)Clone()));
             }
             // Re-enabling the timer starts the idle countdown that closes the port after
-            // WaitCLoseTime seconds.
+            // WaitCloseTime seconds.
             ReadIndex = 0;
             timer.Enabled = true;
         }
 
         /// <summary>
         /// The timer is off during the write and back on afterwards, so the port closes
-        /// WaitCLoseTime seconds after the last send. Errors are logged, not thrown.
+        /// WaitCloseTime seconds after the last send. Errors are logged, not thrown.
         /// </summary>
         public void Send(byte[] bData)
         {
