@@ -957,19 +957,19 @@ namespace Win645_2007
                         // The follow-up sequence number is 1 after the first partial frame and,
                         // after a 0xB2 frame, one more than the number that frame ends with;
                         // ReadFrameNext builds the request with it.
-                        int ssss = 0x01;//第一次设置为1
+                        int nFrameNo = 0x01;//第一次设置为1
                         DataItemClass id = (DataItemClass)OrderList[0];
                         if (readbuffer[8] == 0xB2)
-                            ssss = (byte)(readbuffer[readbuffer.Length - 3] - 0x33) + 1;
-                        byte[] sss = base.iProtocol.ReadFrameNext(new DataItemClass[] { id }, MeterAddress, ssss);
+                            nFrameNo = (byte)(readbuffer[readbuffer.Length - 3] - 0x33) + 1;
+                        byte[] bNextFrame = base.iProtocol.ReadFrameNext(new DataItemClass[] { id }, MeterAddress, nFrameNo);
                         // The timeout timer restarts for each follow-up, so a long multi-frame
                         // reply is not cut off by one overall deadline.
                         timer_OverTime.Stop();
                         timer_OverTime.Start();
                         if (ComPortConfig.Choice == 1)
-                            Com.Send(sss);
+                            Com.Send(bNextFrame);
                         else
-                            Tcp.Send(sss);
+                            Tcp.Send(bNextFrame);
                         // The item is not done yet: nothing is shown and the queue waits for the
                         // next part.
                         return;

@@ -213,13 +213,13 @@ namespace Win645_2007
             // Validation is chosen by the first six characters of the ID, and some branches also
             // look at characters 6 and 7 as a sub-index.
             string strParaID = ID.Substring(0, 6);
-            bool isValied = true;
+            bool isValid = true;
             string msg = "";
             int digits;
             if (dgv.Rows.Count == 0)
             {
                 msg = "没有数据可以设置";
-                isValied = false;
+                isValid = false;
             }
             else
             {
@@ -231,7 +231,7 @@ namespace Win645_2007
                 {
                     if (value.Length > 32)
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "ASCII码太长";
                     }
                 }
@@ -240,7 +240,7 @@ namespace Win645_2007
                     // Both 8 and 10 characters are accepted, although the message mentions only 8.
                     if (value.Length !=8&&value.Length != 10)
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "数据项必须是8位整数";
                     }
                 }
@@ -249,17 +249,17 @@ namespace Win645_2007
                 {
                     if (value.Length != 8 || !int.TryParse(value, out digits))
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "数据格式错误，必须为8位长度,比如09030101表示2009-03-01 01表计";
                     }
                     else if (int.Parse(value.Substring(2, 2)) > 12)
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "月份格式错误，最大是12月份";
                     }
                     else if (int.Parse(value.Substring(4, 2)) > 31)
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "天数格式错误，最多为31天";
                     }
                 }
@@ -276,17 +276,17 @@ namespace Win645_2007
                              value = dgv.Rows[i].Cells["SetValue"].Value.ToString ();
                             if (value.Length != 6 || !int.TryParse(value, out digits))
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，必须为6位长度比如030101表示03-01 01表计";
                             }
                             else if (int.Parse(value.Substring(0, 2)) > 12)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "月份格式错误，最大是12月份";
                             }
                             else if (int.Parse(value.Substring(2, 2)) > 31)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "天数格式错误，最多为31天";
                             }
                         }
@@ -296,21 +296,21 @@ namespace Win645_2007
                             value = dgv.Rows[i].Cells["SetValue"].Value.ToString ();
                             if (value.Length != 6 || !int.TryParse(value, out digits))
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，必须为6位长度,比如233001表示23:30 01表计";
                             }
                             else if (int.Parse(value.Substring(0, 2)) > 24)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "小时格式错误，最大是24小时";
                             }
                             else if (int.Parse(value.Substring(2, 2)) > 60)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "秒格式错误，最多为60秒";
                             }
                         }
-                        if (!isValied)
+                        if (!isValid)
                         {
                             break;
                         }
@@ -330,13 +330,13 @@ namespace Win645_2007
                         {
                             if (double.Parse(value) >= 100)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值最大不能超过100";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为数字";
 
                         }
@@ -349,13 +349,13 @@ namespace Win645_2007
                             // The limit here is exclusive too, so 999.99 passes and 1000 fails.
                             if (double.Parse(value) >= 1000)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值最大不能超过1000";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为数字";
 
                         }
@@ -369,13 +369,13 @@ namespace Win645_2007
                         // Values from 0 up to, but not including, 10 pass.
                         if (double.Parse(value) >= 10)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "值最大不能超过10";
                         }
                     }
                     else
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "数据格式错误，必须为数字";
 
                     }
@@ -385,7 +385,7 @@ namespace Win645_2007
                 {
                     if (value.Length != 8)
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "数据格式错误，密码必须8位";
 
                     }
@@ -395,7 +395,7 @@ namespace Win645_2007
                 {
                     if (value.Length != 4)
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "数据格式错误，必须为6位长度,比如2330表示23:30";
                     }
                 }
@@ -408,7 +408,7 @@ namespace Win645_2007
                     {
                         if (value.Length != 8)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为8位长度比如03012330表示03-01 23:30";
                         }
                         else
@@ -420,28 +420,28 @@ namespace Win645_2007
                             {
                                 if (int.Parse(value.Substring(0, 2)) > 12)
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "月份格式错误，最大是12月";
                                 }
                                 else if (int.Parse(value.Substring(2, 2)) > 31)
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "天数格式错误，最多为31天";
                                 }
                                 else if (int.Parse(value.Substring(4, 2)) > 24)
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "小时格式错误，最大是24小时";
                                 }
                                 else if (int.Parse(value.Substring(6, 2)) > 60)
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "秒格式错误，最多为60秒";
                                 }
                             }
                             else
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，必须为整数";
                             }
                         }
@@ -455,13 +455,13 @@ namespace Win645_2007
                             // Both ends are checked, so a negative integer also fails.
                             if (int.Parse(value) < 0 || int.Parse(value) >= 10000)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-9999之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -476,7 +476,7 @@ namespace Win645_2007
                     {
                         if (value.Length != 12)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为6位长度,比如000000126500";
                         }
                     }
@@ -484,7 +484,7 @@ namespace Win645_2007
                     {
                         if (value.Length > 6)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，最大为6位";
                         }
                     }
@@ -492,7 +492,7 @@ namespace Win645_2007
                     {
                         if (value.Length > 32)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，最大为32位";
                         }
                     }
@@ -500,7 +500,7 @@ namespace Win645_2007
                     {
                         if (value.Length > 4)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，最大为4位";
                         }
                     }
@@ -508,7 +508,7 @@ namespace Win645_2007
                     {
                         if (value.Length > 6)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，最大为6位";
                         }
                     }
@@ -522,13 +522,13 @@ namespace Win645_2007
                     {
                         if (int.Parse(value) < 0 || int.Parse(value) >= 100)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "值必须在0-99之间";
                         }
                     }
                     else
                     {
-                        isValied = false;
+                        isValid = false;
                         msg = "数据格式错误，必须是整数";
                     }
                 }
@@ -545,13 +545,13 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 15)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-14之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -562,13 +562,13 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 9)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-8之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -579,13 +579,13 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 15)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-14之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -596,13 +596,13 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 64)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-63之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -613,13 +613,13 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 255)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-254之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -630,13 +630,13 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 100)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "值必须在0-99之间";
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须是整数";
                         }
                     }
@@ -651,7 +651,7 @@ namespace Win645_2007
                     {
                         if (value.Length != 8)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为8位比如09030100表示2009-03-01 周日";
                         }
                         else
@@ -663,23 +663,23 @@ namespace Win645_2007
                                 
                                 if ((int.Parse(value.Substring(2, 2)) <= 0 || int.Parse(value.Substring(2, 2)) >= 13))
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "月份必须在1到12之间";
                                 }
                                 else if ((int.Parse(value.Substring(4, 2)) <= 0 || int.Parse(value.Substring(4, 2)) >= 32))
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "天数必须在1到31之间";
                                 }
                                 else if ((int.Parse(value.Substring(6, 2)) < 0 || int.Parse(value.Substring(6, 2)) >= 7))
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "星期设置不对,值在0-6之间，其中0表示星期天";
                                 }
                             }
                             else
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，必须为8位比如09030100表示2009-03-01 周日";
                             }
                         }
@@ -689,7 +689,7 @@ namespace Win645_2007
                     {
                         if (value.Length != 6)
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为6位比如0233030表示23:30:30";
                         }
                         else
@@ -702,23 +702,23 @@ namespace Win645_2007
                                 // below 61.
                                 if ((int.Parse(value.Substring(0, 2)) < 0 || int.Parse(value.Substring(0, 2)) >= 25))
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "小时必须在0-24之间";
                                 }
                                 else if ((int.Parse(value.Substring(2, 2)) < 0 || int.Parse(value.Substring(2, 2)) >= 61))
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "分钟必须在0到60之间";
                                 }
                                 else if ((int.Parse(value.Substring(4, 2)) < 0 || int.Parse(value.Substring(4, 2)) >= 61))
                                 {
-                                    isValied = false;
+                                    isValid = false;
                                     msg = "秒必须在0到60之间";
                                 }
                             }
                             else
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，必须为6位比如0233030表示23:30:30";
                             }
                         }
@@ -731,14 +731,14 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 100)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，最大值为99";
 
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为整数";
 
                         }
@@ -752,23 +752,23 @@ namespace Win645_2007
                         {
                             if (int.Parse(value) < 0 || int.Parse(value) >= 10000)
                             {
-                                isValied = false;
+                                isValid = false;
                                 msg = "数据格式错误，最大值为9999";
 
                             }
                         }
                         else
                         {
-                            isValied = false;
+                            isValid = false;
                             msg = "数据格式错误，必须为整数";
 
                         }
                     }
                 }
             }
-            if (!isValied)
+            if (!isValid)
                 MessageBox.Show(msg);
-            return isValied;
+            return isValid;
 
         }
 
