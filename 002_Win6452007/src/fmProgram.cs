@@ -689,7 +689,7 @@ namespace Win645_2007
             this.isOnTime = false;
             string sMsg = "";
             string sComm_Address = "";
-            string strEE = "";
+            string strFrame = "";
             string sLen = "";
             //数据项
             sMsg = Data.Trim();
@@ -734,14 +734,14 @@ namespace Win645_2007
             }
             // Frame layout: 68, address, 68, control code, length, data, checksum, 16. The
             // checksum covers everything from the first 68 up to the end of the data.
-            strEE = "68" + sComm_Address + "68" + bControl + sLen + sMsg;
-            strEE = strEE + CS(strEE) + "16";
+            strFrame = "68" + sComm_Address + "68" + bControl + sLen + sMsg;
+            strFrame = strFrame + CS(strFrame) + "16";
             Protocol.DataItemClass DataItem = new Protocol.DataItemClass();
             DataItem.DataID = bControl;
-            DataItem.DataValue = strEE;
+            DataItem.DataValue = strFrame;
             this.OrderList.Clear();
             this.OrderList.Add(DataItem);
-            return strEE;
+            return strFrame;
         }
         /// <summary>
         /// 计算校验和(传入不带空格的字符串)

@@ -21,10 +21,10 @@ namespace ComSvr
         /// </summary>
         public int WaitCloseTime
         {
-            get { return waitCLoseTime; }
+            get { return waitCloseTime; }
             set
             {
-                waitCLoseTime = value;
+                waitCloseTime = value;
                 Timer_Setting();
             }
         }
@@ -39,7 +39,7 @@ namespace ComSvr
         public ArrayList MsgList = new ArrayList();
         public Thread threadControlState = null;
         public DateTime LastCommTime = DateTime.Now;
-        private int waitCLoseTime = 2;
+        private int waitCloseTime = 2;
         private System.Timers.Timer timer = null;
 
         #endregion
@@ -68,9 +68,9 @@ namespace ComSvr
             Timer_Setting();
         }
 
-        public ComPort(string portName, int dataBit, StopBits stopBit, int bordRate, Parity parity)
+        public ComPort(string portName, int dataBit, StopBits stopBit, int baudRate, Parity parity)
         {
-            Port.BaudRate = bordRate;
+            Port.BaudRate = baudRate;
             Port.StopBits = stopBit;
             Port.PortName = portName;
             Port.Parity = parity;
@@ -99,7 +99,7 @@ namespace ComSvr
                 timer.Dispose();
             }
             timer = new System.Timers.Timer();
-            timer.Interval = 1000 * waitCLoseTime;
+            timer.Interval = 1000 * waitCloseTime;
             timer.Elapsed += new System.Timers.ElapsedEventHandler(OverTimerDeal);
         }
 
