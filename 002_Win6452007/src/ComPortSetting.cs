@@ -51,7 +51,7 @@ namespace Win645_2007
 
 		private CheckBox chk_RTS;
 
-		private CheckBox chk_DTS;
+		private CheckBox chk_DTR;
 
 		private Button btnCancel;
 
@@ -65,7 +65,7 @@ namespace Win645_2007
 
 		private TextBox txtIPPort;
 
-		private Label lblSeperator;
+		private Label lblSeparator;
 
 		private GroupBox groupBox1;
 
@@ -151,31 +151,31 @@ namespace Win645_2007
 
 		private void BindComboBox()
 		{
-			this.comboBox_BaudRate.DataSource = this.CreateDataTable(ComPortSetting.SerialPortParameter.BaudRate);
+			this.comboBox_BaudRate.DataSource = this.CreateDataTable(SerialPortParameter.BaudRate);
 			this.comboBox_BaudRate.ValueMember = "Value";
 			this.comboBox_BaudRate.DisplayMember = "Text";
-			this.comboBox_SerialPort.DataSource = this.CreateDataTable(ComPortSetting.SerialPortParameter.SerialPortName);
+			this.comboBox_SerialPort.DataSource = this.CreateDataTable(SerialPortParameter.SerialPortName);
 			this.comboBox_SerialPort.ValueMember = "Value";
 			this.comboBox_SerialPort.DisplayMember = "Text";
-			this.comboBox_DataBit.DataSource = this.CreateDataTable(ComPortSetting.SerialPortParameter.DataBit);
+			this.comboBox_DataBit.DataSource = this.CreateDataTable(SerialPortParameter.DataBit);
 			this.comboBox_DataBit.ValueMember = "Value";
 			this.comboBox_DataBit.DisplayMember = "Text";
-			this.comboBox_Parity.DataSource = this.CreateDataTable(ComPortSetting.SerialPortParameter.Parity);
+			this.comboBox_Parity.DataSource = this.CreateDataTable(SerialPortParameter.Parity);
 			this.comboBox_Parity.ValueMember = "Value";
 			this.comboBox_Parity.DisplayMember = "Text";
-			this.comboBox_StopBit.DataSource = this.CreateDataTable(ComPortSetting.SerialPortParameter.StopBit);
+			this.comboBox_StopBit.DataSource = this.CreateDataTable(SerialPortParameter.StopBit);
 			this.comboBox_StopBit.ValueMember = "Value";
 			this.comboBox_StopBit.DisplayMember = "Text";
 		}
 
-		private System.Data.DataTable CreateDataTable(ComPortSetting.SerialPortParameter SPP)
+		private System.Data.DataTable CreateDataTable(SerialPortParameter SPP)
 		{
 			System.Data.DataTable dataTable = new System.Data.DataTable();
 			// Columns added without a type are string columns, so the integers stored below become
 			// "1", "2" and so on. Readers parse SelectedValue.ToString() back to int.
 			dataTable.Columns.Add("Text");
 			dataTable.Columns.Add("Value");
-			if (SPP == ComPortSetting.SerialPortParameter.SerialPortName)
+			if (SPP == SerialPortParameter.SerialPortName)
 			{
 				string[] comList = ComPort.GetComList();
 				// When no ports are found the table stays empty, and the port combo box has no
@@ -191,7 +191,7 @@ namespace Win645_2007
 					}
 				}
 			}
-			if (SPP == ComPortSetting.SerialPortParameter.BaudRate)
+			if (SPP == SerialPortParameter.BaudRate)
 			{
 				System.Data.DataRow baudRow = dataTable.NewRow();
 				baudRow["Text"] = "600";
@@ -222,7 +222,7 @@ namespace Win645_2007
 				baudRow["Value"] = "115200";
 				dataTable.Rows.Add(baudRow);
 			}
-			else if (SPP == ComPortSetting.SerialPortParameter.StopBit)
+			else if (SPP == SerialPortParameter.StopBit)
 			{
 					// These Value numbers are the StopBits values (None 0, One 1, Two 2,
 					// OnePointFive 3). btnSubmit_Click casts them directly, so the row order may
@@ -244,7 +244,7 @@ namespace Win645_2007
 					stopBitRow["Value"] = 3;
 					dataTable.Rows.Add(stopBitRow);
 			}
-			else if (SPP == ComPortSetting.SerialPortParameter.Parity)
+			else if (SPP == SerialPortParameter.Parity)
 			{
 					// These Value numbers likewise match Parity: None 0, Odd 1, Even 2.
 					System.Data.DataRow parityRow = dataTable.NewRow();
@@ -260,7 +260,7 @@ namespace Win645_2007
 					parityRow["Value"] = 0;
 					dataTable.Rows.Add(parityRow);
 			}
-			else if (SPP == ComPortSetting.SerialPortParameter.DataBit)
+			else if (SPP == SerialPortParameter.DataBit)
 			{
 				// Only 8 data bits is offered. Load selects it by converting CDataBits to a string,
 				// because the Value column holds strings.
@@ -275,7 +275,7 @@ namespace Win645_2007
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			// This closes a modal dialog and leaves ComPortConfig and the file untouched.
-			base.DialogResult = DialogResult.Cancel;
+			DialogResult = DialogResult.Cancel;
 		}
 
 		private void ComPortSetting_Load(object sender, EventArgs e)
@@ -287,7 +287,7 @@ namespace Win645_2007
 			this.comboBox_Parity.SelectedValue = ((int)ComPortConfig.CParity).ToString();
 			this.comboBox_SerialPort.SelectedValue = ComPortConfig.ComPortName;
 			this.comboBox_DataBit.SelectedValue = ComPortConfig.CDataBits.ToString();
-			this.chk_DTS.Checked = ComPortConfig.Dtr;
+			this.chk_DTR.Checked = ComPortConfig.Dtr;
 			this.chk_RTS.Checked = ComPortConfig.Rts;
 			this.txtIP.Text = ComPortConfig.IP;
 			this.txtIPPort.Text = ComPortConfig.IPPort.ToString();
@@ -298,16 +298,12 @@ namespace Win645_2007
 
 			// NumericUpDown throws ArgumentOutOfRangeException for values outside
 			// Minimum..Maximum. InitializeComponent leaves the default 0..100 range.
-			this.txtValue.Value = (decimal)ComPortConfig.WaitCloseTime;
+			this.txtValue.Value = ComPortConfig.WaitCloseTime;
 		}
 
 		private void btnSubmit_Click(object sender, EventArgs e)
 		{
 			string ipText = this.txtIP.Text.Trim();
-			char[] separator = new char[]
-			{
-				'.'
-			};
 			// The port is checked before any setting is taken.
 			int ipPort;
 			if (!int.TryParse(this.txtIPPort.Text, out ipPort))
@@ -315,7 +311,7 @@ namespace Win645_2007
 				MessageBox.Show("端口格式不对");
 				return;
 			}
-			if (ipText.Split(separator).Length == 4)
+			if (ipText.Split('.').Length == 4)
 			{
 				ComPortConfig.CDataBits = int.Parse(this.comboBox_DataBit.SelectedValue.ToString());
 				ComPortConfig.CParity = (Parity)int.Parse(this.comboBox_Parity.SelectedValue.ToString());
@@ -324,7 +320,7 @@ namespace Win645_2007
 				ComPortConfig.CStopBits = (StopBits)int.Parse(this.comboBox_StopBit.SelectedValue.ToString());
 				ComPortConfig.BaudRate = int.Parse(this.comboBox_BaudRate.SelectedValue.ToString());
 				ComPortConfig.Rts = this.chk_RTS.Checked;
-				ComPortConfig.Dtr = this.chk_DTS.Checked;
+				ComPortConfig.Dtr = this.chk_DTR.Checked;
 				ComPortConfig.WaitCloseTime = (int)this.txtValue.Value;
 				ComPortConfig.IP = this.txtIP.Text;
 				ComPortConfig.IPPort = ipPort;
@@ -334,7 +330,7 @@ namespace Win645_2007
 
 				// A modal dialog closes only after this handler returns, so SaveToXML still runs
 				// before the caller sees OK.
-				base.DialogResult = DialogResult.OK;
+				DialogResult = DialogResult.OK;
 				this.SaveToXML();
 				return;
 			}
@@ -369,7 +365,7 @@ namespace Win645_2007
 			this.comboBox_StopBit = new System.Windows.Forms.ComboBox();
 			this.comboBox_Parity = new System.Windows.Forms.ComboBox();
 			this.chk_RTS = new System.Windows.Forms.CheckBox();
-			this.chk_DTS = new System.Windows.Forms.CheckBox();
+			this.chk_DTR = new System.Windows.Forms.CheckBox();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.btnSubmit = new System.Windows.Forms.Button();
 			this.label6 = new System.Windows.Forms.Label();
@@ -377,7 +373,7 @@ namespace Win645_2007
 			this.gbComConfig = new System.Windows.Forms.GroupBox();
 			this.txtIP = new System.Windows.Forms.TextBox();
 			this.txtIPPort = new System.Windows.Forms.TextBox();
-			this.lblSeperator = new System.Windows.Forms.Label();
+			this.lblSeparator = new System.Windows.Forms.Label();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.rbCOM = new System.Windows.Forms.RadioButton();
 			this.rbTCP = new System.Windows.Forms.RadioButton();
@@ -452,13 +448,13 @@ namespace Win645_2007
 			this.chk_RTS.TabIndex = 11;
 			this.chk_RTS.Text = "RTS有效";
 			this.chk_RTS.UseVisualStyleBackColor = true;
-			this.chk_DTS.AutoSize = true;
-			this.chk_DTS.Location = new System.Drawing.Point(154, 185);
-			this.chk_DTS.Name = "chk_DTS";
-			this.chk_DTS.Size = new System.Drawing.Size(66, 16);
-			this.chk_DTS.TabIndex = 12;
-			this.chk_DTS.Text = "DTS有效";
-			this.chk_DTS.UseVisualStyleBackColor = true;
+			this.chk_DTR.AutoSize = true;
+			this.chk_DTR.Location = new System.Drawing.Point(154, 185);
+			this.chk_DTR.Name = "chk_DTR";
+			this.chk_DTR.Size = new System.Drawing.Size(66, 16);
+			this.chk_DTR.TabIndex = 12;
+			this.chk_DTR.Text = "DTS有效";
+			this.chk_DTR.UseVisualStyleBackColor = true;
 			this.btnCancel.Image = global::Win645_2007.Properties.Resources.cancel;
 			this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnCancel.Location = new System.Drawing.Point(160, 347);
@@ -497,7 +493,7 @@ namespace Win645_2007
 			this.gbComConfig.Controls.Add(this.label6);
 			this.gbComConfig.Controls.Add(this.label2);
 			this.gbComConfig.Controls.Add(this.label3);
-			this.gbComConfig.Controls.Add(this.chk_DTS);
+			this.gbComConfig.Controls.Add(this.chk_DTR);
 			this.gbComConfig.Controls.Add(this.label4);
 			this.gbComConfig.Controls.Add(this.chk_RTS);
 			this.gbComConfig.Controls.Add(this.label5);
@@ -519,14 +515,14 @@ namespace Win645_2007
 			this.txtIPPort.Name = "txtIPPort";
 			this.txtIPPort.Size = new System.Drawing.Size(61, 21);
 			this.txtIPPort.TabIndex = 18;
-			this.lblSeperator.AutoSize = true;
-			this.lblSeperator.Location = new System.Drawing.Point(182, 30);
-			this.lblSeperator.Name = "lblSeperator";
-			this.lblSeperator.Size = new System.Drawing.Size(17, 12);
-			this.lblSeperator.TabIndex = 19;
-			this.lblSeperator.Text = "：";
+			this.lblSeparator.AutoSize = true;
+			this.lblSeparator.Location = new System.Drawing.Point(182, 30);
+			this.lblSeparator.Name = "lblSeparator";
+			this.lblSeparator.Size = new System.Drawing.Size(17, 12);
+			this.lblSeparator.TabIndex = 19;
+			this.lblSeparator.Text = "：";
 			this.groupBox1.Controls.Add(this.txtIP);
-			this.groupBox1.Controls.Add(this.lblSeperator);
+			this.groupBox1.Controls.Add(this.lblSeparator);
 			this.groupBox1.Controls.Add(this.txtIPPort);
 			this.groupBox1.Location = new System.Drawing.Point(12, 230);
 			this.groupBox1.Name = "groupBox1";
