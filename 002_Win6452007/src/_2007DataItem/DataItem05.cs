@@ -269,22 +269,22 @@ namespace Win645_2007._2007DataItem
             if (ID.Substring(0, 4) == "0504") name = nameCN4;
             else name = nameCN;
 
-            string[] num = new string[name.Length];
+            string[] fullNames = new string[name.Length];
             string[] dataId = new string[name.Length];
             for (int i = 0; i < name.Length; i++)
             {
-                num[i] = title[Convert.ToInt32(sub3, 16)] + name[i];
+                fullNames[i] = title[Convert.ToInt32(sub3, 16)] + name[i];
                 dataId[i] = "05" + sub3 + i.ToString("X2") + sub4;
                 // The last entry, "variables", is addressed as block 10 rather than 0B. This keeps
                 // it in line with the "10" case in GetSingleNode.
                 if (i == name.Length - 1 && ID.Substring(0, 4) != "0504") dataId[i] = "05" + sub3 + "10" + sub4;
             }
 
-            for (int j = 0; j < num.Length; j++)
+            for (int j = 0; j < fullNames.Length; j++)
             {
                 DataRow dr = tabNext.NewRow();
                 dr["ID"] = dataId[j];
-                dr["NAME_CN"] = string.Format("(上{0}次){1}", Convert.ToInt32(sub4, 16), num[j]);
+                dr["NAME_CN"] = string.Format("(上{0}次){1}", Convert.ToInt32(sub4, 16), fullNames[j]);
                 tabNext.Rows.Add(dr);
             }
             return tabNext;
