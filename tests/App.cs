@@ -155,6 +155,19 @@ namespace Tests
             throw new MissingMethodException(name);
         }
 
+        /// <summary>
+        /// Types text into a page's box and lets the mouse leave it with nothing highlighted.
+        /// </summary>
+        public static ComboBox TypeAndLeave(Form page, string box, string text)
+        {
+            ComboBox combo = Field<ComboBox>(page, box);
+            combo.Text = text;
+            combo.Focus();
+            combo.Select(text.Length, 0);
+            Call(page, box + "_MouseLeave", null, null);
+            return combo;
+        }
+
         [System.Runtime.InteropServices.DllImport("libc")]
         static extern int sched_setaffinity(int pid, IntPtr size, ref ulong mask);
 

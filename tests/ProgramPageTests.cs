@@ -73,12 +73,7 @@ namespace Tests
             Assert.Contains("68 15 06 67 45 33 33 33 33", log);
             Assert.Equal("000000001234", meter.Meter.Address);
             // The mouse leaves the address box with nothing highlighted: the typed address counts.
-            ComboBox number = App.Field<ComboBox>(page, "comboBox_Meter_No");
-            number.Text = "1234";
-            number.Focus();
-            number.Select(4, 0);
-            App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
-            Assert.Equal("AAAAAAAA1234", number.Text);
+            Assert.Equal("AAAAAAAA1234", App.TypeAndLeave(page, "comboBox_Meter_No", "1234").Text);
             Assert.Equal("AAAAAAAA1234", MeterPara.MeterAddress);
         }
 

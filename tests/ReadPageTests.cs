@@ -70,19 +70,10 @@ namespace Tests
             Run(page, "btnRead_Click", "02", "000000");
             Assert.False(page.timer_OverTime.Enabled);
             // The mouse leaves the address box with nothing highlighted: the typed address counts.
-            ComboBox number = App.Field<ComboBox>(page, "comboBox_Meter_No");
-            number.Text = "112233445566";
-            number.Focus();
-            number.Select(12, 0);
-            App.Call(page, "comboBox_Meter_No_MouseLeave", null, null);
+            ComboBox number = App.TypeAndLeave(page, "comboBox_Meter_No", "112233445566");
             Assert.Equal("112233445566", MeterPara.MeterAddress);
             Assert.Equal("112233445566", number.Text);
-            ComboBox password = App.Field<ComboBox>(page, "comboBox_Password");
-            password.Text = "1234";
-            password.Focus();
-            password.Select(4, 0);
-            App.Call(page, "comboBox_Password_MouseLeave", null, null);
-            Assert.Equal("001234", password.Text);
+            Assert.Equal("001234", App.TypeAndLeave(page, "comboBox_Password", "1234").Text);
             main.Close();
         }
 
