@@ -1,5 +1,4 @@
 using System;
-using Protocol;
 using System.Windows.Forms;
 namespace Win645_2007
 {

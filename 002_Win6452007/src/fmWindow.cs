@@ -1,16 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Collections;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Timers;
-using System.Data;
-using System.Xml.XPath;
-using Protocol;
-using ComSvr;
-using Win645_2007._2007DataItem;
-using Win645_2007.Properties;
 
 namespace Win645_2007
 {
